@@ -1,0 +1,49 @@
+using System.Reflection;
+using UnityEngine;
+
+
+public class Behaviour_Colliders_SpheresBoxes : Behaviour_Colliders
+{
+    public override void Initialize_Do(OneGameObj oneGameObj_Param)
+    {
+        // Once
+
+        if (initialized == true)
+        {
+            return;
+        }
+
+
+        // Super
+
+        base.Initialize_Do(oneGameObj_Param);
+
+
+        // Err
+
+        for (int i = 0; i < collidersArr.Length; i++)
+        {
+            BoxCollider asBox = collidersArr[i] as BoxCollider;
+            if (asBox != false)
+            {
+                continue;
+            }
+
+            SphereCollider asSphere = collidersArr[i] as SphereCollider;
+            if (asSphere != false)
+            {
+                continue;
+            }
+
+
+            // Err
+
+            Debug.LogError("Behaviour_Colliders_SpheresBoxes. collider is not Sphere or Box. coll ="
+                + DebugMy.Hier(collidersArr[i]) + ". obj = " + DebugMy.Hier(gameObject)
+                + ". [EventZoneSpheresBoxes. " + MethodBase.GetCurrentMethod().Name + "]");
+            return;
+        }
+    }
+    
+    
+}
