@@ -1,9 +1,8 @@
 using UnityEngine;
-using DefaultNamespace;
 
 
 
-public class Levels
+public partial class Levels
 {
     #region Cells Abbreviation
     public const string TT = "test",

@@ -92,7 +92,7 @@ public partial class GamePlay :  GamePlayMono {
     
   }
   
-  void World_Set_4_Textures (  BaseTexture.World worldNew ) {
+  void World_Set_4_Textures (  World worldNew ) {
     typesAll.World_Go_All(worldNew);
     background_Bac_Type .World_Go_NotShared(worldNew, background_Bac_Rend);
     if ( background_Med_Has ) {
@@ -100,18 +100,18 @@ public partial class GamePlay :  GamePlayMono {
     }
   }
   
-  void World_Set(  BaseTexture.World worldNew, bool itLoading=false, bool itNewGame=false ) {
-    BaseTexture.World worldOld=world;
+  void World_Set(  World worldNew, bool itLoading=false, bool itNewGame=false ) {
+    World worldOld=world;
     world=worldNew;
     
 
     switch ( world ) {
     default:
       Debug.LogError("Invalide world = "+world);
-      World_Set(BaseTexture.World.Basic);
+      World_Set(World.Basic);
       break;
       
-    case BaseTexture.World.Basic:
+    case World.Basic:
       if ( gameIs==GameIs.Classic ) { Skins_Skin_Set(LevelSkin.SkinType.Classic_StdWorld); }
       if ( !itLoading ) { scores_Addition2Cam=scores; }  
       
@@ -134,9 +134,9 @@ public partial class GamePlay :  GamePlayMono {
       jetPack_WorldParallel_Is = false;
       break;
       
-    case BaseTexture.World.Parallel:
+    case World.Parallel:
       if ( !itLoading && gameIs==GameIs.Classic ) { Skins_Skin_Set(LevelSkin.SkinType.Classic_ParallelWorld); }
-      if ( !itLoading && worldOld!=BaseTexture.World.Basic )  { Debug.LogError("World parallel could be only after Basic. was="+worldOld); return; }      
+      if ( !itLoading && worldOld!=World.Basic )  { Debug.LogError("World parallel could be only after Basic. was="+worldOld); return; }      
       
       if ( !itLoading ) {
         float hereFlys=scores*World_Parallel_Fly_Koeff_ToCurrentScore;

@@ -1,6 +1,4 @@
 using UnityEngine;
-using Localization;
-using ExtensionsMy;
 using System;
 using System.Reflection;
 

@@ -2,11 +2,6 @@ using UnityEngine;
 using System.Collections;
 
 
-public enum DebugDrawWhat
-{
-	Line,
-	Cube_CenterSize
-}
 
 public class DebugDrawMy
 {	

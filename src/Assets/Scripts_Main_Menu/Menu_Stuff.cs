@@ -303,7 +303,6 @@ public partial class GamePlay : GamePlayMono {
 	//// <summary>
 	//// 		Options
 	//// </summary>
-	delegate bool MessageBox_CallBack_Button(float float_Param_1=0, float float_Param_2=0, float float_Param_3=0);
 	
 		public bool MessageBox_CallBack_Button__Yes__SureResetScores(float float_Param_1=0, float float_Param_2=0, float float_Param_3=0) {
 			Statictics_ResetAll_And_Save();

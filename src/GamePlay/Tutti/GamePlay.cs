@@ -9,7 +9,7 @@ using System.Reflection;
 /// If AudioListener On hero, and AudioListener stay on pause, and then back to hero, and then back to pause,
 /// here will be shackles in AudioListener.
 /// </remarks>
-public class GamePlay : GamePlayMono
+public partial class GamePlay : GamePlayMono
 {
 
 ///===================================================================///

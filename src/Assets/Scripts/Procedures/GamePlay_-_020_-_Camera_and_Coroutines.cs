@@ -1,9 +1,6 @@
 using System.Collections;
 using UnityEngine;
 using System;
-using WeltaNix;
-using DrateNia;
-using StarFollow;
 
 
 public partial class GamePlay : GamePlayMono {

@@ -31,10 +31,10 @@ public class Behaviour_HeroOutPointer : OneGameBehaviour
     {
         // Pointer
         
-        if(pointerOne_Active == false)
+        if(pointerOne_Active == null)
         {
             pointerOne_Active = pointer_ObjType.GetFree_SetUsedSetActiveTrue(false);
-            if (pointerOne_Active == false)
+            if (pointerOne_Active == null)
             {
                 Debug.LogError("Behaviour_HeroOutPointer. Cant get free in pointers ObjType. obj = " + DebugMy.Hier(gameObject)
                     + ". [Behaviour_HeroOutPointer. " + MethodInfo.GetCurrentMethod().Name + "]");
@@ -186,7 +186,7 @@ public class Behaviour_HeroOutPointer : OneGameBehaviour
 
     void Pointer_Release()
     {
-        if (pointerOne_Active == true)
+        if (pointerOne_Active != null)
         {
             pointerOne_Active.Release_SetActiveFalse();
             pointerOne_Active = null;
@@ -215,7 +215,7 @@ public class Behaviour_HeroOutPointer : OneGameBehaviour
         Math_NS.Box dummy;
         if (Math_NS.Box.BoxIntersect_UseBorders(out dummy, pointBoxWorld, camBox, true, true) == true)
         {
-            if (pointerOne_Active == true)
+            if (pointerOne_Active != null)
             {
                 pointerOne_Active.obj.SetActive(false);
             }
@@ -275,7 +275,7 @@ public class Behaviour_HeroOutPointer : OneGameBehaviour
 
 
         pointer_ObjType = GamePlay.typesAll.FindObjType(pointer_Prefab_ForObjType.name);
-        if (pointer_ObjType == false)
+        if (pointer_ObjType == null)
         {
             Debug.LogError("Behaviour_HeroOutPointer. *. !pointer_ObjType. pointer_Prefab_ForObjType = '"
                 + pointer_Prefab_ForObjType.name + "'. obj = " + DebugMy.Hier(gameObject) + ". [Behaviour_HeroOutPointer. "

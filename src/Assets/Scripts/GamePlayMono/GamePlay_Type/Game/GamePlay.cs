@@ -1,4 +1,3 @@
-using Smart_Ball;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -4,7 +4,6 @@ using UnityEngine;
 using System;
 
 using Object = UnityEngine.Object;
-using Components;
 
 public partial class GamePlay
 {
