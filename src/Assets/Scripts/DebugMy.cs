@@ -104,3 +104,18 @@ public class DebugMy : MonoBehaviour {
 		Debug.Log("-------------------- end array");
 	}
 }
+
+public static class DebugMy_Extensions
+{
+	// Descr: obj.Hier() - the same as DebugMy.Hier(obj)
+	public static string Hier(this GameObject obj)
+	{
+		return DebugMy.Hier(obj);
+	}
+
+	// Descr: comp.Hier() - the same as DebugMy.Hier(comp)
+	public static string Hier(this Component comp)
+	{
+		return DebugMy.Hier(comp);
+	}
+}
