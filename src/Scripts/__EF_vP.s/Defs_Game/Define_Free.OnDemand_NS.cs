@@ -81,6 +81,7 @@ public enum EventWhat
 	GUI_Panel_On_DoNow_LevelMap     =  50,
 
 	GUI_Panel_On_DoNow_Pause        =  60,
+	ShowMessageBox,  // EventsQueue stops taking events after it
 
 
 

@@ -758,7 +758,7 @@ public partial class GamePlay : GamePlayMono {
 	public static bool inputDefault_Buttons_Use = false;
 	public static bool inputDefault_ButtonsTablet_Use = false;
 
-	public static InputType_Touch inputType_Touch = InputType_Touch.Default;
+	public static InputType_Touch inputType_Touch = InputType_Touch.Usual;
 
 	//input_
 		private GameObject input_Panel_Obj;
