@@ -27,7 +27,7 @@ public class Behaviour_Children_ActDeact_Slow : OneGameBehaviour
 		{
 			if(!child) continue;
 				
-			if(!ProcsUnityMy.Child_Is(gameObject, child))
+			if(!ProcsUnityMy.Child_Is(gameObject, child, false))
 			{
 				Debug.LogError("Behaviour_DisablerSlow. Not child. child = " + DebugMy.Hier(child) + ". Of obj = " + DebugMy.Hier(gameObject) + ". [Behaviour_DisablerSlow. " + System.Reflection.MethodBase.GetCurrentMethod().Name + "]");
 				continue;

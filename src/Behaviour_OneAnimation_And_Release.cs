@@ -108,7 +108,7 @@ public class Behaviour_OneAnimation_And_Release : OneGameBehaviour
 
         //Startup test
 
-        if (!MathMy.Bit_SingleOn_Is(startDo_Layer_Set))
+        if (!MathMy.Bit_SingleOn_Is(startDo_Layer_Set, true))
         {
             Debug.LogError("Behaviour_OneAnimation_And_Release. " +
                 "startDo_Layer_Set is not a sigle layer. Two or more selected. " +
@@ -119,7 +119,7 @@ public class Behaviour_OneAnimation_And_Release : OneGameBehaviour
             return;
         }
 
-        startDo_Layer_Set_As_Int = MathMy.Bit_Single_To_Index(startDo_Layer_Set);
+        startDo_Layer_Set_As_Int = MathMy.Bit_Single_To_Index(startDo_Layer_Set, 0);
 
         //Startup test
 
@@ -132,7 +132,7 @@ public class Behaviour_OneAnimation_And_Release : OneGameBehaviour
             return;
         }
 
-        if (!ProcsUnityMy.Child_Is(gameObject, action_Child_OneAnimation))
+        if (!ProcsUnityMy.Child_Is(gameObject, action_Child_OneAnimation, false))
         {
             Debug.LogError("Behaviour_OneAnimation_And_Release. " +
                 "Not child action_Child_One_Animation. " +
@@ -194,7 +194,7 @@ public class Behaviour_OneAnimation_And_Release : OneGameBehaviour
             if (!go)
                 continue;
 
-            if (!ProcsUnityMy.Child_Is(gameObject, go))
+            if (!ProcsUnityMy.Child_Is(gameObject, go, false))
             {
                 Debug.LogError("Behaviour_OneAnimation_And_Release. Not child. " +
                     "child = " + DebugMy.Hier(go) +

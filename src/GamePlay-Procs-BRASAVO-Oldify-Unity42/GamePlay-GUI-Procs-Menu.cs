@@ -61,12 +61,12 @@ public partial class GamePlay : GamePlayMono
 			);
 			LoadUnloadHead.LoadUnload_From_Obj_SlowIfTree(
 				tutorialObj,-1,true,
-				tutorialWasCompletedOnce
+				tutorialWasCompletedOnce,true
 			);
 		}
 		else {
 			ProcsUnityMy.ObjectAndChildren_Active(tutorialObj,false);
-			LoadUnloadHead.LoadUnload_From_Obj_SlowIfTree(tutorialObj,-1,true,false);
+			LoadUnloadHead.LoadUnload_From_Obj_SlowIfTree(tutorialObj,-1,true,false,true);
 		}
 
 		// --

@@ -353,7 +353,7 @@ public partial class GamePlay : GamePlayMono {
     }
     
 
-    public void GUI_Panel_BeforeCurrentSet_PauseOn() {	Pause_OnOff(true); Time.timeScale = this.Time_TimeScale_At_Pause; if (Debug_TimeScale_Log) { Debug.Log("Time.timeScale = " + Time.timeScale + ". In GUI_Panel_BeforeCurrentSet_Pause(). (Debug_TimeScale_Log). [GamePlay. " + System.Reflection.MethodBase.GetCurrentMethod().Name + "]"); } }
+    public void GUI_Panel_BeforeCurrentSet_PauseOn() {	Pause_OnOff(true); Time.timeScale = Time_TimeScale_At_Pause; if (Debug_TimeScale_Log) { Debug.Log("Time.timeScale = " + Time.timeScale + ". In GUI_Panel_BeforeCurrentSet_Pause(). (Debug_TimeScale_Log). [GamePlay. " + System.Reflection.MethodBase.GetCurrentMethod().Name + "]"); } }
 
     public void GUI_Panel_Current_Set(GameObject panelObj, bool itDirectOn) { // GUI_Panel_Current_Set
         if (gui_Current_Panel == panelObj) { return; }
@@ -362,7 +362,7 @@ public partial class GamePlay : GamePlayMono {
         gui_Panel_On_Last_4_Debug_Purposes = panelObj;
 
         // GUI start on - change time
-        Pause_OnOff(true); Time.timeScale = this.Time_TimeScale_At_Pause; if (Debug_TimeScale_Log) { Debug.Log("Time.timeScale = " + Time.timeScale + ". In GUI_Panel_Current_Set() panelObj = "+DebugMy.Hier(panelObj)+". (Debug_TimeScale_Log). [GamePlay. " + System.Reflection.MethodBase.GetCurrentMethod().Name + "]"); }
+        Pause_OnOff(true); Time.timeScale = Time_TimeScale_At_Pause; if (Debug_TimeScale_Log) { Debug.Log("Time.timeScale = " + Time.timeScale + ". In GUI_Panel_Current_Set() panelObj = "+DebugMy.Hier(panelObj)+". (Debug_TimeScale_Log). [GamePlay. " + System.Reflection.MethodBase.GetCurrentMethod().Name + "]"); }
 
         // Directly On? 
         if (itDirectOn) { guiOn = true; }
@@ -388,9 +388,9 @@ public partial class GamePlay : GamePlayMono {
 
             // 1/X_t
             // LevelCompleteGame animation
-            levelCompleteGame_Background_ObjWithAnimation  .GetComponent<Animation>()[levelCompleteGame_Background_ObjWithAnimation  .GetComponent<Animation>().clip.name].speed = 1f / this.Time_TimeScale_At_Pause;
+            levelCompleteGame_Background_ObjWithAnimation  .GetComponent<Animation>()[levelCompleteGame_Background_ObjWithAnimation  .GetComponent<Animation>().clip.name].speed = 1f / Time_TimeScale_At_Pause;
             if (levelCompleteGame_Background_ObjWithAnimation_2) {
-            levelCompleteGame_Background_ObjWithAnimation_2.GetComponent<Animation>()[levelCompleteGame_Background_ObjWithAnimation_2.GetComponent<Animation>().clip.name].speed = 1f / this.Time_TimeScale_At_Pause;
+            levelCompleteGame_Background_ObjWithAnimation_2.GetComponent<Animation>()[levelCompleteGame_Background_ObjWithAnimation_2.GetComponent<Animation>().clip.name].speed = 1f / Time_TimeScale_At_Pause;
             }
         }
 

@@ -151,10 +151,10 @@ inputButtons_FlyZone_Obj = ProcsUnityMy.Object_Find_In_Children(inputButtons_Pan
 inputButtons_FlyZone2_Obj = ProcsUnityMy.Object_Find_In_Children(inputButtons_Panel_Obj, "rightHanded - Button Zone_To_Fly_2");
 inputButtons_ButtonLe_Zone_Obj = ProcsUnityMy.Object_Find_In_Children(inputButtons_Panel_Obj, "rightHanded - Button Le Zone_To_Touch");
 inputButtons_ButtonLe_Obj = ProcsUnityMy.Object_Find_In_Children(inputButtons_Panel_Obj, "rightHanded - Button Le");
-inputButtons_ButtonLe_Elem = GUI_Element.Get(inputButtons_ButtonLe_Obj);
+inputButtons_ButtonLe_Elem = GUI_Element.Get(inputButtons_ButtonLe_Obj, false);
 inputButtons_ButtonRi_Zone_Obj = ProcsUnityMy.Object_Find_In_Children(inputButtons_Panel_Obj, "rightHanded - Button Ri Zone_To_Touch");
 inputButtons_ButtonRi_Obj = ProcsUnityMy.Object_Find_In_Children(inputButtons_Panel_Obj, "rightHanded - Button Ri");
-inputButtons_ButtonRi_Elem = GUI_Element.Get(inputButtons_ButtonRi_Obj);
+inputButtons_ButtonRi_Elem = GUI_Element.Get(inputButtons_ButtonRi_Obj, false);
 }
 
 private void RealTime_Input_Buttons_Panel_Reset() {

@@ -112,7 +112,7 @@ public partial class GamePlay :  GamePlayMono {
       break;
       
     case World.Basic:
-      if ( gameIs==GameIs.Classic ) { Skins_Skin_Set(LevelSkin.SkinType.Classic_StdWorld); }
+      if ( gameIs==GameIs.Classic ) { Skins_Skin_Set(LevelSkin.SkinType.Classic_StdWorld, true); }
       if ( !itLoading ) { scores_Addition2Cam=scores; }  
       
       if ( !itLoading )  {
@@ -135,7 +135,7 @@ public partial class GamePlay :  GamePlayMono {
       break;
       
     case World.Parallel:
-      if ( !itLoading && gameIs==GameIs.Classic ) { Skins_Skin_Set(LevelSkin.SkinType.Classic_ParallelWorld); }
+      if ( !itLoading && gameIs==GameIs.Classic ) { Skins_Skin_Set(LevelSkin.SkinType.Classic_ParallelWorld, true); }
       if ( !itLoading && worldOld!=World.Basic )  { Debug.LogError("World parallel could be only after Basic. was="+worldOld); return; }      
       
       if ( !itLoading ) {
@@ -339,7 +339,7 @@ public partial class GamePlay :  GamePlayMono {
       loadingProgress_Parts=new System.Collections.ArrayList();
       
       if ( !LoadingProgress_CollectionMode) {
-        LoadingProgress_Init_AllParts_RentaLix(loadingProgress_Parts);
+        LoadingProgress_Init_AllParts_CoolBean(loadingProgress_Parts);
       }
       
       else { //------------Collection mode

@@ -79,7 +79,7 @@ public class RecommendationCondition
 	
 	public void Platform_MustEtc_Set (
 		PlatformGroupIs[]	param__platformGroup_Must_Arr,
-		PlatformIs[]		param__platform_Must_Arr
+		params PlatformIs[]	param__platform_Must_Arr
 		                                   )
 		{
 		platformGroup_Must_Arr	=	param__platformGroup_Must_Arr;

@@ -30,7 +30,7 @@ public class EyesInObj
 
 
     //------------------------------------------
-    public EyesInObj(ObjOne one_Param,  GameObject lookAt_Obj_Param )
+    public EyesInObj(ObjOne one_Param,  GameObject lookAt_Obj_Param = null )
     {
         one = one_Param;
         lookAt_Obj = lookAt_Obj_Param;

@@ -55,14 +55,14 @@ public partial class GamePlay : GamePlayMono {
 			}
 			
 			if (GUIMy.Button_HitTest_And_Update (panelObj, "Stars. Add 1K") && !onlyUpdate) {	
-				StarsRecording_ChangeAmount_CanSave(1000);
+				StarsRecording_ChangeAmount_CanSave(1000, true);
 				Debug.Log("Stars. Add 1K. Now: " + levelsStatistic_Stars);
 				return;
 			}
 			
 			if (GUIMy.Button_HitTest_And_Update (panelObj, "Stars. Set 0") && !onlyUpdate) {	
 				Debug.Log("Stars. Set 0");
-				StarsRecording_ChangeAmount_CanSave(-levelsStatistic_Stars);
+				StarsRecording_ChangeAmount_CanSave(-levelsStatistic_Stars, true);
 				return;
 			}
 			
@@ -262,7 +262,7 @@ public partial class GamePlay : GamePlayMono {
 			if (!onlyUpdate && languagePanel_NextUpdate_SwitchTo != LanguageType.None) {
 				languageIs = languagePanel_NextUpdate_SwitchTo;
 				languagePanel_NextUpdate_SwitchTo = LanguageType.None;
-				LanguageSwitcher.LanguageUpdate_Scene_All__Fast_By_Last_Slow(languageIs);
+				LanguageSwitcher.LanguageUpdate_Scene_All__Fast_By_Last_Slow(languageIs, true);
 				
 				GUI_LanguagePanel_Reset_In_Update (panelObj, false);
 				
@@ -292,7 +292,7 @@ public partial class GamePlay : GamePlayMono {
 			}
 			if (newLanguage != LanguageType.None) {
 				languagePanel_NextUpdate_SwitchTo = newLanguage;
-				LanguageSwitcher.LanguageUpdate_ObjectAndChildren (language_Panel_Obj.transform, newLanguage);
+				LanguageSwitcher.LanguageUpdate_ObjectAndChildren (language_Panel_Obj.transform, newLanguage, false);
 				
 				languageIs = newLanguage;
 				GUI_LanguagePanel_Reset_In_Update (panelObj, false);
@@ -322,13 +322,13 @@ public partial class GamePlay : GamePlayMono {
 		public bool MessageBox_CallBack_Button__Yes__Levels_ResetGameHard(float float_Param_1=0, float float_Param_2=0, float float_Param_3=0) {
 			GamePrefs.LevelsComplete_CloseAllMap_Save();
 			RecommendationConditions_Prefs_DELETE_All();
-			StarsRecording_ERASE_AND_SAVE();
+			StarsRecording_ERASE_AND_SAVE(true);
 			ShopItems_Reset_ERASE_AND_SAVE();
 			
 			return true;
 		}
 	
-	void GUI_Options_Open(EventWhat switch_Back_Event, float switch_Back_Param_Float_1) {
+	void GUI_Options_Open(EventWhat switch_Back_Event, float switch_Back_Param_Float_1 = 0) {
 		optionsPanel_Switch_Back_Event = switch_Back_Event;
 		optionsPanel_Switch_Back_Event_Param_Float_1 = switch_Back_Param_Float_1;
 		
@@ -394,19 +394,19 @@ public partial class GamePlay : GamePlayMono {
 				return;
 			}
 			if (GUIMy.Button_HitTest_And_Update (panelObj, "Reset highScores") && !onlyUpdate) {	
-				MessageBox_Show_YesNo("Options. Sure to reset scores", MessageBox_CallBack_Button__Yes__SureResetScores);
+				MessageBox_Show_YesNo("Options. Sure to reset scores", MessageBox_CallBack_Button__Yes__SureResetScores, null);
 				return;
 			}
 			if (GUIMy.Button_HitTest_And_Update (panelObj, "Reset Game") && !onlyUpdate) {	
-				MessageBox_Show_YesNo("Options. Sure to reset Levels", MessageBox_CallBack_Button__Yes__Levels_ResetGame);
+				MessageBox_Show_YesNo("Options. Sure to reset Levels", MessageBox_CallBack_Button__Yes__Levels_ResetGame, null);
 				return;
 			}
 			if (GUIMy.Button_HitTest_And_Update (panelObj, "Reset Game Hard") && !onlyUpdate) {	
-				MessageBox_Show_YesNo("Options. Sure to reset Levels. Hard", MessageBox_CallBack_Button__Yes__Levels_ResetGameHard);
+				MessageBox_Show_YesNo("Options. Sure to reset Levels. Hard", MessageBox_CallBack_Button__Yes__Levels_ResetGameHard, null);
 				return;
 			}
 			if (GUIMy.Button_HitTest_And_Update (panelObj, "Restore purchases") && !onlyUpdate) {	
-				MessageBox_Show_YesNo("Options. Restore purchases", MessageBox_CallBack_Button__Yes__RestorePurchases);
+				MessageBox_Show_YesNo("Options. Restore purchases", MessageBox_CallBack_Button__Yes__RestorePurchases, null);
 				return;
 			}
 			if (GUIMy.Button_HitTest_And_Update (panelObj, "Controls") && !onlyUpdate) {	
@@ -496,7 +496,7 @@ public partial class GamePlay : GamePlayMono {
 		//// Tilt info showing
 		//// </summary>
 		GameObject containerObj = ProcsUnityMy.Object_Find_In_Children(levels_AdditionObjects_Container_Obj, "tutorial. Tilt to move. Container");
-			Component[] tweakMyComponents = ProcsUnityMy.GetComponentsInChildren_Dividers(containerObj, typeof(TweakMy));
+			Component[] tweakMyComponents = ProcsUnityMy.GetComponentsInChildren_Dividers(containerObj, typeof(TweakMy), true, true);
 			bool deactivate = false;
 			Vector3 deactivateToPos = Vector3.zero;
 			foreach (TweakMy tweakMy in tweakMyComponents) {
@@ -520,7 +520,7 @@ public partial class GamePlay : GamePlayMono {
 		// Tap info showing
 		// </summary>
 		containerObj = ProcsUnityMy.Object_Find_In_Children(levels_AdditionObjects_Container_Obj, "tutorial. Tap to fly. Container");
-			tweakMyComponents = ProcsUnityMy.GetComponentsInChildren_Dividers(containerObj, typeof(TweakMy));
+			tweakMyComponents = ProcsUnityMy.GetComponentsInChildren_Dividers(containerObj, typeof(TweakMy), true, true);
 			deactivate = false;
 			deactivateToPos = Vector3.zero;
 			foreach (TweakMy tweakMy in tweakMyComponents) {

@@ -426,7 +426,7 @@ public partial class GamePlay : GamePlayMono
 		background_Bac_LUExce.except_WITH_Children_CheckSameMegaGroup = true;
 		
 		ProcsUnityMy.ObjectAndChildren_Active(backgroundObjInitShift, false);
-		LoadUnloadHead.LoadUnload_From_Obj_SlowIfTree(backgroundObjInitShift);
+		LoadUnloadHead.LoadUnload_From_Obj_SlowIfTree(backgroundObjInitShift, -1, true, false, true);
 		
 		background_Bac_Rend = (Renderer)background_Bac_Obj.GetComponent(typeof(Renderer));
 		
@@ -465,7 +465,7 @@ public partial class GamePlay : GamePlayMono
 			background_Med_LUExce.except_WITH_Children_CheckSameMegaGroup = true;
 			
 			ProcsUnityMy.ObjectAndChildren_Active(backgroundMedObjInitShift, false);
-			LoadUnloadHead.LoadUnload_From_Obj_SlowIfTree(backgroundMedObjInitShift);
+			LoadUnloadHead.LoadUnload_From_Obj_SlowIfTree(backgroundMedObjInitShift, -1, true, false, true);
 			
 			background_Med_Rend = (Renderer)background_Med_Obj.GetComponent(typeof(Renderer));
 			
@@ -475,7 +475,7 @@ public partial class GamePlay : GamePlayMono
 			GameObject backgroundMedObjInitShift = ProcsUnityMy.Object_Find_In_Children(cameraObj, "gameplay background med. For intitial shift");
 			
 			ProcsUnityMy.ObjectAndChildren_Active(backgroundMedObjInitShift, false);
-			LoadUnloadHead.LoadUnload_From_Obj_SlowIfTree(backgroundMedObjInitShift);
+			LoadUnloadHead.LoadUnload_From_Obj_SlowIfTree(backgroundMedObjInitShift, -1, true, false, true);
 		}
 		
 		background_BordersLeRi_Rend_Le = null;
@@ -538,7 +538,7 @@ public partial class GamePlay : GamePlayMono
 		Object.DestroyImmediate(menu_BackToDel);
 		
 		
-		LoadUnloadHead.Get(menu_Background_Parent_Obj).Reset();
+		LoadUnloadHead.Get(menu_Background_Parent_Obj, false).Reset();
 
 		menu_Background_Parent_Animator = (AnimatorMy)menu_Background_Parent_Obj.GetComponent(typeof(AnimatorMy));
 		menu_Background_Parent_Animator.AffectChildren_Set(true);
@@ -816,7 +816,7 @@ public partial class GamePlay : GamePlayMono
 		
 		worldTeleport_Obj = ProcsUnityMy.GameObject_Find("world teleport");
 		ProcsUnityMy.ObjectAndChildren_Active(worldTeleport_Obj, false);
-		LoadUnloadHead.LoadUnload_From_Obj_SlowIfTree(worldTeleport_Obj);
+		LoadUnloadHead.LoadUnload_From_Obj_SlowIfTree(worldTeleport_Obj, 0, true, false, true);
 		
 		worldSwitchAnim_Obj = ProcsUnityMy.GameObject_Find("world switch animation");
 		worldSwitchAnim_Animator = (AnimatorMy)worldSwitchAnim_Obj.GetComponent(typeof(AnimatorMy));
@@ -966,7 +966,7 @@ public partial class GamePlay : GamePlayMono
 		inputSlider_Righthanded_FlyZone2_Obj 			= ProcsUnityMy.Object_Find_In_Children(inputSlider_Panel_Obj, "rightHanded - Slider Zone_To_Fly_2");
 		inputSlider_Righthanded_Background_Obj 			= ProcsUnityMy.Object_Find_In_Children(inputSlider_Panel_Obj, "rightHanded - Slider Background");
 		inputSlider_Righthanded_Joystick_Obj 			= ProcsUnityMy.Object_Find_In_Children(inputSlider_Panel_Obj, "rightHanded - Slider Joystick");
-		inputSlider_Righthanded_Joystick_Elem = GUI_Element.Get(inputSlider_Righthanded_Joystick_Obj);
+		inputSlider_Righthanded_Joystick_Elem = GUI_Element.Get(inputSlider_Righthanded_Joystick_Obj, false);
 
 		inputSlider_Lefthanded_SliderZone_Obj 			= ProcsUnityMy.Object_Find_In_Children(inputSlider_Panel_Obj, "leftHanded - Slider Zone_To_Touch");
 		inputSlider_Lefthanded_SliderZoneMax_Obj		= ProcsUnityMy.Object_Find_In_Children(inputSlider_Panel_Obj, "leftHanded - Slider Zone_To_Touch_Max");
@@ -974,7 +974,7 @@ public partial class GamePlay : GamePlayMono
 		inputSlider_Lefthanded_FlyZone2_Obj 			= ProcsUnityMy.Object_Find_In_Children(inputSlider_Panel_Obj, "leftHanded - Slider Zone_To_Fly_2");
 		inputSlider_Lefthanded_Background_Obj 			= ProcsUnityMy.Object_Find_In_Children(inputSlider_Panel_Obj, "leftHanded - Slider Background");
 		inputSlider_Lefthanded_Joystick_Obj 			= ProcsUnityMy.Object_Find_In_Children(inputSlider_Panel_Obj, "leftHanded - Slider Joystick");
-		inputSlider_Lefthanded_Joystick_Elem = GUI_Element.Get(inputSlider_Lefthanded_Joystick_Obj);
+		inputSlider_Lefthanded_Joystick_Elem = GUI_Element.Get(inputSlider_Lefthanded_Joystick_Obj, false);
 		
 		Panel_Off(inputSlider_Panel_Obj, false);
 

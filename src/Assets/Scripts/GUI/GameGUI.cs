@@ -13,7 +13,7 @@ public partial class GamePlay : GamePlayMono
                 { // "Big Button"
                     if (URL_Open_TabBehaviour_Is())
                     {
-                        MessageBox_Show_YesNo_URLTab("Sure. Promo link", MessageBox_CallBack_Button__Yes__Sure_PromoLink);
+                        MessageBox_Show_YesNo_URLTab("Sure. Promo link", MessageBox_CallBack_Button__Yes__Sure_PromoLink, null);
                     }
                     else
                     {
@@ -78,7 +78,7 @@ public partial class GamePlay : GamePlayMono
 
                             if (optionsInputSelection_On_FirstLaunch)
                             {
-                                GUI_OptionsInputSelection_Open(EventWhat.None);
+                                GUI_OptionsInputSelection_Open(EventWhat.None, 0);
                             }
                             else
                             {
@@ -234,7 +234,7 @@ public partial class GamePlay : GamePlayMono
                 {
                     return;
                 }
-                if (GUI_Update__Social_Standard_Buttons(panelObj, onlyUpdate, null, false, tweetBefore: false))
+                if (GUI_Update__Social_Standard_Buttons(panelObj, onlyUpdate, null, false))
                 {
                     return;
                 }
@@ -328,6 +328,34 @@ public partial class GamePlay : GamePlayMono
                         GUI_Panel_Off(panelObj, guiAnim_4_StartGame);
                         GUI_Panel_On(gamePlay_GetReady_Panel_Obj, GUI_Anim.No);
                     }
+                }
+            }
+        }
+
+        private void GUI_Update__SEVERAL__Small_Panels(bool onlyUpdate = false)
+        {
+            GameObject panelObj = null;
+
+            foreach (GameObject getReady_Panel_Obj in new GameObject[] { gamePlay_GetReady_Panel_Obj, gamePlay_GetReadyTutorial_Panel_Obj })
+            {
+                panelObj = getReady_Panel_Obj;
+                if (panelObj == gui_Current_Panel)
+                {
+                    if (GUIMy.Button_HitTest_And_Update(panelObj, "Play") && !onlyUpdate)
+                    {
+                        GUI_Panel_Off(panelObj, guiAnim_4_StartGame);
+                        return;
+                    }
+                }
+            }
+
+            panelObj = worldParallelInfo_Panel_Obj;
+            if (panelObj == gui_Current_Panel)
+            {
+                if (GUIMy.Button_HitTest_And_Update(panelObj, "Back") && !onlyUpdate)
+                {
+                    GUI_Panel_Off(panelObj, GUI_Anim.Alpha);
+                    return;
                 }
             }
         }

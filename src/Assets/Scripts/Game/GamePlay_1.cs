@@ -20,6 +20,43 @@ public partial class GamePlay : GamePlayMono {
 			ProcsUnityMy.ObjectAndChildren_Active(levelFinished_Background_Parent_Obj, false);
 	}
 
+	void GUI_LevelFinished_On_PanelOn(float param_Float_1)
+	{
+		if(param_Float_1 > 0)
+		{
+			if(levelFinished_Background_ObjWithAnimation)
+				ProcsUnityMy.ObjectAndChildren_Active(levelFinished_Background_ObjWithAnimation, true);
+			if(levelFinished_Background_ObjWithAnimation_2)
+				ProcsUnityMy.ObjectAndChildren_Active(levelFinished_Background_ObjWithAnimation_2, true);
+		} else {
+			ProcsUnityMy.ObjectAndChildren_Active(levelFinished_Background_Parent_Obj, true);
+
+			foreach(OneGameObj one in levelFinished_Background_Crystals_ArrayList_OneGame)
+				one. gameObject. SetActive(false);
+			if(bonus_Level_Current >= 0)
+				levelFinished_Background_Crystals_ActiveNow_One = levelFinished_Background_Crystals_Huge_One;
+			else if(Level_Current_Get(). tutorialLevel)
+				levelFinished_Background_Crystals_ActiveNow_One = levelFinished_Background_Crystals_Tutorial_One;
+			else
+				levelFinished_Background_Crystals_ActiveNow_One = (OneGameObj)levelFinished_Background_Crystals_ArrayList_OneGame[Math.Min(crystalsRecording_CollectedOnLevel_Last_Level_Complete, 3)];
+
+			levelFinished_WorldIndex = -1;
+			int worldIndex = Mathf.FloorToInt(level_Current / LevelMap_WorldOne_LevelsCount);
+			if((bonus_Level_Current < 0) && LevelMap_Bonus_World_AllCrystals_Collected_Is(worldIndex) && (!LevelMap_BonusInfo_Completed_Is(worldIndex)))
+				levelFinished_WorldIndex = worldIndex;
+			ProcsUnityMy.ObjectAndChildren_Active(ProcsUnityMy.Object_Find_In_Children(levelFinished_Panel_Obj, "Bonus button Open"), levelFinished_WorldIndex >= 0);
+		}
+
+		if(levelFinished_Background_Crystals_ActiveNow_One)
+			levelFinished_Background_Crystals_ActiveNow_One. gameObject. SetActive(true);
+
+		// 1/X_t
+		if(levelFinished_Background_ObjWithAnimation)
+			levelFinished_Background_ObjWithAnimation. GetComponent<Animation>()[levelFinished_Background_ObjWithAnimation. GetComponent<Animation>(). clip. name]. speed = 1f / Time_TimeScale_At_Pause;
+		if(levelFinished_Background_ObjWithAnimation_2)
+			levelFinished_Background_ObjWithAnimation_2. GetComponent<Animation>()[levelFinished_Background_ObjWithAnimation_2. GetComponent<Animation>(). clip. name]. speed = 1f / Time_TimeScale_At_Pause;
+	}
+
 
 	public void GUI_LevelFinished_Off_When_ShopOpen() {
 		GameObject panelObj = levelFinished_Panel_Obj; if(!panelObj. activeInHierarchy) return;
@@ -107,6 +144,56 @@ public partial class GamePlay : GamePlayMono {
 	}
 
 
+	void GUI_Update_When_GUI_Is_On__LevelCompleteGame(bool onlyUpdate = false) {
+		GameObject panelObj = null;
+		panelObj = levelCompleteGame_Panel_Obj;  if(panelObj == gui_Current_Panel) {
+
+			if(	GUIMy.Button_HitTest_And_Update(panelObj, "Menu") && (!onlyUpdate)) {
+				GUI_Something_Switch(EventWhat. GUI_Panel_On_DoNow_Menu, guiAnim_ColorPanelChange);
+				return;
+			}
+		}
+	}
+
+
+	void GUI_Pause_On_PanelOn() {
+		StarsRecording_Update_Texts();
+	}
+
+
+	void GUI_Update_When_GUI_Is_On__Pause(bool onlyUpdate = false) {
+		GameObject panelObj = null;
+		panelObj = pause_Panel_Obj;  if(panelObj == gui_Current_Panel) {
+
+			if(	GUIMy.Button_HitTest_And_Update(panelObj, "Back") && (!onlyUpdate)) {
+				GUI_Panel_Off(panelObj, GUI_Anim.Alpha);
+				return;
+			}
+
+			if(	GUIMy.Button_HitTest_And_Update(panelObj, "Menu") && (!onlyUpdate)) {
+				GUI_Something_Switch(EventWhat. GUI_Panel_On_DoNow_Menu, guiAnim_ColorPanelChange);
+				return;
+			}
+
+			if(	GUIMy.Button_HitTest_And_Update(panelObj, "Options") && (!onlyUpdate)) {
+				GUI_Options_Open(EventWhat. GUI_Panel_On_DoNow_Pause);
+				return;
+			}
+
+			if(	GUIMy.Button_HitTest_And_Update(panelObj, "Controls") && (!onlyUpdate)) {
+				if(optionsInputKeyboardInfo_InsteadOf_Selection) GUI_OptionsInputKeyboardInfo_Open(true);
+				else GUI_OptionsInputSelection_Open(EventWhat. GUI_Panel_On_DoNow_Pause, 0);
+				return;
+			}
+
+			if(	GUIMy.Button_HitTest_And_Update(panelObj, "Shop") && (!onlyUpdate)) {
+				GUI_Shop_Open(EventWhat. GUI_Panel_On_DoNow_Pause, 0);
+				return;
+			}
+		}
+	}
+
+
 
 	public bool LevelMap_Shop_MessageBox_CallBack_Button__Yes__BuySkipping(float float_Param_1 = 0, float float_Param_2 = 0, float float_Param_3 = 0) {
 		int level = levelMap_Shop_MessageBox_CallBack_Button__Skip__LevelIndex;
@@ -118,6 +205,11 @@ public partial class GamePlay : GamePlayMono {
 	public bool LevelMap_Shop_MessageBox_CallBack_Button__GetMoreStars(float float_Param_1 = 0, float float_Param_2 = 0, float float_Param_3 = 0) {
 		GUI_Shop_Open(EventWhat.GUI_Panel_On_DoNow_LevelMap, levelMap_Shop_MessageBox_CallBack_Button__Skip__LevelIndex);
 		return false;
+	}
+
+	void Shop_MessageBox_CallBack_BuySkipping_Common() {
+		ShopItem_ProcessFinally_SkipLevel_Save(level_Current);
+		GUI_Something_Switch(EventWhat.GUI_Panel_On_DoNow_LevelMap, guiAnim_ColorPanelChange, level_Current);
 	}
 
 
@@ -161,7 +253,7 @@ public partial class GamePlay : GamePlayMono {
 			}
 
 			if(GUIMy.Button_HitTest_And_Update(levelMap_BonusButton_Closed, false) && (!onlyUpdate)) {
-				GamePlay.MessageBox_Show_BackButton("Level Map. Bonus Level info", null);
+				MessageBox_Show_BackButton("Level Map. Bonus Level info", null);
 				return;
 			}
 

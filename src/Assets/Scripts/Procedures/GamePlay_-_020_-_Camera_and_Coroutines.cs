@@ -70,7 +70,7 @@ public partial class GamePlay : GamePlayMono {
 	}
 	
 	
-	void GUI_Recommendation_Open (RecommendationCondition recommendation, EventWhat switch_Back_Event, float switch_Back_Param_Float_1, bool switch_Back_Shop_Event_Use = false, EventWhat switch_Back_Shop_Event = EventWhat.None, float switch_Back_Shop_Param_Float_1 = 0) {
+	void GUI_Recommendation_Open (RecommendationCondition recommendation, EventWhat switch_Back_Event, float switch_Back_Param_Float_1 = 0, bool switch_Back_Shop_Event_Use = false, EventWhat switch_Back_Shop_Event = EventWhat.None, float switch_Back_Shop_Param_Float_1 = 0) {
 
 		recommendGUI_Recommendation = recommendation;
 

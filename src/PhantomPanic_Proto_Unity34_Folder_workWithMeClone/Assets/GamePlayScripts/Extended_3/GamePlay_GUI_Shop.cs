@@ -280,9 +280,48 @@ public partial class GamePlay : GamePlayMono
 		ShopItems_Init_RealTime();
 	}
 
+	public void MessageBox_Init_OnOpen(){
+		messageBox_Button_Pressed__CloseDirectly_No_Switch = false;
+		messageBox_Button_Pressed__CloseDirectly_No_Switch__Immediate = false;
+
+
+		ProcsUnityMy.ObjectAndChildren_Active(messageBox_Container, false);
+		messageBox_Container.SetActive(true);
+
+		GameObject message_Obj = ProcsUnityMy.Object_Find_In_Children(messageBox_Container, mbStruct.messageObjectName, false);
+		if(!message_Obj){
+			Debug.LogError("GamePlay MessageBox_Init_OnOpen. Not found message: "+mbStruct.messageObjectName+". [GamePlay. ]");
+		}
+
+		ProcsUnityMy.ObjectAndChildren_Active (message_Obj, true);
+
+		if(!string.IsNullOrEmpty(mbStruct.additionalText)){
+			ProcsUnityMy.Object_Find_In_Children(message_Obj, mbStruct.additionalText_To_GUIText_Name, false).GetComponent<GUIText>().text = mbStruct.additionalText;
+		}
+
+
+		MessageBox_Init_Buttons();
+
+		ProcsUnityMy.ObjectAndChildren_Active(messageBox_WebTab_Container, mbStruct.webTab_Enabled);
+		ProcsUnityMy.ObjectAndChildren_Active(messageBox_TimerTab_Container, mbStruct.timerTab_Enabled);
+		messageBox_TimerTab_Time_Text.text = ""+Mathf.CeilToInt(mbStruct.timerTab_CountDown);
+	}
+
 	public void ShopMessageBox_Init_OnceInGame(){
 		shopMessageBox_Messages_Container = ProcsUnityMy.Object_Find_In_Children(shopMessageBox_Panel_Obj, "Messages Container", false);
 		shopMessageBox_Optional_Container = ProcsUnityMy.Object_Find_In_Children(shopMessageBox_Panel_Obj, "Optional Container", false);		
+	}
+
+	public void MessageBox_Init_OnceInGame(){
+		messageBox_Container = ProcsUnityMy.Object_Find_In_Children(messageBox_Panel_Obj, "Messages Container", false);
+		messageBox_WebTab_Container = ProcsUnityMy.Object_Find_In_Children(messageBox_Panel_Obj, "WebTab Container", false);
+		messageBox_TimerTab_Container = ProcsUnityMy.Object_Find_In_Children(messageBox_Panel_Obj, "TimerTab Container", false);
+		messageBox_TimerTab_Time_Text = ProcsUnityMy.Object_Find_In_Children(messageBox_TimerTab_Container, "Time", false).GetComponent<GUIText>();
+
+		mbStruct.button_Yes_Obj = ProcsUnityMy.Object_Find_In_Children(messageBox_Panel_Obj, "Button. Yes", false);
+		mbStruct.button_No_Obj = ProcsUnityMy.Object_Find_In_Children(messageBox_Panel_Obj, "Button. No", false);
+		mbStruct.button_Back_Obj = ProcsUnityMy.Object_Find_In_Children(messageBox_Panel_Obj, "Button. Back", false);
+		mbStruct.button_More_Obj = ProcsUnityMy.Object_Find_In_Children(messageBox_Panel_Obj, "Button. More", false);
 	}
 
 
@@ -428,6 +467,58 @@ public partial class GamePlay : GamePlayMono
 				}
 				ShopMessageBox_Button_Pressed(shopMessageStruct.callback_GetMoreStars);
 				return;
+			}
+		}
+	}
+
+	void GUI_Update_When_GUI_Is_On__MessageBox(bool onlyUpdate= false){
+		GameObject cur_Panel = messageBox_Panel_Obj;
+
+		if (cur_Panel == gui_Current_Panel) {
+			if(mbStruct.timerTab_Enabled && !mbStruct.timerTab_Finished_Is && !onlyUpdate){
+				mbStruct.timerTab_CountDown -= Time.realtimeSinceStartup - mbStruct.timerTab_Realtime_Last;
+				mbStruct.timerTab_Realtime_Last = Time.realtimeSinceStartup;
+				if(mbStruct.timerTab_CountDown <= 0){
+					mbStruct.timerTab_CountDown = 0;
+					mbStruct.timerTab_Finished_Is = true;
+					mbStruct.emulate_ButtonBack_Press = true;
+				}
+				messageBox_TimerTab_Time_Text.text = ""+Mathf.CeilToInt(mbStruct.timerTab_CountDown);
+			}
+
+			bool pressed = false;
+			MessageBox_CallBack_Button callBack = null;
+			if(mbStruct.emulate_ButtonBack_Press && !onlyUpdate){
+				mbStruct.emulate_ButtonBack_Press = false;
+				pressed = true; callBack = mbStruct.callback_Back;
+			} else if(GUIMy.Button_HitTest_And_Update (mbStruct.button_Yes_Obj, false) && !onlyUpdate) {
+				pressed = true; callBack = mbStruct.callback_Yes;
+			} else if(GUIMy.Button_HitTest_And_Update (mbStruct.button_No_Obj, false) && !onlyUpdate) {
+				pressed = true; callBack = mbStruct.callback_No;
+			} else if(GUIMy.Button_HitTest_And_Update (mbStruct.button_Back_Obj, false) && !onlyUpdate) {
+				pressed = true; callBack = mbStruct.callback_Back;
+			} else if(GUIMy.Button_HitTest_And_Update (mbStruct.button_More_Obj, false) && !onlyUpdate) {
+				pressed = true; callBack = mbStruct.callback_More;
+			}
+			if(!pressed)
+				return;
+
+			if(callBack!=null){
+				if(!callBack()){
+					return;
+				}
+			}
+
+			if( messageBox_Button_Pressed__CloseDirectly_No_Switch ){
+				if( messageBox_Button_Pressed__CloseDirectly_No_Switch__Immediate )
+					GUI_Panel_Off_DoNow( messageBox_Panel_Obj, false, 0, 0);
+				else
+					GUI_Panel_Off( messageBox_Panel_Obj, GUI_Anim.Alpha);
+			}else{
+				if(messageBox_Switch_Back_Event == EventWhat.None)
+					GUI_Panel_Off( messageBox_Panel_Obj, GUI_Anim.Alpha, messageBox_Previous_GUIPanel);
+				else
+					GUI_Something_Switch( messageBox_Switch_Back_Event, guiAnim_ColorPanelChange, messageBox_Switch_Back_Param_Float_1,0	);
 			}
 		}
 	}

@@ -274,7 +274,7 @@ public class LanguageSwitcher : MonoBehaviour
         {
           String textureName = newInfo.TextureName(this.gameObject.GetComponent<GUITexture>().texture.name);
           //
-          Texture tex = ProcsUnityMy.Resources_Load(textureName, ignoreError: false, fT: ScreenTweak_TextureFormat.Bits_24) as Texture;
+          Texture tex = ProcsUnityMy.Resources_Load(textureName, false, ScreenTweak_TextureFormat.Bits_24) as Texture;
           if (!tex)
           {
             Debug.LogError("LanguageSwitcher LanguageUpdate. Cant load resource (duplicated or not in REesources folder): " + textureName + ". " +

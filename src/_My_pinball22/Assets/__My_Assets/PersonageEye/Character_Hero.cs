@@ -24,7 +24,7 @@ public class Character_Hero : Behaviour_MainAnimationBody
 
 	int Clip_StandOnce_Index(string clipName)
 	{
-		return ProcsUnityMy.ArrayOfString_IndexOf (Clips_StandOnce_Arr, clipName);
+		return ProcsUnityMy.ArrayOfString_IndexOf (Clips_StandOnce_Arr, clipName, true);
 	}
 	
 	bool Clip_StandOnce_Is(string clipName)

@@ -104,7 +104,7 @@ public class Ball : MonoBehaviour {
 			            					2 * (GamePlay.pinball_Animation_ScaleTo - 1) / GamePlay.pinball_Animation_Time, 
 			            					AnimatorApply.Coordinate_Each);
 			
-			anim.localScaleAnim.OffByTime_On(GamePlay.pinball_Animation_Time);
+			anim.localScaleAnim.OffByTime_On(GamePlay.pinball_Animation_Time, true);
 			
 			GamePlay.Audio_PlayClipAtPoint(GamePlay.obstaclePinball_Sound, 
 			                               transf.position);

@@ -11,7 +11,7 @@ public partial class GamePlay
             GUI_Panel_BeforeCurrentSet_PauseOn();
 	        StarsRecording_CollectedOnLevel_Level_Complete(true);
 	        LevelMap_BonusInfo_Completed_SetCompleted(true, bonus_Level_Current, true, -1);
-	        GUI_Something_Switch(GUI_Anim.EventWhat.GUI_Panel_On_DoNow_LevelFinished, guiAnim_ColorPanelChange, 0f,0f);
+	        GUI_Something_Switch(EventWhat.GUI_Panel_On_DoNow_LevelFinished, guiAnim_ColorPanelChange, 0f,0f);
 			return;
         }
 
@@ -35,21 +35,21 @@ public partial class GamePlay
 		if (GameFlags.GPA_EvenEditor_Lite_Version_Is() 
 		    && level_Current == GamePlay.LevelsLiteVersion_LevelsCount-1)
 		{
-		  	GUI_Lite_ThatsAll_Open(GUI_Anim.EventWhat.GUI_Panel_On_DoNow_Menu,0f);
+		  	GUI_Lite_ThatsAll_Open(EventWhat.GUI_Panel_On_DoNow_Menu,0f);
 			return;
 		}
 
 		if (levelsWeb_Is 
 	        && level_Current == GamePlay.WebVersion_Levels_Count-1)
 		{
-		  	GUI_Lite_ThatsAll_Open(GUI_Anim.EventWhat.GUI_Panel_On_DoNow_Menu,0f);
+		  	GUI_Lite_ThatsAll_Open(EventWhat.GUI_Panel_On_DoNow_Menu,0f);
 			return;
 		}
 
 
 	    if (level_Current == Levels.levelsAll.Length-1) 
 	    {
-	        GUI_Something_Switch(GUI_Anim.EventWhat.GUI_Panel_On_DoNow_LevelCompleteGame, guiAnim_ColorPanelChange, 0f,0f);
+	        GUI_Something_Switch(EventWhat.GUI_Panel_On_DoNow_LevelCompleteGame, guiAnim_ColorPanelChange, 0f,0f);
 			return;
 	    }
 
@@ -59,7 +59,7 @@ public partial class GamePlay
 			return;
 		}
 
-        GUI_Something_Switch(GUI_Anim.EventWhat.GUI_Panel_On_DoNow_LevelFinished, guiAnim_ColorPanelChange, 0f,0f);
+        GUI_Something_Switch(EventWhat.GUI_Panel_On_DoNow_LevelFinished, guiAnim_ColorPanelChange, 0f,0f);
     }
 
 	public void Game_Clear_Field_Reload()
@@ -101,7 +101,7 @@ public partial class GamePlay
 			return;
 		}
 
-		StarsRecording_CollectedOnLevel_Level_GotSome(1);
+		StarsRecording_CollectedOnLevel_Level_GotSome(1, 0);
 	}
 
 	public void Ball_AndTrigger_Level_Crystal()
@@ -111,14 +111,14 @@ public partial class GamePlay
 		LevelMy lvl = Level_Current_Get();
 		if (lvl.crystal_Count ==  crystalsRecording_CollectedOnLevel )
 		{
-			StarsRecording_CollectedOnLevel_Level_GotSome(ShopItem_Crystal_AllOnLevel_Gives_Stars);
+			StarsRecording_CollectedOnLevel_Level_GotSome(ShopItem_Crystal_AllOnLevel_Gives_Stars, 0);
 			Audio_PlayOneShot_No3D(bonusCrystal_AllCollected_On_Sound, 1f);
 		}
 	}
 
 	public void Ball_AndTrigger_Level_CrystalHuge()
 	{
-		StarsRecording_CollectedOnLevel_Level_GotSome(ShopItem_CrystalHuge_Gives_Stars);
+		StarsRecording_CollectedOnLevel_Level_GotSome(ShopItem_CrystalHuge_Gives_Stars, 0);
 
 		Ball_AndTrigger_Level_OpenDoor_As_Key();
 	}

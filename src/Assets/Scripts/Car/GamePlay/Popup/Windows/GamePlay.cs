@@ -94,7 +94,7 @@ public partial class GamePlay
         ShopItem shopItem = shopItem_SkipLevel;
         StarsRecording_ChangeAmount_CanSave(-shopItem.price_Stars, true);
 
-        GamePrefs.LevelsComplete_ChangeOne_Recaculate_Save(levelIndex, false, true);
+        GamePrefs.LevelsComplete_ChangeOne_Recaculate_Save(levelIndex, false, true, 0, 0);
 
         GUI_Update_LevelMap_Buttons();
     }
@@ -279,7 +279,7 @@ public partial class GamePlay
 
         starsRecording_GamePlay_GUIText.text = string.Empty + (levelsStatistic_Stars + starsRecording_CollectedOnLevel);
     }
-    void StarsRecording_CollectedOnLevel_Level_Complete(bool savePrefs_If_Need, bool crystals_SavePrefs_If_Need)
+    void StarsRecording_CollectedOnLevel_Level_Complete(bool savePrefs_If_Need, bool crystals_SavePrefs_If_Need = false)
     {
         if (gameIs == GameIs.Classic)
         {
@@ -803,21 +803,21 @@ public partial class GamePlay
         recommend_Rate_Classic.UpdateStep_Save_On_GameOver();
         if (recommend_Rate_Classic.ShowNowIs_Save())
         {
-            GUI_Recommendation_Open(recommend_Rate_Classic);
+            GUI_Recommendation_Open(recommend_Rate_Classic, EventWhat.None);
             return;
         }
 
         recommend_Jetpack_Levels.UpdateStep_Save_On_GameOver();
         if (recommend_Jetpack_Levels.ShowNowIs_Save())
         {
-            GUI_Recommendation_Open(recommend_Jetpack_Levels);
+            GUI_Recommendation_Open(recommend_Jetpack_Levels, EventWhat.None);
             return;
         }
 
         recommend_Flame_Levels.UpdateStep_Save_On_GameOver();
         if (recommend_Flame_Levels.ShowNowIs_Save())
         {
-            GUI_Recommendation_Open(recommend_Flame_Levels);
+            GUI_Recommendation_Open(recommend_Flame_Levels, EventWhat.None);
             return;
         }
     }
