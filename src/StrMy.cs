@@ -292,7 +292,7 @@ public class StrMy
 		
 		string res = string.Empty;
 		
-		for (int count = 0; count <= multiplyTimes; count ++)
+		for (int count = 0; count < multiplyTimes; count ++)
 		{
 			res += part;
 		}
@@ -467,7 +467,7 @@ public class StrMy
 				i ++;
 				
 				// Обрабатываем еще 
-				if (i < txt.Length && (txt[i] == '\r' || txt[i] == '\n'))
+				if (i < txt.Length && txt[i] != txt[i - 1] && (txt[i] == '\r' || txt[i] == '\n'))
 				{
 					i ++;
 				}
@@ -1184,6 +1184,7 @@ public class StrMy
 		{
 			if (paramIndex == 0)
 			{	// Разделителей нет - вся строка и есть первый параметр
+				afterChar_Index = s.Length;
 				return s;
 			}
 			

@@ -539,20 +539,22 @@ public class Encription
 
 		ba = XRL_ByteArray_Decrypt__SELF_ARRAY(ba, key, xrlOperation);
 		string decr_INFO = "Decrypted: ";
+		bool ok = true;
 		for (int i=0; i<init_Count; ++i)
 		{
 			if (ba_Init[i] != ba[i])
 			{
 				Debug.LogError("     Mismatch in decrypted i =  " + i);
+				ok = false;
 			}
 
 			decr_INFO += "" + ba[i] + ", ";
 		}
 		Debug.Log(decr_INFO);
 		
-		Debug.Log("Result: OK");
+		Debug.Log(ok ? "Result: OK" : "Result: MISMATCH");
 		Debug.Log("====================================== end. XRL_Test");
 
-		return true;
+		return ok;
 	}
 }

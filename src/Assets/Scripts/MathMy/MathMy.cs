@@ -93,8 +93,10 @@ public class MathMy
 	{
 		current = Angle_ToPlusMinus180(current);
 		target = Angle_ToPlusMinus180(target);
+		if (target - current > 180) target -= 360;
+		if (target - current < -180) target += 360;
 
-		return MoveValueTo(current, target, stepAbs);
+		return Angle_ToPlusMinus180(MoveValueTo(current, target, stepAbs));
 	}
 
 	/// <summary>
@@ -434,7 +436,7 @@ public class MathMy
 	{
 		a1 %= 360;
 		a2 %= 360;
-		float difference = Mathf.Abs(a1 - a2);
+		float difference = Mathf.Abs(a1 - a2) % 360;
 		if (difference > 180)
 		{
 			difference = 360 - difference;
