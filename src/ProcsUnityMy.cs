@@ -905,7 +905,8 @@ public class ProcsUnityMy
 
         if (obj.name.Length < 1)
         {
-            Debug.LogError("StrMy. obj name is less that 1." + DebugMy.Hier(obj) + ". [StrMy. " + MethodBase.GetCurrentMethod().Name + "]");
+            if (!noErrorIfNot)
+                Debug.LogError("StrMy. obj name is less that 1. Parent = " + Parent_Name_4Error(obj) + ". [StrMy. " + MethodBase.GetCurrentMethod().Name + "]");
             return false;
         }
 
@@ -915,7 +916,7 @@ public class ProcsUnityMy
             {
                 if (!noErrorIfNot)
                 {
-                    Debug.LogError("StrMy. Invalide symbol in obj name [i]=" + obj.name[i] + ". obj = " + DebugMy.Hier(obj) + ".[StrMy. " + MethodBase.GetCurrentMethod().Name + "]");
+                    Debug.LogError("StrMy. Invalide symbol in obj name [i]=" + obj.name[i] + ". obj = " + obj.name + ".[StrMy. " + MethodBase.GetCurrentMethod().Name + "]");
                 }
                 return false;
             }
@@ -925,7 +926,7 @@ public class ProcsUnityMy
         {
             if (!noErrorIfNot)
             {
-                Debug.LogError("StrMy. Space ant the end not allowed. In obj name=" + obj.name + ". obj = " + DebugMy.Hier(obj) + ".[StrMy. " + MethodBase.GetCurrentMethod().Name + "]");
+                Debug.LogError("StrMy. Space ant the end not allowed. In obj name=" + obj.name + ". obj = " + obj.name + ".[StrMy. " + MethodBase.GetCurrentMethod().Name + "]");
             }
             return false;
         }
@@ -944,7 +945,7 @@ public class ProcsUnityMy
 
         if (!GameObjectPath_NameOfThis_CorrectIs(obj, false))
         {
-            Debug.LogError("StrMy. *. obj = " + DebugMy.Hier(obj) + ". [StrMy. " + MethodBase.GetCurrentMethod().Name + "]");
+            Debug.LogError("StrMy. *. obj = " + obj.name + ". [StrMy. " + MethodBase.GetCurrentMethod().Name + "]");
             return null;
         }
 
@@ -953,7 +954,7 @@ public class ProcsUnityMy
         {
             if (!GameObjectPath_NameOfThis_CorrectIs(parent.gameObject, false))
             {
-                Debug.LogError("StrMy. *. Invalide char in some parent of obj = " + DebugMy.Hier(obj) + ". [StrMy. " + MethodBase.GetCurrentMethod().Name + "]");
+                Debug.LogError("StrMy. *. Invalide char in some parent of obj = " + obj.name + ". [StrMy. " + MethodBase.GetCurrentMethod().Name + "]");
                 return null;
             }
 
