@@ -343,4 +343,303 @@ public class PartC_SceneTreeTests : GameTest, IDisposable
         Assert.False(ProcsUnityMy.GameObjectPath_NameOfThis_CorrectIs(new GameObject(""), true));
         Assert.Empty(Host.Errors());
     }
+
+    // ---- Job 11: cached search in a subtree
+
+    [Fact]
+    public void Job11_FindFast_caches_the_subtree_at_Awake_and_serves_ProcsUnityMy_from_it()
+    {
+        GameObject level = Sleeping("level");
+        FindFast fast = level.AddComponent<FindFast>();
+        fast.procsUnityMy_Redundancy = true;
+        GameObject wallLeft = Go("wall. left", level);
+        GameObject wallRight = Go("wall. right", level);
+        GameObject coin = Go("coin 1", wallRight);
+        GameObject star = Go("bonus. star", level);
+        star.SetActive(false);
+        level.SetActive(true);
+
+        Assert.Same(coin, fast.FindFast_Name("coin 1"));
+        Assert.Same(wallLeft, fast.FindFast_Prefix("wall."));
+        Assert.Same(star, fast.FindFast_Part("star"));
+
+        Go("added later", level);
+        Assert.Same(coin, ProcsUnityMy.Object_Find_In_Children(level, "coin 1"));
+        Assert.Null(ProcsUnityMy.Object_Find_In_Children(level, "added later", true));
+
+        Assert.True(fast.SetActive_All(false, false));
+        Assert.True(level.activeSelf);
+        Assert.False(wallLeft.activeSelf || wallRight.activeSelf || coin.activeSelf);
+        Assert.Empty(Host.Errors());
+    }
+
+    [Fact]
+    public void FindFastClear_selects_by_depth_and_component_and_indexes_them()
+    {
+        GameObject menu = Go("menu");
+        GameObject play = Go("play", menu);
+        GUITexture playTex = play.AddComponent<GUITexture>();
+        Go("label", menu);
+        GUITexture quitTex = Go("quit", menu).AddComponent<GUITexture>();
+        Go("deep", play).AddComponent<GUITexture>();
+
+        var finder = new FindFastClear(menu, true, 1, false, false, new[] { typeof(GUITexture), typeof(GUIText) }, true, true);
+
+        Assert.Equal(new[] { play, quitTex.gameObject }, finder.resultGameObjects);
+        Assert.Equal(1, finder.IndexOf_component_ZeroIndex(quitTex));
+        Assert.Equal(0, finder.IndexOf_GameObject(playTex.gameObject));
+        Assert.Equal(-1, finder.IndexOf_GameObject(menu));
+    }
+
+    [Theory]
+    [InlineData(2, true, "procsUnityMy_Redundancy but not full childDeep")]
+    [InlineData(-1, false, "procsUnityMy_Redundancy but not includeInactive")]
+    public void FindFastClear_refuses_a_partial_list_for_ProcsUnityMy(int childDeep, bool includeInactive, string error)
+    {
+        GameObject root = Go("root");
+        Go("child", root);
+
+        var finder = new FindFastClear(root, includeInactive, childDeep, false, true);
+
+        Assert.Null(finder.procsUnityMy_TransformAsCompArr_FullDeep);
+        Assert.True(Logged(error));
+        Assert.True(Logged("FindFastClear. !Reset. mainObj = obj = 'root'"));
+    }
+
+    [Theory]
+    [InlineData("Name", "FindFastClear. Cant find: ghost")]
+    [InlineData("Prefix", "FindFastClear. Cant find prefix: ghost")]
+    [InlineData("Part", "FindFastClear. Cant find part: 'ghost'")]
+    public void FindFast_of_an_unknown_name_gives_null_and_logs(string how, string error)
+    {
+        GameObject root = Go("root");
+        Go("child", root);
+        FindFast fast = root.AddComponent<FindFast>();
+
+        GameObject found = how == "Name" ? fast.FindFast_Name("ghost") : how == "Prefix" ? fast.FindFast_Prefix("ghost") : fast.FindFast_Part("ghost");
+
+        Assert.Null(found);
+        Assert.True(Logged(error));
+    }
+
+    [Fact]
+    public void FindFast_never_woken_has_no_finder()
+    {
+        GameObject root = Sleeping("root");
+        FindFast fast = root.AddComponent<FindFast>();
+
+        Assert.Null(fast.FindFast_Name("child"));
+        Assert.False(fast.SetActive_All(true, false));
+        Assert.True(Logged("FindFast. No finder. obj = obj = 'root'"));
+    }
+
+    // ---- Job 12: hierarchy text, device log, class-method tags
+
+    [Fact]
+    public void Job12_Hier_gives_the_path_and_type_and_Lg_the_class_tag()
+    {
+        GameObject button = Go("button", Go("gui"));
+        GUITexture tex = button.AddComponent<GUITexture>();
+        GameObject missing = null;
+
+        Assert.Equal("obj = 'gui/button'", DebugMy.Hier(button.transform));
+        Assert.Equal("obj = 'gui/button'; (type: UnityEngine.GUITexture)", tex.Hier());
+        Assert.Equal("obj is NULL.", missing.Hier());
+
+        DebugMy.LogWarning_WithHierarchy("No click sound", button);
+        Assert.Equal("Warning: No click sound. obj = 'gui/button'", Host.log[0]);
+
+        int levelWas = GamePlay.level_Current, bonusWas = GamePlay.bonus_Level_Current;
+        LevelMy[] levelsWas = Levels.levelsAll;
+        try
+        {
+            GamePlay.bonus_Level_Current = -1;
+            GamePlay.level_Current = 3;
+            Levels.levelsAll = new LevelMy[2];
+            Assert.Null(GamePlay.Level_Current_Get());
+            Assert.EndsWith("Index = 3. [GamePlay. ]", Host.log[1]);
+        }
+        finally { GamePlay.level_Current = levelWas; GamePlay.bonus_Level_Current = bonusWas; Levels.levelsAll = levelsWas; }
+    }
+
+    [Fact]
+    public void DebugDeviceLog_keeps_lines_before_the_panel_is_ready_and_scrolls_when_full()
+    {
+        GameObject panel = Go("gui. Debug. Device log");
+        GameObject lines = Go("Lines. Container", panel);
+        var texts = new GUIText[6];
+        for (int i = 0; i < texts.Length; i++) texts[i] = Go("Line_" + i, lines).AddComponent<GUIText>();
+
+        DebugDeviceLog.Log("before");
+        typeof(GamePlay).GetMethod("GUI_DebugDeviceLog_Initialize", Private).Invoke(null, new object[] { panel });
+        Assert.Equal("before", texts[0].text);
+        Assert.Equal(".", texts[1].text);
+
+        for (int i = 1; i <= 6; i++) DebugDeviceLog.Log("m" + i);
+
+        Assert.Equal("m1", texts[0].text);
+        Assert.Equal("m6", texts[5].text);
+    }
+
+    // ---- Job 13: Resources load with fallbacks
+
+    [Fact]
+    public void Job13_Resources_Load_takes_the_asset_or_jpg_bytes_or_the_2x_variant()
+    {
+        var menu = new Texture(64, 64);
+        Host.Asset("menu", menu);
+        Host.Asset("photo_jpg", new TextAsset(new byte[] { 0xFF, 0xD8, 0xFF, 0xE0, 0, 16, 74, 70, 73, 70, 0, 1 }));
+        var sky2x = new Texture(512, 256);
+        Host.Asset("2x_sky", sky2x);
+        ScreenForGame.screenForGame_Texture_Zoom_Prefix = "4x_";
+        ScreenForGame.screenForGame_Texture_Zoom_Prefix_Secondary = "2x_";
+
+        Assert.Same(menu, ProcsUnityMy.Resources_Load("menu"));
+        Assert.IsType<Texture2D>(ProcsUnityMy.Resources_Load("photo", true, ScreenTweak_TextureFormat.Bits_16));
+        Assert.Same(sky2x, ProcsUnityMy.Resources_Load("4x_sky"));
+        Assert.Empty(Host.Errors());
+    }
+
+    [Theory]
+    [InlineData("ghost", false, "Unable to load resource (must be in Resource folder) ghost")]
+    [InlineData("ghost", true, "Cant load text for JPG As BYTES. textJPGName = ghost_jpg")]
+    [InlineData("tiny", true, "Text _BYTES_ very small for JPG As BYTES. text.bytes.Length = 5")]
+    [InlineData("4x_ghost", false, "With secondary Nx try: 2x_ghost")]
+    public void Resources_Load_of_a_missing_asset_gives_null_and_logs(string name, bool jpgAllowed, string error)
+    {
+        Host.Asset("tiny_jpg", new TextAsset(new byte[5]));
+        ScreenForGame.screenForGame_Texture_Zoom_Prefix = "4x_";
+        ScreenForGame.screenForGame_Texture_Zoom_Prefix_Secondary = "2x_";
+
+        Assert.Null(ProcsUnityMy.Resources_Load(name, jpgAllowed));
+        Assert.True(Logged(error));
+    }
+
+    [Fact]
+    public void Resources_Load_without_a_secondary_prefix_does_not_swap_4x_for_2x()
+    {
+        Host.Asset("2x_sky", new Texture(512, 256));
+        ScreenForGame.screenForGame_Texture_Zoom_Prefix = "4x_";
+
+        Assert.Null(ProcsUnityMy.Resources_Load("4x_sky"));
+        Assert.True(Logged("Unable to load resource (must be in Resource folder) 4x_sky"));
+    }
+
+    // ---- Job 14: transform locks, info pointers, disable at start, GUIText colour, gizmo size
+
+    [Fact]
+    public void Job14_scene_components_lock_transforms_hide_colour_and_check_info_names()
+    {
+        GameObject std = Sleeping("std");
+        std.transform.localPosition = new Vector3(1, 2, 3);
+        std.transform.localScale = new Vector3(2, 2, 2);
+        std.AddComponent<TransformLockStd>();
+        GameObject custom = Sleeping("custom");
+        TransformLockCustom lockCustom = custom.AddComponent<TransformLockCustom>();
+        lockCustom.customPosition = new Vector3(0, 5, 0);
+        lockCustom.customRotation = new Vector3(0, 0, 90);
+        GameObject label = Sleeping("label");
+        GUIText text = Material<GUIText>(label);
+        label.AddComponent<GUIText_Color>().color = Color.red;
+        GameObject hint = Go("hint");
+        GameObject hintArrow = Go("arrow", hint);
+        hint.AddComponent<Util_Disable_At_Start>();
+        Go("[i] tap here").AddComponent<InfoPointer>();
+
+        std.SetActive(true);
+        custom.SetActive(true);
+        label.SetActive(true);
+        Host.Step();
+
+        Assert.Equal(Vector3.zero, std.transform.localPosition);
+        Assert.Equal(Vector3.one, std.transform.localScale);
+        Assert.True(Logged("TransformLockStd Awake. transform.localScale != Vector3.one. obj = obj = 'std'"));
+        Assert.Equal(new Vector3(0, 5, 0), custom.transform.localPosition);
+        Assert.Equal(new Vector3(0, 0, 90), custom.transform.localEulerAngles);
+        Assert.Equal(Color.red.r, text.material.color.r);
+        Assert.Equal(Color.red.g, text.material.color.g);
+        Assert.False(hint.activeSelf || hintArrow.activeSelf);
+        Assert.True(InfoPointer.InfoPointer_Is(GameObject.Find("[i] tap here")));
+        Assert.Equal(4, Host.Errors().Count);
+    }
+
+    // slip: a valid 'i - ' name logged a false "No prefix '[i]'" error
+    [Theory]
+    [InlineData("[i] tap here", true)]
+    [InlineData("i - tap here", true)]
+    [InlineData("tap here", false)]
+    public void InfoPointer_name_needs_one_of_the_two_prefixes(string name, bool valid)
+    {
+        Go(name).AddComponent<InfoPointer>();
+
+        Host.Step();
+
+        Assert.Equal(valid, Host.Errors().Count == 0);
+        Assert.Equal(!valid, Logged("InfoPointer. Naem not started with: '[i]' or 'i - '"));
+    }
+
+    [Fact]
+    public void TransformLockStd_check_alone_reports_without_logging_when_asked()
+    {
+        Transform tr = Go("piece").transform;
+        tr.localEulerAngles = new Vector3(0, 0, 45);
+
+        Assert.False(TransformLockStd.Transform_Std_Is_CanSet(tr, true, true));
+        Assert.Equal(Vector3.zero, tr.localEulerAngles);
+        Assert.True(TransformLockStd.Transform_Std_Is_CanSet(tr, true, false));
+        Assert.Empty(Host.Errors());
+    }
+
+    // GizmoSize.DrawGizmos is editor-only drawing and is never called; its size job is what Eye reads
+    [Theory]
+    [InlineData(true, 1f, 0.5f, 0)]
+    [InlineData(false, 1f, 1f, 2)]
+    public void GizmoSize_gives_Eye_the_world_radius_of_eyeball_and_pupil(bool sphereOn, float eyeballR, float pupilR, int errors)
+    {
+        GameObject eye = Go("eye");
+        GizmoSize ball = Go("eyeball", eye).AddComponent<GizmoSize>();
+        ball.radius_Local = 0.5f;
+        GizmoSize pupil = Go("pupil texture", Go("pupil", eye)).AddComponent<GizmoSize>();
+        pupil.radius_Local = 0.25f;
+        eye.transform.localScale = new Vector3(2, 2, 2);
+        ball.sphere_On = pupil.sphere_On = sphereOn;
+
+        var e = new Eye(eye, null);
+
+        Assert.Equal(eyeballR, e.eyeball_R, 4);
+        Assert.Equal(pupilR, e.pupil_R, 4);
+        Assert.False(ball.enabled || pupil.enabled);
+        Assert.Equal(errors, Host.Errors().Count);
+    }
+
+    // ---- Job 15: bool prefs and byte-array prefs
+
+    [Fact]
+    public void Job15_bool_prefs_and_byte_array_prefs_come_back_as_saved()
+    {
+        var timer = new BonusAppearTime { name = "star", itIsFirstTime = true };
+        timer.Gameplay_Save();
+        timer.itIsFirstTime = false;
+        timer.Gameplay_Load();
+        Assert.True(timer.itIsFirstTime);
+        Assert.Equal(1, PlayerPrefs.GetInt("staritIsFirstTime", -1));
+
+        float[] stats = { 7, 1200, 350, 4.5f };
+        byte[] saved = Encription.Complex_FloatArray_Encrypt_ToByte(Encription.Complex_Type.X3_XRL_SDES_XRL, stats, "1011011001", "LunatronDropVersion", "3", "lxrxrrlrlxxr");
+        PlayerPrefsX.SetByteArray("statData", saved);
+        byte[] loaded = PlayerPrefsX.GetByteArray("statData");
+        Assert.Equal(stats, Encription.Complex_ByteArray_Decrypt_ToFloat(Encription.Complex_Type.X3_XRL_SDES_XRL, loaded, "1011011001", "LunatronDropVersion", "3", "lxrxrrlrlxxr"));
+        Assert.Empty(PlayerPrefsX.GetByteArray("statData_Second"));
+    }
+
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public void Prefs_GetBool_of_an_unsaved_key_gives_the_default(bool def)
+    {
+        Assert.Equal(def, ProcsUnityMy.Prefs_GetBool("never saved", def));
+
+        ProcsUnityMy.Prefs_SetBool("saved", !def);
+        Assert.Equal(!def, ProcsUnityMy.Prefs_GetBool("saved", def));
+    }
 }

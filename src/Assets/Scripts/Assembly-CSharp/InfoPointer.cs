@@ -12,7 +12,7 @@ public class InfoPointer : MonoBehaviour
 
     public bool Name_Rights_Is()
     {
-        if (StrMy.Prefix_IsIn(name, Name_Must_Start, false) == false
+        if (StrMy.Prefix_IsIn(name, Name_Must_Start, true) == false
             &&
             StrMy.Prefix_IsIn(name, Name_Must_Start_2, false) == false)
         {
