@@ -22,6 +22,7 @@ public class PartC_SceneTreeTests : GameTest, IDisposable
     {
         ScreenForGame.screenForGame_Texture_Zoom_Prefix = string.Empty;
         ScreenForGame.screenForGame_Texture_Zoom_Prefix_Secondary = string.Empty;
+        GamePlay.bypass_TopTransformsList = null;
         typeof(GamePlay).GetField("debugDeviceLog_Initialized", Private).SetValue(null, false);
         typeof(GamePlay).GetField("debugDeviceLog_Strings_Before_Init", Private).SetValue(null, null);
     }
