@@ -158,7 +158,7 @@ public class FramesInChildren : MonoBehaviour
         timePlayed += Time.deltaTime ;
 
         int frame    = Mathf.FloorToInt(timePlayed * FramesPerSecond);
-        int frame_PlusParent = frame % framesCount_MinusParent  ;  //0-based
+        int frame_PlusParent = frame % framesCount_MinusParent + 1;  //0-based
 
         //--------------------
         if (frame_PlusParent != lastFrame)
