@@ -270,7 +270,7 @@ public class BonusAppearTime
 
 		if(byWindTime > 0)
 		{
-			timeTill_Next = byWindTime % timeTill_Next;
+			timeTill_Next -= byWindTime % timeTill_Next;
 		}
 		
 		if(itIsFirstTime)
