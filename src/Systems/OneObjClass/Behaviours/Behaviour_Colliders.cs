@@ -144,7 +144,7 @@ public class Behaviour_Colliders : OneGameBehaviour
                 + DebugMy.Hier(gameObject) + ". [EventZoneZone. " + MethodBase.GetCurrentMethod().Name + "]");
             return false;
         }
-        sphere.LocalToWorld_SelfConvert(transform, ProcsUnityMy.ScaleXYZ_Select.Biggest_All);
+        centerOut = sphere.center;
 
         return true;
     }

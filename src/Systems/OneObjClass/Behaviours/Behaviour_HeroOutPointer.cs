@@ -73,7 +73,7 @@ public class Behaviour_HeroOutPointer : OneGameBehaviour
         Vector3 pointBoxSize = pointBox.Size();
 
         Vector3 pointCenter_ToPointBoxCenter = pointerOne_Active.transf.position
-                - pointBox.Center_Replace_Z(0);
+                - pointBox.Center_Replace_Z(pointerOne_Active.transf.position.z);
 
         Vector3 pointNew_Pre = pointToProject_World;
         pointNew_Pre.z = pointerOne_Active.transf.position.z;

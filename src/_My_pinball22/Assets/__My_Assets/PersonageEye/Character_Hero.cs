@@ -168,6 +168,7 @@ public class Character_Hero : Behaviour_MainAnimationBody
 
 				if(soundSrc_Last)if(soundSrc_Last.isPlaying)soundSrc_Last.Stop();
 				
+				if(sound_StandOnce_AudioSource_Arr == null)return;
 				soundSrc_Last = sound_StandOnce_AudioSource_Arr[clipRand];
 				soundSrc_Last.volume = 1;
 				soundSrc_Last.Play();
