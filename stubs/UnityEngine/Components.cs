@@ -90,9 +90,10 @@ namespace UnityEngine
     public class GUIElement : Behaviour
     {
         internal virtual Rect ScreenRect() { return new Rect(); }
+        // as in Unity: only the screen rect counts, not the active state (the game hit-tests a hidden 'usu')
         public bool HitTest(Vector3 screenPosition)
         {
-            return enabled && gameObject.activeInHierarchy && ScreenRect().Contains(screenPosition);
+            return ScreenRect().Contains(screenPosition);
         }
         // the transform's position is in viewport units (0..1 of the screen)
         internal Vector2 Anchor() { return new Vector2(transform.position.x * Screen.width, transform.position.y * Screen.height); }

@@ -45,12 +45,12 @@ public class GUIMy : MonoBehaviour {
         }
 
         //-------- 
-        bool savedValue = ProcsUnityMy.hitTest_AllInput_TouchPhase_EndedEtc_NotUse;
-        ProcsUnityMy.hitTest_AllInput_TouchPhase_EndedEtc_NotUse = update_TouchPhase_EndedEtc_NotUse;
+        bool savedValue = InputProcs.hitTest_AllInput_TouchPhase_EndedEtc_NotUse;
+        InputProcs.hitTest_AllInput_TouchPhase_EndedEtc_NotUse = update_TouchPhase_EndedEtc_NotUse;
 
         bool hit = InputProcs.HitTest_AllInput(usu, false);
 
-        ProcsUnityMy.hitTest_AllInput_TouchPhase_EndedEtc_NotUse = savedValue;
+        InputProcs.hitTest_AllInput_TouchPhase_EndedEtc_NotUse = savedValue;
 
         // If reset to usual - then return false and usu will be active
         if (update_Force_ResetToUsual)

@@ -1,0 +1,333 @@
+// Part D: input hit tests, GUI buttons and panels, input platform, screen fit, language, event queue, cheat codes.
+using System.Collections;
+using UnityEngine;
+using Xunit;
+
+public class PartD_InputGuiScreenLanguageEventsTests : GameTest
+{
+    static readonly Vector3 Center = new Vector3(512, 384, 0);   // the middle of the 1024x768 screen
+    static readonly Vector3 Away = new Vector3(10, 10, 0);
+
+    public PartD_InputGuiScreenLanguageEventsTests()
+    {
+        InputProcs.HitInput_Reset();
+        InputMy.Initialize();
+        GUIMy.update_TouchPhase_EndedEtc_NotUse = false;
+        GUI_Element.Sound_Click_Play__Global_On();
+        CheatButtons.Log = false;
+        GamePlay.cameraTr = null;
+        LanguageSwitcher.Fix_Unity_Bug_InvisibleRussin_WithoutSymbols = false;
+    }
+
+    // ---- scene builders
+
+    static GameObject Obj(string name, Transform parent = null, float x = 0, float y = 0)
+    {
+        var go = new GameObject(name);
+        if (parent != null) go.transform.parent = parent;
+        go.transform.localPosition = new Vector3(x, y, 0);
+        return go;
+    }
+
+    // a GUITexture centred on its viewport position, size pixels wide
+    static GameObject Tex(string name, Transform parent, float x, float y, float size = 100)
+    {
+        GameObject go = Obj(name, parent, x, y);
+        go.transform.localScale = Vector3.zero;
+        go.AddComponent<GUITexture>().pixelInset = new Rect(-size / 2, -size / 2, size, size);
+        return go;
+    }
+
+    // a button as the scenes have it: usu/act children, then its GUI_Element
+    static GameObject Button(string name, Transform panel, float x = 0.5f, float y = 0.5f, bool element = true)
+    {
+        GameObject b = Obj(name, panel, x, y);
+        Tex("usu", b.transform, 0, 0);
+        Tex("act", b.transform, 0, 0);
+        if (element) b.AddComponent<GUI_Element>();
+        return b;
+    }
+
+    static GameObject Child(GameObject o, string name) { return ProcsUnityMy.Object_Find_In_Children(o, name, true); }
+
+    static void PC() { Host.Device(RuntimePlatform.WindowsPlayer, false, 1024, 768, 132f); InputMy.Initialize(); }
+    static void Phone() { Host.Device(RuntimePlatform.Android, false, 1024, 768, 132f); InputMy.Initialize(); }
+
+    // one finger; the device moves the simulated mouse with the first touch, as Unity does
+    static void Finger(TouchPhase phase, Vector3 at, int id = 0)
+    {
+        Host.Touches(new Touch { fingerId = id, phase = phase, position = at });
+        Host.Mouse(at, false);
+    }
+
+    // GamePlay with only the fields a job reads; its object stays inactive so the boot does not start
+    static GamePlay Gp()
+    {
+        GameObject host = new GameObject("game play");
+        host.SetActive(false);
+        GamePlay.gp = host.AddComponent<GamePlay>();
+        return GamePlay.gp;
+    }
+
+    // ---- 16. hit tests
+
+    [Fact]
+    public void Job16_A_click_hits_the_GUI_texture_it_was_pressed_and_released_on()
+    {
+        PC();
+        GameObject play = Tex("Play", null, 0.5f, 0.5f);
+        GameObject quit = Tex("Quit", null, 0.1f, 0.5f);
+
+        Host.Mouse(Center, true);
+        bool playDown = InputProcs.HitTest_AllInput(play, true, false, true);
+        bool quitDown = InputProcs.HitTest_AllInput(quit, true, false, true);
+        Host.Step();
+        Host.Mouse(Center, false);
+
+        Assert.True(playDown);
+        Assert.False(quitDown);
+        Assert.True(InputProcs.HitTest_AllInput(play));
+        Assert.False(InputProcs.HitTest_AllInput(quit));
+    }
+
+    [Fact]
+    public void HitTest_A_release_on_an_object_pressed_elsewhere_is_no_click()
+    {
+        PC();
+        GameObject play = Tex("Play", null, 0.5f, 0.5f);
+        GameObject quit = Tex("Quit", null, 0.1f, 0.5f);
+
+        Host.Mouse(new Vector3(102, 384, 0), true);
+        InputProcs.HitTest_AllInput(quit, true, false, true);
+        InputProcs.HitTest_AllInput(play, true, false, true);
+        Host.Step();
+        Host.Mouse(Center, false);
+
+        Assert.False(InputProcs.HitTest_AllInput(play));
+    }
+
+    [Theory]
+    [InlineData(TouchPhase.Began, true, false, true)]    // down
+    [InlineData(TouchPhase.Ended, true, true, false)]    // up
+    [InlineData(TouchPhase.Moved, false, false, false)]  // held
+    public void HitTest_A_touch_hits_in_the_phase_asked_for(TouchPhase phase, bool needButton, bool needUp, bool needDown)
+    {
+        Phone();
+        GameObject play = Tex("Play", null, 0.5f, 0.5f);
+        if (phase != TouchPhase.Began)
+        {
+            Finger(TouchPhase.Began, Center);
+            InputProcs.HitTest_AllInput(play, false);   // as a button's look is updated every frame
+            Host.Step();
+        }
+
+        Finger(phase, Center);
+        Assert.True(InputProcs.HitTest_AllInput(play, needButton, needUp, needDown));
+        Finger(phase, Away);
+        Assert.False(InputProcs.HitTest_AllInput(play, needButton, needUp, needDown));
+    }
+
+    [Fact]
+    public void HitTest_An_object_without_GUIText_or_GUITexture_is_an_error()
+    {
+        GameObject empty = Obj("Empty", Obj("Panel").transform);
+
+        Assert.False(InputProcs.HitTest_Coord(empty, Center));
+        Assert.Contains("Error: HitTest_Coord. No GUIXxx in 'Empty. Parent=Panel", Host.log);
+        Assert.False(InputProcs.HitTest_AllInput_In_Child(empty, "Nothing"));
+        Assert.Contains("Error: HitTest_In_Child. Not found 'Nothing' in: Empty", Host.log);
+    }
+
+    [Theory]
+    [InlineData(false, true)]
+    [InlineData(true, false)]
+    public void HitTest_Legacy_A_touch_that_began_on_another_panel_does_not_click(bool panelChanged, bool click)
+    {
+        GamePlay gp = Gp();
+        gp.gui_Current_Panel = Obj("gui. Menu");
+        GameObject play = Tex("Play", null, 0.5f, 0.5f);
+        Finger(TouchPhase.Began, Center);
+        ProcsUnityMy.LEGACY_HitTest_AllInput(play, true, false, true);
+        Host.Step();
+
+        if (panelChanged) gp.gui_Current_Panel = Obj("gui. Options");
+        Finger(TouchPhase.Ended, Center);
+
+        Assert.Equal(click, ProcsUnityMy.LEGACY_HitTest_AllInput(play));
+    }
+
+    [Theory]
+    [InlineData(TouchPhase.Moved, true)]
+    [InlineData(TouchPhase.Stationary, true)]
+    [InlineData(TouchPhase.Ended, false)]
+    public void HitTest_Slider_follows_only_its_finger_and_skips_the_other(TouchPhase phase, bool held)
+    {
+        Gp();
+        GameObject slider = Tex("Slider", null, 0.5f, 0.5f, 200);
+        var other = new Touch { fingerId = 0, phase = TouchPhase.Moved, position = Center };
+        var mine = new Touch { fingerId = 1, phase = phase, position = new Vector3(900, 700, 0) };   // off the slider
+        Host.Touches(other, mine);
+
+        // following finger 1: any continuing phase holds the slider, wherever the finger is
+        Assert.Equal(held, Input_AdvancedLegacy.ADVANCED_LEGACY_HitTest_AllInput(slider, false, new Touch(), true, mine, true, true, false));
+        if (held) Assert.Equal(1, Input_AdvancedLegacy.advancedLegacy_HitTest_AllInput__Last_TouchUnity.fingerId);
+        // skipping finger 0, which alone is on the slider: no hit
+        Assert.False(Input_AdvancedLegacy.ADVANCED_LEGACY_HitTest_AllInput(slider, true, other, false, new Touch(), false, true, false));
+        // not skipping it: hit by finger 0
+        Assert.True(Input_AdvancedLegacy.ADVANCED_LEGACY_HitTest_AllInput(slider, false, new Touch(), false, new Touch(), false, true, false));
+    }
+
+    // ---- 17. buttons and panels
+
+    // a GamePlay that can play the click sound
+    static AudioClip ClickSound()
+    {
+        GamePlay gp = Gp();
+        gp.audioListener_Tr = Obj("audio. Listener").transform;
+        return gp.gui_Sound_ClickCommon = new AudioClip(0.2f);
+    }
+
+    static AudioSource Playing(AudioClip clip)
+    {
+        foreach (AudioSource a in Object.FindObjectsOfType(typeof(AudioSource))) if (a.clip == clip && a.isPlaying) return a;
+        return null;
+    }
+
+    static GameObject OptionsPanel(out GameObject sound)
+    {
+        GameObject panel = Obj("gui. Options");
+        sound = Button("Sound", panel.transform, 0.5f, 0.5f, false);
+        GameObject hint = Obj("@hint", sound.transform);
+        hint.AddComponent<GUIText>();
+        sound.AddComponent<GUI_Element>();
+        Tex("[invisible]", panel.transform, 0.5f, 0.5f);
+        panel.AddComponent<GUI_Element>();
+        return panel;
+    }
+
+    [Fact]
+    public void Job17_A_button_shows_act_while_pressed_and_clicks_with_its_sound_on_release()
+    {
+        PC();
+        AudioClip click = ClickSound();
+        GameObject panel = OptionsPanel(out GameObject sound);
+
+        GUIMy.Panel_On(panel);
+        Assert.False(Child(panel, "[invisible]").activeSelf);
+        Assert.False(GUIMy.Button_HitTest_And_Update(panel, "Sound"));   // the GUI update of the same frame
+        Assert.True(Child(sound, "usu").activeSelf);
+        Assert.False(Child(sound, "act").activeSelf);
+        Assert.False(Child(sound, "@hint").activeSelf);
+
+        Host.Mouse(Center, true);
+        Assert.False(GUIMy.Button_HitTest_And_Update(panel, "Sound"));
+        Assert.True(Child(sound, "act").activeSelf);
+        Assert.False(Child(sound, "usu").activeSelf);
+        Assert.Null(Playing(click));
+
+        Host.Step();
+        Host.Mouse(Center, false);
+        Assert.True(GUIMy.Button_HitTest_And_Update(panel, "Sound"));
+        Assert.NotNull(Playing(click));
+        Assert.Equal("audio. Listener", Playing(click).transform.parent.name);
+    }
+
+    [Theory]
+    [InlineData(false, false, true)]
+    [InlineData(true, false, false)]   // all click sounds off
+    [InlineData(false, true, false)]   // this element's sound off
+    public void Button_The_click_sound_obeys_the_global_and_the_element_switch(bool globalOff, bool elementOff, bool plays)
+    {
+        AudioClip click = ClickSound();
+        GUI_Element element = Button("Sound", null).GetComponent<GUI_Element>();
+        element.sound_Click_Off = elementOff;
+        if (globalOff) GUI_Element.Sound_Click_Play__Global_Off();
+
+        element.Sound_Click_Play();
+
+        Assert.Equal(plays, Playing(click) != null);
+    }
+
+    [Fact]
+    public void Button_Forced_to_its_usual_look_for_a_moment_while_GUIMy_runs()
+    {
+        PC();
+        new GameObject("gui. My").AddComponent<GUIMy>();
+        GameObject play = Button("Play", null);
+        Host.Mouse(Center, true);
+
+        GUIMy.update_Force_ResetToUsual_On();
+        GUIMy.Button_HitTest_And_Update(play);
+        Assert.True(Child(play, "usu").activeSelf);
+
+        Host.Step(9);   // 0.3 s
+        GUIMy.Button_HitTest_And_Update(play);
+        Assert.True(Child(play, "act").activeSelf);
+    }
+
+    [Fact]
+    public void Button_A_touch_that_ends_is_not_a_press_when_the_GUI_update_asks_so()
+    {
+        Phone();
+        GameObject play = Button("Play", null);
+        Finger(TouchPhase.Began, Center);
+        GUIMy.Button_HitTest_And_Update(play);
+        Host.Step();
+
+        Finger(TouchPhase.Ended, Center);
+        GUIMy.update_TouchPhase_EndedEtc_NotUse = true;
+        GUIMy.Button_Update(Child(play, "usu"), Child(play, "act"));
+
+        Assert.True(Child(play, "usu").activeSelf);
+        Assert.False(Child(play, "act").activeSelf);
+    }
+
+    [Fact]
+    public void Button_Without_usu_or_a_name_not_in_the_panel_is_an_error()
+    {
+        GameObject panel = Obj("gui. Pause");
+        GameObject broken = Obj("Broken", panel.transform);
+        Tex("act", broken.transform, 0, 0);
+
+        Assert.False(GUIMy.Button_HitTest_And_Update(broken));
+        Assert.Contains("Error: Button_HitTest_And_Update. Button without usu = Broken. Panel=gui. Pause", Host.log);
+        Assert.False(GUIMy.Button_HitTest_And_Update(panel, "Resume"));
+        Assert.Contains(Host.log, l => l.StartsWith("Error: Button_HitTest_And_Update. Not found 'Resume' in panel_Obj"));
+        Assert.False(GUIMy.Button_HitTest_And_Update(Tex("Label", panel.transform, 0, 0)));
+        Assert.Contains("Error: GUIMy. Button_HitTest_And_Update. Not a button = Label parent = gui. Pause", Host.log);
+    }
+
+    [Theory]
+    [InlineData("GUI_Base")]
+    [InlineData("GUI_Element")]
+    [InlineData("GUI_Panel")]
+    [InlineData("LanguageSwitcher")]
+    public void Get_A_missing_component_is_logged_unless_asked_not_to(string type)
+    {
+        GameObject bare = Obj("bare");
+        System.Func<bool, Object> get = quiet =>
+            type == "GUI_Base" ? GUI_Base.Get(bare, quiet) :
+            type == "GUI_Element" ? GUI_Element.Get(bare, quiet) :
+            type == "GUI_Panel" ? (Object)GUI_Panel.Get(bare, quiet) : LanguageSwitcher.Get(bare, quiet);
+
+        Assert.Null(get(true));
+        Assert.Empty(Host.Errors());
+        Assert.Null(get(false));
+        Assert.StartsWith("Error: " + type + ". No component in obj = ", Assert.Single(Host.Errors()));
+    }
+
+    [Fact]
+    public void Element_Needs_direct_children_and_its_state_children_at_zero()
+    {
+        Obj("alone").AddComponent<GUI_Element>();
+        Assert.Contains("Error: GUI_Element. Init. No _direct_ children found in: alone", Host.log);
+
+        GameObject b = Obj("Shifted");
+        Tex("usu", b.transform, 0.1f, 0);
+        GUI_Element e = b.AddComponent<GUI_Element>();
+        Assert.True(e.has_Standard_Children);
+        Assert.Contains(Host.log, l => l.StartsWith("Error: GUI_Element. x,y must be 0 in usu/act/etc."));
+        Assert.Null(e.Obj_GetByName_Fast("Other"));
+        Assert.Contains("Error: GUI_Element. Obj_GetByName_Fast. Not found = Other. In Shifted", Host.log);
+    }
+}
