@@ -330,4 +330,211 @@ public class PartD_InputGuiScreenLanguageEventsTests : GameTest
         Assert.Null(e.Obj_GetByName_Fast("Other"));
         Assert.Contains("Error: GUI_Element. Obj_GetByName_Fast. Not found = Other. In Shifted", Host.log);
     }
+
+    // ---- 18. input platform and real-time delta
+
+    [Theory]
+    [InlineData(RuntimePlatform.Android, true)]
+    [InlineData(RuntimePlatform.IPhonePlayer, true)]
+    [InlineData(RuntimePlatform.WP8Player, true)]
+    [InlineData(RuntimePlatform.WindowsPlayer, false)]
+    [InlineData(RuntimePlatform.OSXEditor, false)]
+    public void Job18_Touch_or_mouse_by_platform(RuntimePlatform platform, bool touch)
+    {
+        Host.Device(platform, false, 1024, 768, 132f);
+        Assert.True(InputMy.Initialize());
+        Assert.Equal(touch, InputMy.touchUse);
+        Assert.Equal(!touch, InputMy.mouseUse);
+    }
+
+    [Fact]
+    public void Job18_The_real_time_delta_and_the_drag_go_on_while_the_game_is_paused()
+    {
+        PC();
+        GameObject slider = Tex("Slider", null, 0.5f, 0.5f, 200);
+        InputMy.Update_Do();
+        Host.Mouse(Center, true);
+        InputProcs.HitTest_AllInput(slider, false);
+        InputMy.Update_Do_AtEnd();
+
+        Time.timeScale = 0;
+        Host.Step(3);
+        InputMy.Update_Do();
+        Host.Mouse(Center + new Vector3(30, 0, 0), true);
+        InputProcs.HitTest_AllInput(slider, false);
+
+        Assert.Equal(0f, Time.deltaTime);
+        Assert.Equal(3 * Host.frameTime, InputMy.deltaTime_Real, 4);
+        Assert.Equal(new Vector2(30, 0), InputProcs.hitTest_WasKeyDown_Obj_DeltaPosition);
+        Assert.Equal(InputMy.deltaTime_Real, InputProcs.hitTest_WasKeyDown_Obj_DeltaTime);
+    }
+
+    // ---- 22. cheat codes
+
+    static readonly Vector2[] Corners = { new Vector2(51, 729), new Vector2(972, 729), new Vector2(51, 38), new Vector2(972, 38) };
+
+    static CheatButtons OptionsWithCheats()
+    {
+        GameObject options = Obj("gui. Options");
+        Button("Cheat Button. LeUp", options.transform, 0.05f, 0.95f);
+        Button("Cheat Button. RiUp", options.transform, 0.95f, 0.95f);
+        Button("Cheat Button. LeDo", options.transform, 0.05f, 0.05f);
+        Button("Cheat Button. RiDo", options.transform, 0.95f, 0.05f);
+        var cheats = new CheatButtons(options);
+        cheats.GUI_On_Panel_On();
+        return cheats;
+    }
+
+    // clicks the corners named by the code, as the options panel's GUI update sees them
+    static void Tap(CheatButtons cheats, string code)
+    {
+        foreach (char c in code)
+        {
+            Vector3 at = Corners["LRlr".IndexOf(c)];
+            Host.Mouse(at, true);
+            cheats.GUI_Update(false);
+            Host.Step();
+            Host.Mouse(at, false);
+            Assert.True(cheats.GUI_Update(false));
+            Host.Step();
+        }
+    }
+
+    [Fact]
+    public void Job22_The_code_typed_on_the_hidden_corner_buttons_is_recognised()
+    {
+        PC();
+        ClickSound();
+        CheatButtons cheats = OptionsWithCheats();
+        Assert.False(Child(cheats.panelObj, "Cheat Button. LeUp").activeSelf);
+
+        Tap(cheats, "rLRLRlrlr");
+
+        Assert.True(cheats.Code_Check("LRLRlrlr"));
+        Assert.False(cheats.Code_Check("LRrllrRLLRLR"));
+        cheats.Code_Reset();
+        Assert.False(cheats.Code_Check("LRLRlrlr"));
+    }
+
+    [Theory]
+    [InlineData("LRLRlrlr", "LRLRlrlr", true)]
+    [InlineData("LRLRlrl", "LRLRlrlr", false)]
+    [InlineData("LRLRlrlrL", "LRLRlrlr", false)]
+    [InlineData("rrLRrllrRLLRLR", "LRrllrRLLRLR", true)]   // the longest code, after other taps
+    public void Cheat_Only_the_last_taps_make_the_code(string taps, string code, bool found)
+    {
+        var cheats = new CheatButtons(Obj("gui. Options"));
+        foreach (char c in taps) cheats.Code_Add(c.ToString());
+        Assert.Equal(found, cheats.Code_Check(code));
+    }
+
+    [Fact]
+    public void Cheat_Wrong_symbols_and_codes_are_errors()
+    {
+        var cheats = new CheatButtons(Obj("gui. Options"));
+        Assert.Contains(Host.log, l => l.StartsWith("Error: Object_Find_In_Children. Not found:Cheat Button. LeUp"));
+        cheats.Code_Add("LR");
+        Assert.False(cheats.Code_Check(""));
+        Assert.False(cheats.Code_Check("LRLRLRLRLRLRL"));
+        Assert.Equal(3, Host.Errors().FindAll(l => l.StartsWith("Error: CheatButtons.")).Count);
+    }
+
+    // ---- 20. language
+
+    static LanguageSwitcher Text(string name, Transform parent, string eng, string rus, string ger, int engSize = 20)
+    {
+        GameObject o = Obj(name, parent);
+        o.AddComponent<GUIText>().text = eng;
+        LanguageSwitcher ls = o.AddComponent<LanguageSwitcher>();
+        ls.infoArr[0].textSwitch = eng;
+        ls.infoArr[0].textSize = engSize;
+        ls.infoArr[1].textSwitch = rus;
+        ls.infoArr[2].textSwitch = ger;
+        return ls;
+    }
+
+    [Fact]
+    public void Job20_The_scene_switches_language_and_the_saved_list_switches_it_back()
+    {
+        GameObject menu = Obj("gui. Menu");
+        LanguageSwitcher play = Text("Play", menu.transform, "Play", "Играть", "Spielen");
+        GamePlay.typesContainer_Obj = Obj("types container");
+        LanguageSwitcher type = Text("type", GamePlay.typesContainer_Obj.transform, "Ball", "Мяч", "Ball");
+        GamePlay.bypass_TopTransformsList = new ArrayList { menu.transform, GamePlay.typesContainer_Obj.transform };
+
+        LanguageSwitcher.LanguageUpdate_Scene_All_EvenEditor(LanguageType.Rus);
+        GUIText text = play.GetComponent<GUIText>();
+        Assert.Equal("Играть", text.text);
+        Assert.Equal(20, text.fontSize);   // the size of English, as Russian has none
+        Assert.Equal(LanguageType.Rus, play.languageNow);
+        Assert.Equal("Ball", type.GetComponent<GUIText>().text);   // the types container is not switched
+
+        LanguageSwitcher.LanguageUpdate_Scene_All__Fast_By_Last_Slow(LanguageType.Ger, false);
+        Assert.Equal("Spielen", text.text);
+        Assert.Empty(Host.Errors());
+    }
+
+    [Fact]
+    public void Language_A_size_in_another_language_needs_one_in_English()
+    {
+        LanguageSwitcher ls = Text("Play", null, "Play", "Играть", "Spielen", engSize: 0);
+        ls.infoArr[1].textSize = 30;
+
+        Assert.False(ls.LanguageUpdate(LanguageType.Rus));
+        Assert.Contains(Host.log, l => l.StartsWith("Error: LanguageSwitcher. textSize is used in language: Rus. But in ENG it not set."));
+        Assert.True(ls.LanguageUpdate(LanguageType.Ger));
+        Assert.Equal("Spielen", ls.GetComponent<GUIText>().text);
+    }
+
+    [Fact]
+    public void Language_Unknown_missing_or_excluded_languages()
+    {
+        LanguageSwitcher ls = Text("Play", null, "Play", "Играть", "Spielen");
+        Assert.False(ls.LanguageUpdate((LanguageType)4));
+        Assert.Contains("Error: LanguageSwitcher LanguageTypeInfo_Get. Not found Info for: lang = 4. [LanguageSwitcher. ]", Host.log);
+
+        ls.infoArr = new[] { ls.infoArr[0], ls.infoArr[2] };
+        Assert.False(ls.LanguageUpdate(LanguageType.Rus));
+        Assert.Contains(Host.log, l => l.StartsWith("Error: LanguageSwitcher SwitchInfo_Get. No SwitchInfo in infoArr for lang = Rus."));
+
+        ls.exclude_From_Switch = true;
+        Assert.True(ls.LanguageUpdate(LanguageType.Ger));
+        Assert.Equal("Play", ls.GetComponent<GUIText>().text);
+    }
+
+    [Theory]
+    [InlineData(LanguageType.Eng, "menu###Rus", "menu")]
+    [InlineData(LanguageType.Ger, "menu###Rus", "menu###Ger")]
+    [InlineData(LanguageType.Rus, "menu", "menu###Rus")]
+    public void Language_Texture_name_of_a_language(LanguageType lang, string name, string expected)
+    {
+        Assert.Equal(expected, LanguageSwitcher.LanguageTypeInfo_Get(lang).TextureName(name));
+        Assert.Equal(lang, LanguageSwitcher.LanguageTypeInfo_Get_By_ShortName(lang.ToString()).language);
+    }
+
+    [Fact]
+    public void Language_A_slot_is_added_only_right_after_the_last_one()
+    {
+        LanguageSwitcher ls = Text("Play", null, "Play", "", "");
+        ls.infoArr = new[] { ls.infoArr[0] };
+
+        Assert.Null(ls.SwitchInfo_Add_At_PerfectPlace(LanguageType.Ger));
+        Assert.Null(ls.SwitchInfo_Add_At_PerfectPlace(LanguageType.Eng));
+        Assert.Equal(LanguageType.Rus, ls.SwitchInfo_Add_At_PerfectPlace(LanguageType.Rus).language);
+        Assert.Equal(2, ls.infoArr.Length);
+        Assert.Null(ls.SwitchInfo_Add_At_PerfectPlace(LanguageType.Rus));
+        Assert.Equal(3, Host.Errors().Count);
+    }
+
+    [Fact]
+    public void Language_The_Russian_fix_adds_its_mark_with_dots_for_spaces()
+    {
+        LanguageSwitcher.Fix_Unity_Bug_InvisibleRussin_WithoutSymbols = true;
+        LanguageSwitcher ls = Text("Play", null, "Play", "Играть", "Spielen");
+        ls.fix_Unity_Bug_InvisibleRussin_AddThis_AtEnd = " ~";
+
+        ls.LanguageUpdate(LanguageType.Rus);
+
+        Assert.Equal("Играть.~", ls.GetComponent<GUIText>().text);
+    }
 }

@@ -241,7 +241,7 @@ public class LanguageSwitcher : MonoBehaviour
         {
           //if text doesnt aleready have end of adding
           String added = this.fix_Unity_Bug_InvisibleRussin_AddThis_AtEnd;
-          added.Replace(" ", ".");
+          added = added.Replace(" ", ".");
           if (string.IsNullOrEmpty(added))
             added = Fix_Unity_Bug_InvisibleRussin_AddThis_AtEnd_Default;
           //
