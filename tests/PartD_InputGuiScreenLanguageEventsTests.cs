@@ -537,4 +537,162 @@ public class PartD_InputGuiScreenLanguageEventsTests : GameTest
 
         Assert.Equal("Играть.~", ls.GetComponent<GUIText>().text);
     }
+
+    // ---- 19. screen fit
+
+    // the scene objects ScreenForGame.Initialize looks up, then the fit to the device
+    static GameObject FitScreen(int w, int h, params Transform[] top)
+    {
+        Host.Device(RuntimePlatform.Android, false, w, h, 132f);
+        ScreenForGame.initialized = ScreenForGame.lowMemory_Initialized = false;
+        ScreenForGame.bordersAny_Le_Need = ScreenForGame.bordersAny_Ri_Need = false;
+        ScreenForGame.bordersAny_Up_Need = ScreenForGame.bordersAny_Do_Need = false;
+        Host.Prefab("gui. Border of ScreenForGame").AddComponent<GUITexture>();
+        GameObject borders = Obj("screenForGame. Borders 3D");
+        foreach (string side in new[] { "Le", "Ri", "Up", "Do" }) Obj("border 3D. " + side, borders.transform);
+        borders.AddComponent<OneGameObj>();
+        GameObject camera = Obj("camera. Main");
+        camera.AddComponent<Camera>();
+        LoadUnloadSystem.topTransforms_List = new ArrayList(top);
+        Assert.True(ScreenForGame.Initialize(camera));
+        return camera;
+    }
+
+    static GameObject Textured(string name, Transform parent, string texture)
+    {
+        GameObject o = Obj(name, parent);
+        o.AddComponent<MeshRenderer>().sharedMaterial = new Material { mainTexture = new Texture { name = texture } };
+        return o;
+    }
+
+    static string[] Borders()
+    {
+        var on = new System.Collections.Generic.List<string>();
+        foreach (string side in new[] { "Le", "Ri", "Up", "Do" }) if (Child(GameObject.Find("screenForGame. Borders 3D"), "border 3D. " + side).activeSelf) on.Add(side);
+        return on.ToArray();
+    }
+
+    [Theory]
+    [InlineData(1024, 768, 1.6f, "2x_", "", 0.25f, 0f, "Le Ri", 5f)]
+    [InlineData(640, 1136, 2f, "2x_", "", 0f, 0.0774648f, "Up Do", 5.9166667f)]
+    [InlineData(1536, 2048, 4.2666667f, "4x_", "2x_", 0.0555556f, 0f, "Le Ri", 5f)]
+    [InlineData(320, 480, 1f, "", "", 0f, 0f, "", 5f)]
+    public void Job19_The_game_fits_the_screen_with_borders_and_Nx_textures(int w, int h, float zoom, string prefix, string secondary,
+        float xMin, float yMin, string borders, float cameraSize)
+    {
+        Host.Asset(prefix + "ship", new Texture { name = prefix + "ship" });
+        GameObject ship = Textured("ship", Obj("level").transform, "ship");
+
+        GameObject camera = FitScreen(w, h, ship.transform.parent);
+
+        Assert.Equal(zoom, ScreenForGame.screenForGame_Default_RealZoom, 4);
+        Assert.Equal(prefix, ScreenForGame.screenForGame_Texture_Zoom_Prefix);
+        Assert.Equal(secondary, ScreenForGame.screenForGame_Texture_Zoom_Prefix_Secondary);
+        Assert.Equal(xMin, ScreenForGame.screenForGame_RectInReal_01.xMin, 4);
+        Assert.Equal(yMin, ScreenForGame.screenForGame_RectInReal_01.yMin, 4);
+        Assert.Equal(cameraSize, camera.GetComponent<Camera>().orthographicSize, 4);
+        Assert.Equal(prefix + "ship", ship.GetComponent<Renderer>().sharedMaterial.mainTexture.name);
+        Assert.Empty(Borders());   // loading: none
+        ScreenForGame.Borders_Do_GamePlay_On();
+        Assert.Equal(borders, string.Join(" ", Borders()));
+        ScreenForGame.Borders_Do_Menu_On();
+        Assert.Empty(Borders());
+        Assert.Empty(Host.Errors());
+    }
+
+    [Fact]
+    public void Job19_A_GUI_panel_is_zoomed_and_placed_in_the_letterbox_or_at_the_screen_edge()
+    {
+        FitScreen(1024, 768);
+        GameObject panel = Obj("gui. Pause");
+        GameObject title = Tex("Title", panel.transform, 0.5f, 0.9f, 32);
+        GameObject left = Tex("Left", panel.transform, 0.1f, 0.5f, 32);
+        left.AddComponent<ScreenTweak>().screen_Align_Left = true;
+        GameObject resume = Button("Resume", panel.transform, 0.3f, 0.3f);
+        GameObject caption = Obj("Caption", panel.transform, 0.5f, 0.7f);
+        GUIText text = caption.AddComponent<GUIText>();
+        text.font = new Font { dynamic = true };
+        text.fontSize = 20;
+        text.pixelOffset = new Vector2(10, 0);
+
+        panel.AddComponent<GUI_Element>().Initialize_As_Panel_Try();
+
+        Assert.Equal(new Rect(-25.6f, -25.6f, 51.2f, 51.2f).ToString(), title.GetComponent<GUITexture>().pixelInset.ToString());
+        Assert.Equal(new Vector3(0.5f, 0.9f, 0), title.transform.position);
+        Assert.Equal(41.6f / 1024, left.transform.position.x, 5);   // 16 pixels from the left edge, as on 320x480
+        Assert.Equal(0.4f, resume.transform.position.x, 5);
+        Assert.Equal(0.4f, Child(resume, "usu").transform.position.x, 5);   // moves with its button only
+        Assert.Equal(32, text.fontSize);
+        Assert.Equal(new Vector2(16, 0), text.pixelOffset);
+        Assert.Empty(Host.Errors());
+    }
+
+    [Fact]
+    public void Screen_The_direct_children_of_a_panel_with_state_children_are_laid_out_too()
+    {
+        FitScreen(1024, 768);
+        GameObject panel = Obj("gui. Fade");
+        Tex("usu", panel.transform, 0, 0);
+        Tex("act", panel.transform, 0, 0);
+
+        panel.AddComponent<GUI_Element>().Initialize_As_Panel_Try();
+
+        Assert.Equal(0.25f, Child(panel, "usu").transform.position.x, 5);
+    }
+
+    [Fact]
+    public void Screen_A_tree_with_a_texture_missing_in_Nx_cannot_be_reskinned()
+    {
+        GameObject level = Obj("level");
+        FitScreen(1024, 768, level.transform);
+        Textured("rock", level.transform, "rock");
+
+        Assert.False(ScreenForGame.GameObject_To_ScreenForGame(level));
+        Assert.Contains(Host.log, l => l.StartsWith("Error: GameObject_To_ScreenForGame. Can't load texture = 2x_rock."));
+        Assert.False(ScreenForGame.Initialize_All_Renderers_To_ScreenForGame());
+    }
+
+    [Theory]
+    [InlineData(false, false, "ship", "4x_ship")]
+    [InlineData(false, false, "2x_ship", "4x_ship")]
+    [InlineData(true, false, "ship", "ship")]                            // 2x on low memory: only the listed textures
+    [InlineData(true, false, "menu_big_texture", "2x_menu_big_texture")]
+    [InlineData(false, true, "ship", "2x_ship")]                          // 4x on low memory: 2x but for the listed
+    [InlineData(false, true, "menu_big_texture", "4x_menu_big_texture")]
+    public void Screen_Nx_name_of_a_texture_on_low_memory(bool low2x, bool low4x, string name, string expected)
+    {
+        ScreenForGame.textures_2x_LowMemory_On = low2x;
+        ScreenForGame.textures_4x_LowMemory_On = low4x;
+        try { Assert.Equal(expected, ScreenForGame.ResourceName_To_ScreenForGame("4x_", name)); }
+        finally { ScreenForGame.textures_2x_LowMemory_On = ScreenForGame.textures_4x_LowMemory_On = false; }
+    }
+
+    [Theory]
+    [InlineData("parent", "Error: GUI_Element. Initialize_As_Panel_Try. panel with parent. name=gui. Shop. Parent = holder")]
+    [InlineData("shifted", "Error: GUI_Element. Initialize_As_Panel_Try. Panel (x,y) position is not zero.")]
+    [InlineData("uncentred", "Error: GUI_Element. Initialize_As_Panel_Try. guiTexture is not centered by X.")]
+    public void Screen_A_panel_must_be_top_at_zero_with_centred_textures(string fault, string error)
+    {
+        FitScreen(1024, 768);
+        GameObject panel = Obj("gui. Shop", fault == "parent" ? Obj("holder").transform : null, fault == "shifted" ? 0.5f : 0);
+        GameObject icon = Tex("icon", panel.transform, 0.5f, 0.5f);
+        if (fault == "uncentred") icon.GetComponent<GUITexture>().pixelInset = new Rect(0, 0, 32, 32);
+
+        ScreenForGame.GUIPanel_To_ScreenForGame(panel, true);
+
+        Assert.Contains(Host.log, l => l.StartsWith(error));
+    }
+
+    [Fact]
+    public void Screen_Initialize_needs_the_border_asset_and_runs_once()
+    {
+        GameObject camera = FitScreen(1024, 768);
+        Assert.False(ScreenForGame.Initialize(camera));
+        Assert.Contains(Host.log, l => l.StartsWith("Error: ScreenForGame. Second time and not itLoding.."));
+
+        ScreenForGame.initialized = false;
+        Host.Reset();
+        Assert.False(ScreenForGame.Initialize(camera));
+        Assert.Contains("Error: Can't load 'gui. Border of ScreenForGame'", Host.log);
+    }
 }

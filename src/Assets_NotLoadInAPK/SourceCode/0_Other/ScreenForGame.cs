@@ -857,8 +857,9 @@ public class ScreenForGame : MonoBehaviour
 
 		foreach(Transform transf in children)
 		{
-			GameObject_To_ScreenForGame_One_Final(transf.gameObject, textureZoom_Prefix,
-				guiTexture_Also_EditorOrLoadUnload, loadUnloadTweak_Then_Skip);
+			if(!GameObject_To_ScreenForGame_One_Final(transf.gameObject, textureZoom_Prefix,
+				guiTexture_Also_EditorOrLoadUnload, loadUnloadTweak_Then_Skip))
+				return false;
 		}
 		return true;
 	}
@@ -1274,7 +1275,7 @@ if(!scrTwi_AlignDo)
 
 		bool	itSub_To_GUIPanel		= false;
 		if((bool)transf.parent)
-		if(transf.parent != panelObj)
+		if(transf.parent != panelObj.transform)
 		{
 			GUI_Element guiElement_Of_Parent	=	transf.parent.GetComponent(typeof(GUI_Element)) as GUI_Element;
 
