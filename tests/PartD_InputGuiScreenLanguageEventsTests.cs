@@ -1,5 +1,6 @@
 // Part D: input hit tests, GUI buttons and panels, input platform, screen fit, language, event queue, cheat codes.
 using System.Collections;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -339,7 +340,7 @@ public class PartD_InputGuiScreenLanguageEventsTests : GameTest
     [InlineData(RuntimePlatform.WP8Player, true)]
     [InlineData(RuntimePlatform.WindowsPlayer, false)]
     [InlineData(RuntimePlatform.OSXEditor, false)]
-    public void Job18_Touch_or_mouse_by_platform(RuntimePlatform platform, bool touch)
+    public void Input_Touch_or_mouse_by_platform(RuntimePlatform platform, bool touch)
     {
         Host.Device(platform, false, 1024, 768, 132f);
         Assert.True(InputMy.Initialize());
@@ -601,7 +602,7 @@ public class PartD_InputGuiScreenLanguageEventsTests : GameTest
     }
 
     [Fact]
-    public void Job19_A_GUI_panel_is_zoomed_and_placed_in_the_letterbox_or_at_the_screen_edge()
+    public void Screen_A_GUI_panel_is_zoomed_and_placed_in_the_letterbox_or_at_the_screen_edge()
     {
         FitScreen(1024, 768);
         GameObject panel = Obj("gui. Pause");
@@ -694,5 +695,117 @@ public class PartD_InputGuiScreenLanguageEventsTests : GameTest
         Host.Reset();
         Assert.False(ScreenForGame.Initialize(camera));
         Assert.Contains("Error: Can't load 'gui. Border of ScreenForGame'", Host.log);
+    }
+
+    // ---- 21. event queue
+
+    // GamePlay with its GUI panels (off, one texture each), the fields its pause reads, its queue, and the screen fitted
+    static GamePlay GuiGame()
+    {
+        FitScreen(1024, 768);
+        GamePlay gp = Gp();
+        foreach (FieldInfo f in typeof(GamePlay).GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+            if (f.FieldType == typeof(GameObject) && f.Name.EndsWith("_Panel_Obj"))
+            {
+                GameObject panel = Obj("gui. " + f.Name);
+                Tex("background", panel.transform, 0.5f, 0.5f);
+                panel.AddComponent<GUI_Element>();
+                panel.AddComponent<GUI_Panel>();
+                panel.SetActive(false);
+                f.SetValue(gp, panel);
+            }
+        gp.ball = Obj("ball");
+        typeof(GamePlay).GetField("jetPack_Work_Audio", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(gp, gp.ball.AddComponent<AudioSource>());
+        GamePlay.typesAll = new ObjTypesArray();
+        gp.levelFinished_Background_Parent_Obj = Obj("level finished. Background");
+        gp.eq = new EventsQueue(50);
+        return gp;
+    }
+
+    [Fact]
+    public void Job21_A_panel_switch_opens_the_game_mode_after_the_fade_and_closes_the_level_map()
+    {
+        GamePlay gp = GuiGame();
+        gp.levelMap_Panel_Obj.SetActive(true);
+        gp.gui_Current_Panel = gp.levelMap_Panel_Obj;
+
+        gp.GUI_Something_Switch(EventWhat.GUI_Panel_On_DoNow_GameMode, GUI_Anim.Alpha);   // fades 0.1 s
+        Host.Step(2);
+        gp.eq.Update_Do();
+        Assert.True(gp.guiSwitchingNow);
+        Assert.False(gp.gameMode_Panel_Obj.activeSelf);
+
+        Host.Step(2);
+        gp.eq.Update_Do();
+        Assert.True(gp.gameMode_Panel_Obj.activeSelf);
+        Assert.False(gp.levelMap_Panel_Obj.activeSelf);
+        Assert.Same(gp.gameMode_Panel_Obj, gp.gui_Current_Panel);
+        Assert.Equal(GamePlay.Time_TimeScale_At_Pause, Time.timeScale);
+        Assert.Equal("Le Ri", string.Join(" ", Borders()));
+        Assert.Equal(1, gp.eq.eventsInQueue);
+
+        Host.Step(4);
+        gp.eq.Update_Do();
+        Assert.False(gp.guiSwitchingNow);
+        Assert.Equal(0, gp.eq.eventsInQueue);
+    }
+
+    [Fact]
+    public void Event_Input_selection_opens_over_the_options_and_pause_and_closes_them()
+    {
+        GamePlay gp = GuiGame();
+        gp.options_Panel_Obj.SetActive(true);
+        gp.pause_Panel_Obj.SetActive(true);
+
+        new EventOne { what = EventWhat.GUI_Panel_On_DoNow_OptionsInputSelection }.Do();
+
+        Assert.True(gp.optionsInputSelection_Panel_Obj.activeSelf);
+        Assert.Same(gp.optionsInputSelection_Panel_Obj, gp.gui_Current_Panel);
+        Assert.False(gp.options_Panel_Obj.activeSelf);
+        Assert.False(gp.pause_Panel_Obj.activeSelf);
+    }
+
+    [Theory]
+    [InlineData(true)]
+    [InlineData(false)]
+    public void Event_A_recommendation_closes_the_game_over_or_level_finished_panel_under_it(bool gameOver)
+    {
+        GamePlay gp = GuiGame();
+        GameObject under = gameOver ? gp.gameOver_Panel_Obj : gp.levelFinished_Panel_Obj;
+        under.SetActive(true);
+
+        // the recommendation's own set-up then fills in shop prices from shop panels not built here; it stops there
+        Record.Exception(() => new EventOne { what = EventWhat.GUI_Panel_On_DoNow_Recommendation_Rate }.Do());
+
+        Assert.False(under.activeSelf);
+        Assert.Same(gp.recommendation_Rate_Panel_Obj, gp.gui_Current_Panel);
+    }
+
+    [Fact]
+    public void Event_The_queue_waits_each_event_time_after_the_previous_one()
+    {
+        var eq = new EventsQueue(2);
+        eq.Add(0.2f, EventWhat.Empty_Update);
+        eq.Add(0.3f, EventWhat.Empty_Update);
+        eq.Add(0f, EventWhat.Empty_Update);
+        Assert.Contains("Error: Eventsqueue. Add. No more events!!", Host.log);
+
+        Host.Step(7);    // 0.23 s
+        eq.Update_Do();
+        Assert.Equal(1, eq.eventsInQueue);
+        Host.Step(8);    // 0.5 s: 0.27 s after the first
+        eq.Update_Do();
+        Assert.Equal(1, eq.eventsInQueue);
+        Host.Step(2);
+        eq.Update_Do();
+        Assert.Equal(0, eq.eventsInQueue);
+        Assert.Equal(0, eq.eventCurrent);   // round the ring
+    }
+
+    [Fact]
+    public void Event_An_event_without_a_case_is_an_error()
+    {
+        new EventOne { what = EventWhat.None }.Do();
+        Assert.Contains("Error: EventOne. Do. Invalide what=None", Host.log);
     }
 }

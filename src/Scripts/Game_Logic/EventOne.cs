@@ -21,8 +21,8 @@ public class EventOne
 	{
 	  ScreenForGame.Borders_Do_GamePlay_On();
 		
-		if (GamePlay.gp.gameOver_Panel_Obj.activeInHierarchy) {GamePlay.gp.GUI_Panel_Off_DoNow(GamePlay.gp.pause_Panel_Obj, false, 0f, 0f);}
-		if (GamePlay.gp.levelFinished_Panel_Obj.activeInHierarchy) {GamePlay.gp.GUI_Panel_Off_DoNow(GamePlay.gp.pause_Panel_Obj, false, 0f, 0f);}
+		if (GamePlay.gp.gameOver_Panel_Obj.activeInHierarchy) {GamePlay.gp.GUI_Panel_Off_DoNow(GamePlay.gp.gameOver_Panel_Obj, false, 0f, 0f);}
+		if (GamePlay.gp.levelFinished_Panel_Obj.activeInHierarchy) {GamePlay.gp.GUI_Panel_Off_DoNow(GamePlay.gp.levelFinished_Panel_Obj, false, 0f, 0f);}
 		if (GamePlay.gp.pause_Panel_Obj.activeInHierarchy) {GamePlay.gp.GUI_Panel_Off_DoNow(GamePlay.gp.pause_Panel_Obj, false, 0f, 0f);}
 				
 		GameObject panel = recommendationPanel;
