@@ -1,0 +1,588 @@
+// Part G, jobs 2 and 44-47: the frame loop and the classic game of GamePlay.
+// The project has no scene: each test builds the objects the job's path looks up, as the boot
+// (GamePlay_Update.cs, _Game/GamePlay.cs InitializeAtStart) would have found or made them.
+// GamePlay sits on "camera. Main" (its Update scrolls and reads gameObject.transform as the camera).
+// Its Awake starts the boot, which stops at once here (no GamePlayAdditions); the rig then sets the fields.
+using System;
+using System.Collections;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+public class PartG_GamePlayTests : GameTest
+{
+    const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
+    const float Dt = 1f / 30f;
+    GamePlay gp;
+    GameObject cam, ball, hero;
+
+    public PartG_GamePlayTests()
+    {
+        foreach (var pair in PartG_Start.values) pair.Key.SetValue(null, PartG_Start.Copy(pair.Value));
+    }
+
+    object Get(string name) { return typeof(GamePlay).GetField(name, Any).GetValue(gp); }
+    T Get<T>(string name) { return (T)Get(name); }
+    void Set(string name, object value) { typeof(GamePlay).GetField(name, Any).SetValue(gp, value); }
+    object Call(string name, params object[] args)
+    {
+        MethodInfo m = typeof(GamePlay).GetMethods(Any).First(x => x.Name == name && x.GetParameters().Length == args.Length);
+        return m.Invoke(gp, args);
+    }
+
+    static GameObject Obj(string name, GameObject parent = null, bool active = true)
+    {
+        var go = new GameObject(name);
+        if (parent) go.transform.parent = parent.transform;
+        go.SetActive(active);
+        return go;
+    }
+    static Renderer Rend(GameObject go) { var r = go.AddComponent<MeshRenderer>(); r.sharedMaterial = new Material { name = go.name }; return r; }
+    static GUIText Text(string name, GameObject parent = null) { return Obj(name, parent).AddComponent<GUIText>(); }
+
+    // a panel of the GUI, and its parts that are pictures, not buttons
+    static GameObject Panel(string name)
+    {
+        GameObject p = Obj(name, null, false);   // woken by SetActive once its parts are in
+        p.AddComponent<GUI_Element>(); p.AddComponent<GUI_Panel>(); p.AddComponent<AnimatorMy>();
+        return p;
+    }
+    static GameObject Icon(string name, GameObject parent) { GameObject i = Obj(name, parent); i.AddComponent<GUITexture>(); return i; }
+
+    // a pool as the boot makes it: a Resources prefab with OneGameObj and a collider, cloned count times
+    static ObjType Pool(string name, int count, params string[] children) { return Pool(name, count, 0, children); }
+    static ObjType Pool(string name, int count, int layer, params string[] children)
+    {
+        GameObject p = Host.Prefab(name);
+        p.layer = layer;
+        p.AddComponent<BoxCollider>().isTrigger = true;
+        p.AddComponent<Rigidbody>().isKinematic = true;
+        p.AddComponent<OneGameObj>();
+        foreach (string c in children) Obj(c, p);
+        var ot = new ObjType(name, count);
+        GamePlay.typesAll.Add(ot);
+        return ot;
+    }
+
+    // GamePlay on "camera. Main", its boot stopped, the event queue made
+    void Game()
+    {
+        cam = Obj("camera. Main");
+        cam.AddComponent<Camera>();
+        cam.transform.position = new Vector3(0, 0, -15);   // the play plane is z = 0, screenInWorld_Offset.z ahead
+        gp = cam.AddComponent<GamePlay>();
+        Host.log.Clear();
+        GamePlay.gp = gp;
+        gp.cameraObj = cam;
+        GamePlay.cameraTr = cam.transform;
+        Set("camera_Position_Init", cam.transform.position);
+        gp.eq = new EventsQueue(30);
+    }
+
+    // the classic game's scene, as InitializeAtStart leaves it
+    void Classic()
+    {
+        Game();
+        Set("fakeLoading_Panel_Obj", Obj("gui. Fake loading panel", null, false));
+        GameObject listener = Obj("audio. Listener");
+        gp.audioListener_Tr = listener.transform;
+        Set("musicSource", Obj("music", listener).AddComponent<AudioSource>());
+        GamePlay.typesContainer_Tr = Obj("typesContainer").transform;
+        GamePlay.typesAll = new ObjTypesArray();
+
+        ball = Obj("ball");
+        ball.transform.position = new Vector3(0.5f, 0.5f, 0);
+        ball.AddComponent<Rigidbody>();
+        ball.AddComponent<SphereCollider>();
+        Set("ballScript", ball.AddComponent<Ball>());
+        gp.ball = ball; gp.ballTr = ball.transform; gp.ballRig = ball.GetComponent<Rigidbody>();
+        Set("ball_Radius", 0.5f); Set("ballPos_Initial", ball.transform.position); Set("ballScale_Initial", Vector3.one);
+
+        GameObject heroPrefab = Host.Prefab("ball. Hero");
+        heroPrefab.AddComponent<OneGameObj>();
+        heroPrefab.AddComponent<AnimatorMy>();
+        foreach (string c in new[] { "jetpack flame", "jetpack FlameMega Parent for Levels", "jetpack FlameMega Parent for Classic" }) Obj(c, heroPrefab, false);
+        Obj("jetpack Work Sound", heroPrefab).AddComponent<AudioSource>();
+        GamePlay.hero_Type = new ObjType("ball. Hero", 1);
+        GamePlay.typesAll.Add(GamePlay.hero_Type);
+        GamePlay.hero_Type.notReleaseWith_TypesAllArray = true;
+        ObjOne heroOne = GamePlay.hero_Type.GetFree_SetUsedSetActiveTrue();
+        hero = heroOne.obj;
+        Set("hero_One", heroOne); gp.hero_Obj = hero; gp.hero_Transf = hero.transform;
+        Set("heroAnim", hero.GetComponent<AnimatorMy>());
+        Set("heroScale_Initial", Vector3.one);
+        gp.hero_Shift_Initial = new Vector3(0, -0.2f, 0);
+        Set("jetPack_Flame_Obj", ProcsUnityMy.Object_Find_In_Children(hero, "jetpack flame"));
+        Set("jetPack_FlameMega_Levels_Obj", ProcsUnityMy.Object_Find_In_Children(hero, "jetpack FlameMega Parent for Levels"));
+        Set("jetPack_FlameMega_Classic_Obj", ProcsUnityMy.Object_Find_In_Children(hero, "jetpack FlameMega Parent for Classic"));
+        Set("jetPack_Work_Audio", ProcsUnityMy.Object_Find_In_Children(hero, "jetpack Work Sound").GetComponent<AudioSource>());
+
+        foreach (string n in new[] { "gameplay background", "gameplay background med" })
+        {
+            GameObject p = Host.Prefab(n);
+            p.AddComponent<OneGameObj>();
+            Rend(Obj(n == "gameplay background" ? "background" : "background_med", p));
+            var ot = new ObjType(n, 1, null, true);
+            GameObject b = ot.GetFree_SetUsedSetActiveTrue().obj.transform.GetChild(0).gameObject;
+            string f = n == "gameplay background" ? "Bac" : "Med";
+            Set("background_" + f + "_Type", ot); Set("background_" + f + "_Obj", b); Set("background_" + f + "_Rend", b.GetComponent<Renderer>());
+        }
+
+        GameObject fuelParent = Obj("fuel bar", cam);
+        fuelParent.AddComponent<AnimatorMy>();
+        GameObject fuel = Obj("fuel", fuelParent);
+        Set("fuelBar_Parent_Obj", fuelParent); Set("fuelBar_Obj", fuel); Set("fuelBar_Transf", fuel.transform); Set("fuelBar_Rend", Rend(fuel));
+
+        GameObject panel = Panel("gui. GamePlay panel");
+        Set("gamePlay_Panel_Obj", panel);
+        Set("gamePlay_Panel_Animator", panel.GetComponent<AnimatorMy>());
+        Set("fuelBar_Parent_Animator", fuelParent.GetComponent<AnimatorMy>());
+        Set("scores_GUIText", Text("Scores", panel));
+        Set("monstersHit_GUIText", Text("Monsters", panel));
+        Set("monstersHit_Icon_Obj", Icon("Monsters icon", panel));
+        GameObject pause = Obj("Pause", panel);
+        Set("pauseButton_Usu_Obj", Obj("usu", pause)); Set("pauseButton_Act_Obj", Obj("act", pause));
+        foreach (string n in new[] { "Fuel icon", "Fuel Off icon", "Jetpack Unlimited icon" }) Icon(n, panel);
+        Set("jetPack_Fuel_Icon_Obj", ProcsUnityMy.Object_Find_In_Children(panel, "Fuel icon"));
+        Set("jetPack_Fuel_Off_Icon_Obj", ProcsUnityMy.Object_Find_In_Children(panel, "Fuel Off icon"));
+        Set("jetPack_Unlimited_Icon_Obj", ProcsUnityMy.Object_Find_In_Children(panel, "Jetpack Unlimited icon"));
+        foreach (string n in new[] { "Levels. Star icon", "Levels. Star background", "Levels. Star count" }) Icon(n, panel);
+        GameObject debugBox = Obj("debug Contaner", panel, false);
+        debugBox.AddComponent<GUIText>().text = "hide";
+        Set("gamePlay_DebugContainer_Obj", debugBox);
+        panel.SetActive(true);
+        GameObject back = Obj("gui gameplay background texture", cam);
+        Set("gamePlay_Background_At_Camera_Obj", back);
+        Set("gamePlay_Background_At_Camera_Animator", back.AddComponent<AnimatorMy>());
+
+        GamePlay.skinsSwitchRendersList_Classic = new ArrayList();
+        GamePlay.skinsSwitchRendersList_All = new ArrayList();
+        gp.worldTeleport_Obj = Obj("world teleport");
+        GameObject tutBack = Obj("tutorial background", cam);
+        Set("tutorial_BackGround_Obj", tutBack);
+        Set("tutorial_Fuel_Hint_Animator", Obj("tutorial fuel hint", tutBack).AddComponent<AnimatorMy>());
+        GameObject exit = Host.Prefab("tutorial Exit");
+        exit.AddComponent<BoxCollider>().isTrigger = true;
+        Set("tutorial_Exit_Obj", (GameObject)UnityEngine.Object.Instantiate(exit));
+        GamePlay.level_Obj_Addition_All = new ArrayList();
+        GamePlay.levels_AdditionObjects_Container_Obj = Obj("levels. Additional objects container");
+
+        GameObject wall = Obj("bottomWall (bonus)", cam);
+        wall.transform.localPosition = new Vector3(0, -11, 15);
+        wall.AddComponent<BoxCollider>().isTrigger = true;
+        wall.AddComponent<AudioSource>();
+        Set("bottomWall_TheWall_Obj", wall);
+        Set("bottomWall_TheWall_Animator", wall.AddComponent<AnimatorMy>());
+        GamePlay.bottomWall_localPos_Initial = wall.transform.localPosition;
+        Set("bottomWall_AnimatedWater_Obj", Obj("water", wall));
+        Set("bottomWall_AmbientSound_Obj", Obj("sound_ambient. Object", wall));
+        Set("bottomWall_Water_Bubbles_Obj", Obj("bubbles parent", wall));
+        GameObject frames = Obj("water 25 scenes parent", wall);
+        Obj("frame 1", frames); Obj("frame 2", frames);
+        Set("bottomWall_Water_WaterFramesParent_Obj", frames);
+        Set("bottomWall_Water_WaterFramesInChildren", frames.AddComponent<FramesInChildren>());
+        wall.SetActive(false);
+
+        foreach (string n in new[] { "Parallel On", "Parallel Off", "Basic On", "Basic Off" })
+        {
+            GameObject fx = Obj("world switch " + n, cam, false);
+            var anim = Obj("fx", fx).AddComponent<Animation>();
+            anim.clip = new AnimationClip(0.5f, WrapMode.Once);
+            Set("worldSwitchFx_" + n.Replace(' ', '_') + "_Obj", fx);
+            Set("worldSwitchFx_" + n.Replace(' ', '_') + "_Anim", anim);
+        }
+
+        Pools();
+        foreach (FieldInfo f in typeof(GamePlay).GetFields(Any).Where(f => f.FieldType == typeof(AudioClip)))
+            f.SetValue(gp, new AudioClip(0.5f) { name = f.Name });
+
+        foreach (string n in new[] { "Tilt", "Slider", "Buttons", "Buttons Tablets" })
+        {
+            GameObject p = Panel("gui. Input panel. " + n);
+            Icon("Info. Background", p);
+            Set(new[] { "input_Panel_Obj", "inputSlider_Panel_Obj", "inputButtonsPhones_Panel_Obj", "inputButtonsTablet_Panel_Obj" }[Array.IndexOf(new[] { "Tilt", "Slider", "Buttons", "Buttons Tablets" }, n)], p);
+        }
+        Set("inputByPanels", false);
+        foreach (string n in new[] { "black", "colorClassicCoolBean", "colorLevelsCoolBean" })
+        {
+            GameObject p = Panel("gui. " + n + " panel");
+            Icon("colour", p);
+            Set(n + "_Panel_Obj", p); Set(n + "_Panel_Animator", p.GetComponent<AnimatorMy>());
+        }
+        GamePlay.initialized = true;
+        GamePlay.update_GUI_GamePlay_Pause_If_Possible = false;
+        gp.guiOn = false;
+    }
+
+    // the pools and the field of the endless game, as the boot's last part makes them (smaller)
+    void Pools()
+    {
+        GamePlay.platfUsualType = Pool("platform. Usual", 40, "platform_std", "platform_std_nograss");
+        GamePlay.platfUsualType.OneGameObj_Initialize_Specifics_Of_ObjType();
+        GamePlay.platf_AsUsual_Type_List = new ArrayList();
+        var grass = new ArrayList(); var under = new ArrayList();
+        foreach (string n in new[] { "Flower Grass", "Valve" })
+        {
+            ObjType ot = Pool("platform. " + n, 4);
+            GamePlay.platf_AsUsual_Type_List.Add(ot);
+            (n.EndsWith("Grass") ? grass : under).Add(ot);
+        }
+        Set("platf_Classic_AsUsual_Grass_Type_List", grass); Set("platf_Classic_AsUsual_Under_Type_List", under);
+        GamePlay.platfBreakingType = Pool("platform. Breaking", 6);
+        GamePlay.platfOneTimeType = Pool("platform. OneTime", 6);
+        GamePlay.platfOneTimeFallingType = Pool("platform. OneTime falling", 6);
+        GamePlay.platfNarrowType = Pool("platform. Narrow", 12);
+        GamePlay.bonusSlow_Type = Pool("bonus. Slow", 2);
+        GamePlay.bonusBlowAllPlatf_Type = Pool("bonus. BlowAllPtatf", 2);
+        GamePlay.bonusbottomWall_Type = Pool("bonus. BottomWall", 1);
+        GamePlay.bonusStar_Type = Pool("bonus. Star", 2);
+        GamePlay.bonusCrystal_Type = Pool("bonus. Crystal", 2);
+        GamePlay.bonusCrystalHuge_Type = Pool("bonus. Crystal Huge", 1);
+        GamePlay.bonusFuel_Type = Pool("bonus. Fuel", 2);
+        GamePlay.bonusKey_Type = Pool("bonus. Key", 2);
+        GamePlay.obstacleHoleInTheUniverse_Type = Pool("obstacle. HoleInTheUniverse", 2);
+        GamePlay.obstaclePinball_Type = Pool("obstacle. Pinball", 2);
+        GamePlay.obstaclePropeller_Ri_Type = Pool("obstacle. Propeller Ri", 2);
+        GamePlay.obstaclePropeller_Le_Type = Pool("obstacle. Propeller Le", 2);
+        GamePlay.obstaclePropeller_Arr2Launch = new[] { GamePlay.obstaclePropeller_Ri_Type, GamePlay.obstaclePropeller_Le_Type };
+        GamePlay.obstaclePropeller_LevelUp_Type = Pool("obstacle. Propeller. Level. Up", 1);
+        GamePlay.obstaclePropeller_LevelDo_Type = Pool("obstacle. Propeller. Level. Do", 1);
+        GamePlay.obstaclePin_Type = Pool("obstacle. Pin", 8);
+        GamePlay.obstaclePin_LevelDo_Type = Pool("obstacle. Pin. Level. Do", 1);
+        GamePlay.obstaclePin_LevelLe_Type = Pool("obstacle. Pin. Level. Le", 1);
+        GamePlay.obstaclePin_LevelRi_Type = Pool("obstacle. Pin. Level. Ri", 1);
+        GamePlay.obstacleMonsters_Arr2Launch = new[] { 1, 2, 3 }.Select(i => Pool("obstacle. Monster_" + i, 3, GamePlay.Layer_Monster_Num)).ToArray();
+        foreach (ObjType m in GamePlay.obstacleMonsters_Arr2Launch)
+            foreach (ObjOne one in m.oneArr) one.animator = one.obj.AddComponent<AnimatorMy>();
+
+        var size = new Vector3(GamePlay.screenInWorld_Size.x, GamePlay.screenInWorld_Size.y, 0);
+        Set("field_StartInWorld_OffsetNet", gp.Pos_2_Net(size / -2));
+        Set("field_SizeX", 12);
+        Set("field", new Field(12, 12, 2));
+        Set("field_OnlyVisible_Size_Net", new Vector3(12, 20, 0));
+        Set("field_OnlyVisible_Start_Net", new Vector3(0, -4, 0));
+    }
+
+    static void NoErrors() { Assert.True(Host.Errors().Count == 0, string.Join("\n", Host.log)); }
+
+    // one frame of the engine: time, Start/Update of every live behaviour, coroutines
+    static void Frames(int n) { Host.Step(n); }
+
+    [Fact]
+    public void Job44_a_classic_frame_scrolls_the_camera_flies_the_hero_on_the_jetpack_and_counts_the_score()
+    {
+        Classic();
+        GamePlay.playingNow = true;
+        GamePlay.world = World.Basic;
+        GamePlay.belt = Belt.Usual;
+        gp.cameraSpeed_Appear.BonusAppearTime_Set(0, 0, 0, 1.5f, 0, 6, "cameraSpeed_Appear");
+        GamePlay.jetPack_Fuel = 13f;
+        Set("JetPack_Fuel_DecreaseSpeed", 7f);
+        Set("cameraNet_Last", gp.Pos_2_Net(cam.transform.position));
+        Host.Button("DirectButton_Up", true);
+        Host.Button("DirectButton_Right", true);
+
+        Frames(6);
+
+        NoErrors();
+        Assert.Equal(-1.5f * 6 * Dt, cam.transform.position.y, 3);
+        Assert.Equal(15, GamePlay.scores);
+        Assert.Equal("15", Get<GUIText>("scores_GUIText").text);
+        Assert.Equal(13f - 7f * 6 * Dt, GamePlay.jetPack_Fuel, 3);
+        Assert.True(Get<GameObject>("jetPack_Flame_Obj").activeSelf);
+        Assert.True(gp.ballRig.velocity.y > 0);
+        Assert.Equal(12f * Mathf.Min(1, 3 * 6 * Dt), gp.ballRig.velocity.x, 3);
+        Assert.Equal(gp.ballTr.position + gp.hero_Shift_Initial, gp.hero_Transf.position);
+    }
+
+    [Fact]
+    public void Job46_a_new_game_resets_the_score_fuel_ball_and_camera_and_lays_out_the_first_screens()
+    {
+        Classic();
+        GamePlay.scores = 500; GamePlay.jetPack_Fuel = 1; GamePlay.mode = Mode.Easy;
+        cam.transform.position = new Vector3(0, -40, -15);
+        gp.ballTr.position = new Vector3(3, -30, 0);
+
+        Call("Replay_NewGame", false, false);
+
+        NoErrors();
+        Assert.Equal(World.Basic, GamePlay.world);
+        Assert.Equal(Belt.Usual, GamePlay.belt);
+        Assert.Equal(0, GamePlay.scores);
+        Assert.Equal(13f, GamePlay.jetPack_Fuel);
+        Assert.Equal(new Vector3(0.5f, 0.5f, 0), gp.ballTr.position);
+        Assert.False(GamePlay.ballMovement_Off);
+        Assert.Equal(new Vector3(0, 0, -15), cam.transform.position);
+        Assert.Equal(1.5f + 50 * 0.4f * 0.01724138f, gp.cameraSpeed_Appear.maxTime_Without, 4);   // Easy start speed, wound on by the new game's 50 s * 0.4
+        Assert.True(GamePlay.platfUsualType.usedArr.Count(u => u) >= 2);
+        Assert.True(Get<GameObject>("gamePlay_Panel_Obj").activeSelf);
+        Assert.Equal(1, GamePlay.gameNumber);
+    }
+
+    // a classic game under way: a new game laid out, the ball free to move
+    void Playing()
+    {
+        Classic();
+        Call("Replay_NewGame", false, false);
+        GamePlay.playingNow = true;
+        Frames(1);
+        Host.log.Clear();
+    }
+
+    [Fact]
+    public void Job44_the_jetpack_burns_fuel_only_while_it_has_some_then_regenerates_to_the_maximum()
+    {
+        Playing();
+        GamePlay.jetPack_Fuel = 0.1f;
+        Host.Button("DirectButton_Up", true);
+        Frames(3);
+        Assert.Equal(0.1f + 1.4f * 3 * Dt, GamePlay.jetPack_Fuel, 4);   // below the launch minimum: no thrust, it regenerates
+        Assert.False(Get<GameObject>("jetPack_Flame_Obj").activeSelf);
+        Assert.Equal(0f, gp.ballRig.velocity.y);
+
+        GamePlay.jetPack_Fuel = 12.9f;
+        Host.Button("DirectButton_Up", false);
+        Frames(3);
+        Assert.Equal(13f, GamePlay.jetPack_Fuel);                // regenerated, capped at JetPack_Fuel_Maximum
+        NoErrors();
+    }
+
+    [Theory]
+    [InlineData(World.Basic, 120, "120")]
+    [InlineData(World.Parallel, 120, "30")]    // the parallel world counts down from the best depth (150)
+    public void Job44_the_depth_score_shows_per_world(World world, int depthScore, string shown)
+    {
+        Playing();
+        GamePlay.world = world;
+        GamePlay.scores_ThisGame_Highest = 150;
+        cam.transform.position = new Vector3(0, -depthScore / 50f, -15);
+        Call("Statictics_CountAndDraw");
+        Assert.Equal(depthScore, GamePlay.scores);
+        Assert.Equal(shown, Get<GUIText>("scores_GUIText").text);
+    }
+
+    [Theory]
+    [InlineData(Mode.Advanced, 2f, 1f / 90)]
+    [InlineData(Mode.Easy, 1.5f, 1f / 90)]
+    public void Job44_world_parameters_set_camera_speed_and_timers_per_mode(Mode mode, float cameraSpeed, float lineGrowth)
+    {
+        Classic();
+        GamePlay.mode = mode;
+        Call("WorldParams_Basic_Set");
+        Assert.Equal(cameraSpeed, gp.cameraSpeed_Appear.maxTime_Without);
+        Assert.Equal(lineGrowth, Get<BonusAppearTime>("platforms_In_Line_Appear").maxTime_ChangeSpeed);
+        Assert.Equal(new[] { Belt.Ice, Belt.Narrow, Belt.PropellersEtc }, Get<Belt[]>("beltSelect_Belt"));
+        Assert.Equal(1f, Get<float[]>("beltSelect_Probability").Sum(), 4);
+        NoErrors();
+    }
+
+    [Fact]
+    public void Job44_belts_switch_when_their_timers_are_due_and_go_back_to_usual()
+    {
+        Playing();
+        UnityEngine.Random.InitState(7);
+        var beltAppear = Get<BonusAppearTime>("belt_Appear");
+        beltAppear.timeTill_Next = 0;
+        Frames(1);
+        Assert.NotEqual(Belt.Usual, GamePlay.belt);
+        Assert.NotEqual(Belt.PropellersEtc, GamePlay.belt);      // propellers wait for their first-appear timer
+        var lasts = Get<BonusAppearTime>("belt_Lasts_Appear");
+        Assert.Same(Get<BonusAppearTime>(GamePlay.belt == Belt.Ice ? "beltIce_Lasts_Appear" : "beltNarrow_Lasts_Appear"), lasts);
+
+        lasts.timeTill_Next = 0;
+        Frames(1);
+        Assert.Equal(Belt.Usual, GamePlay.belt);
+        Assert.Null(Get("belt_Lasts_Appear"));
+        NoErrors();
+    }
+
+    [Fact]
+    public void Job44_the_endless_field_lays_a_new_line_of_platforms_when_the_camera_crosses_a_net_row()
+    {
+        Playing();
+        Get<BonusAppearTime>("platforms_In_Line_Appear").BonusAppearTime_Set(3, 3, "platforms_In_Line_Appear");
+        Get<BonusAppearTime>("platforms_NInsteadOne_Appear").BonusAppearTime_Set(1, 1, "platforms_NInsteadOne_Appear");
+        var before = GamePlay.platfUsualType.oneArr.Where(o => o.Used_Is(true)).ToList();
+        cam.transform.position = new Vector3(0, -1.01f, -15);
+        Call("Update_Field");
+        var made = GamePlay.platfUsualType.oneArr.Where(o => o.Used_Is(true)).Except(before).ToList();
+        float lineY = gp.Net_2_PosCentre(0, (int)gp.Pos_2_Net(cam.transform.position).y + (int)Get<Vector3>("field_StartInWorld_OffsetNet").y).y;
+        Assert.InRange(made.Count, 1, 3);
+        Assert.All(made, o => Assert.Equal(lineY, o.transf.position.y));
+        Assert.Equal(gp.Pos_2_Net(cam.transform.position), gp.cameraNet_Last);
+        NoErrors();
+    }
+
+    [Fact]
+    public void Job44_the_lite_edition_stops_the_classic_game_at_its_score_limit()
+    {
+        Playing();
+        Set("OLDCLASSIC_Lite_Version", true);
+        cam.transform.position = new Vector3(0, -7000 / 50f, -15);
+        gp.ballTr.position = new Vector3(0.5f, -140, 0);
+        Frames(1);
+        Assert.False(GamePlay.playingNow);
+        Assert.True(GamePlay.scores >= 7000);
+        Assert.True(gp.eq.eventsInQueue > 0 || gp.guiSwitchingNow);   // the "that's all" panel is on its way
+        NoErrors();
+    }
+
+    [Fact]
+    public void Job45_a_slow_bonus_taken_by_the_ball_slows_the_camera_and_goes_back_to_its_pool()
+    {
+        Playing();
+        ObjOne bonus = GamePlay.bonusSlow_Type.GetFree_SetUsedSetActiveTrue();
+        float speed = gp.cameraSpeed_Appear.maxTime_Without = 5f;
+        Host.Trigger(ball.GetComponent<Collider>(), bonus.obj.GetComponent<Collider>());
+        Assert.Equal(Mathf.Max(speed - Get<float>("BonusSlow_CameraDecreaseSpeed"), gp.cameraSpeed_Appear.maxTime_Min), gp.cameraSpeed_Appear.maxTime_Without);
+        Assert.False(bonus.Used_Is(true));
+        Assert.False(bonus.obj.activeSelf);
+        NoErrors();
+    }
+
+    ObjOne Take(ObjType ot, Vector3 at) { ObjOne one = ot.GetFree_SetUsedSetActiveTrue(); one.transf.position = at; return one; }
+    void Touch(ObjOne one) { Host.Trigger(ball.GetComponent<Collider>(), one.obj.GetComponent<Collider>()); }
+
+    [Theory]
+    [InlineData(true, 20f)]     // levels: the fuel bonus fills the tank
+    [InlineData(false, 3f)]     // classic has no fuel bonus: a warning, the tank as it was
+    public void Job45_a_fuel_bonus_fills_the_tank_only_in_levels_and_is_released(bool levels, float fuelAfter)
+    {
+        Playing();
+        GamePlay.levelNow = levels;
+        Set("JetPack_Fuel_Maximum", 20f);
+        GamePlay.jetPack_Fuel = 3f;
+        ObjOne fuel = Take(GamePlay.bonusFuel_Type, Vector3.zero);
+        Touch(fuel);
+        Assert.Equal(fuelAfter, GamePlay.jetPack_Fuel);
+        Assert.False(fuel.Used_Is(true));
+        Assert.Equal(!levels, Host.log.Contains("Warning: Ball_AndTrigger. bonusFuel_Type not levelNow."));
+    }
+
+    [Theory]
+    [InlineData("obstaclePin_Type", 0)]
+    [InlineData("obstacleHoleInTheUniverse_Type", 0)]
+    [InlineData("monster", 1)]
+    public void Job45_a_pin_a_hole_or_a_monster_kills_the_ball_after_its_short_fall(string obstacle, int byMonster)
+    {
+        Playing();
+        ObjType ot = obstacle == "monster" ? GamePlay.obstacleMonsters_Arr2Launch[0] : (ObjType)typeof(GamePlay).GetField(obstacle).GetValue(null);
+        Touch(Take(ot, new Vector3(2, 2, 0)));
+        Assert.Equal(byMonster, GamePlay.statsCurrent_Deaths_By_Monsters);
+        Frames(6);                                                // 0.15 s of shrinking, then the game over
+        Assert.Equal(1, GamePlay.statsCurrent_Deaths);
+        Assert.True(GamePlay.gameOver_InProgress_Now);
+        Assert.True(GamePlay.ballMovement_Off);
+        NoErrors();
+    }
+
+    [Fact]
+    public void Job45_a_monster_already_burnt_down_or_a_ball_out_of_play_kills_nothing()
+    {
+        Playing();
+        ObjOne monster = Take(GamePlay.obstacleMonsters_Arr2Launch[0], Vector3.zero);
+        ProcsUnityMy.ObjectAndChildren_ToLayer(monster.obj, GamePlay.Layer_Not_Traced_Num);
+        Touch(monster);
+        gp.eq.Add(5, EventWhat.Empty_Update);                     // an event waiting: the ball is not in play
+        Touch(Take(GamePlay.obstaclePin_Type, Vector3.zero));
+        Frames(6);
+        Assert.False(GamePlay.gameOver_InProgress_Now);
+        Assert.Equal(0, GamePlay.statsCurrent_Deaths);
+    }
+
+    [Fact]
+    public void Job45_the_world_teleport_ends_the_parallel_run_at_the_best_depth()
+    {
+        Playing();
+        GamePlay.scores_ThisGame_Highest = 321;
+        gp.worldTeleport_Obj.AddComponent<BoxCollider>().isTrigger = true;
+        Host.Trigger(ball.GetComponent<Collider>(), gp.worldTeleport_Obj.GetComponent<Collider>());
+        Assert.Equal(321, GamePlay.scores);
+        Assert.True(GamePlay.gameOver_WasTouchWorldTeleport);
+        Assert.True(GamePlay.worldSwitch_InProgress_Now);         // a teleport always switches the world
+        NoErrors();
+    }
+
+    [Theory]
+    [InlineData(3f, 3f + 70f * Dt)]
+    [InlineData(-3f, -3f + 140f * Dt)]
+    public void Job45_the_bottom_water_wall_pushes_the_ball_up(float velocityY, float after)
+    {
+        Playing();
+        GameObject wall = Get<GameObject>("bottomWall_TheWall_Obj");
+        wall.SetActive(true);
+        gp.ballRig.velocity = new Vector3(0, velocityY, 0);
+        Host.Trigger(ball.GetComponent<Collider>(), wall.GetComponent<Collider>(), true);
+        Assert.Equal(after, gp.ballRig.velocity.y, 3);
+        NoErrors();
+    }
+
+    [Fact]
+    public void Job45_a_trigger_of_no_game_object_is_reported()
+    {
+        Playing();
+        GameObject stray = Obj("stray");
+        var c = stray.AddComponent<BoxCollider>();
+        Host.Trigger(ball.GetComponent<Collider>(), c);
+        Assert.Contains(Host.log, l => l.StartsWith("Warning: Ball_AndTrigger. Trigger is not OneGameObj.") && l.Contains("stray"));
+    }
+
+    [Fact]
+    public void Job45_landing_hard_on_a_one_time_platform_makes_it_fall_with_the_ball_and_plays_the_step()
+    {
+        Playing();
+        ObjOne ice = Take(GamePlay.platfOneTimeType, new Vector3(2.5f, -1.5f, 0));
+        gp.ballRig.velocity = new Vector3(0, -11, 0);
+        Host.Collide(ball, ice.obj, new Vector3(0, 11, 0), new Vector3(0.2f, 0.1f, 0));
+        ObjOne falling = GamePlay.platfOneTimeFallingType.oneArr.Single(o => o.Used_Is(true));
+        Assert.Equal(new Vector3(2.5f, -1.5f, 0), falling.transf.position);
+        Assert.Equal(new Vector3(0, -11, 0), falling.obj.GetComponent<Rigidbody>().velocity);
+        Assert.True(falling.obj.GetComponent<Rigidbody>().useGravity);
+        Assert.False(ice.Used_Is(true));
+        var step = UnityEngine.Object.FindObjectsOfType(typeof(AudioSource)).Cast<AudioSource>().Single(a => a.clip && a.clip.name == "hero_Step_On_Platform_Sound");
+        Assert.Equal((11f - 2f) / (20f - 2f), step.volume, 4);
+        NoErrors();
+    }
+
+    [Theory]
+    [InlineData(250f, 1, 1f)]        // the flame burns the monster down: a hit, a star where it was
+    [InlineData(15f, 0, 0.995f)]     // not yet: it shrinks with its health
+    public void Job45_the_jet_flame_burns_monsters(float damage, int hits, float scale)
+    {
+        Playing();
+        GamePlay.JetFlame_Damage = damage;
+        ObjOne monster = Take(GamePlay.obstacleMonsters_Arr2Launch[1], new Vector3(3, 4, 0));
+        GameObject flame = Obj("jetpack flame collider");
+        flame.layer = GamePlay.Layer_JetFlame_Num;
+        Host.Trigger(monster.obj.GetComponent<Collider>(), flame.AddComponent<BoxCollider>(), true);
+        Assert.Equal(hits, GamePlay.statistic_MonstersHit);
+        Assert.Equal(hits == 1 ? GamePlay.Layer_Not_Traced_Num : GamePlay.Layer_Monster_Num, monster.obj.layer);
+        Assert.Equal(hits, GamePlay.bonusStar_Type.oneArr.Count(o => o.Used_Is(true) && o.transf.position == new Vector3(3, 4, 0)));
+        if (hits == 0) Assert.Equal(scale, monster.transf.localScale.x, 4);
+        NoErrors();
+    }
+}
+
+// the game's statics as the program starts, taken before any test runs; each test of part G starts from them
+static class PartG_Start
+{
+    internal static readonly System.Collections.Generic.Dictionary<FieldInfo, object> values = new System.Collections.Generic.Dictionary<FieldInfo, object>();
+
+    [System.Runtime.CompilerServices.ModuleInitializer]
+    internal static void Take()
+    {
+        foreach (Type t in new[] { typeof(GamePlay), typeof(ResourcesLoadUnload), typeof(InputProcs), typeof(InputMy), typeof(BonusAppearTime), typeof(BonusTime), typeof(GamePlayAdditions) })
+            foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+                if (!f.IsLiteral && !f.IsInitOnly) values[f] = Copy(f.GetValue(null));
+    }
+
+    // timers, arrays and lists are changed in place by the game: each test gets its own copy
+    internal static object Copy(object v)
+    {
+        if (v is Array a) return a.Clone();
+        if (v is ArrayList l) return l.Clone();
+        if (v is BonusAppearTime) return typeof(object).GetMethod("MemberwiseClone", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(v, null);
+        return v;
+    }
+}
