@@ -20,6 +20,7 @@ public class PartG_GamePlayTests : GameTest
     public PartG_GamePlayTests()
     {
         foreach (var pair in PartG_Start.values) pair.Key.SetValue(null, PartG_Start.Copy(pair.Value));
+        UnityEngine.Random.InitState(1);
     }
 
     object Get(string name) { return typeof(GamePlay).GetField(name, Any).GetValue(gp); }
@@ -167,6 +168,8 @@ public class PartG_GamePlayTests : GameTest
         Set("tutorial_Exit_Obj", (GameObject)UnityEngine.Object.Instantiate(exit));
         GamePlay.level_Obj_Addition_All = new ArrayList();
         GamePlay.levels_AdditionObjects_Container_Obj = Obj("levels. Additional objects container");
+        Obj("tutorial. Tilt to move. Container", GamePlay.levels_AdditionObjects_Container_Obj);
+        Obj("tutorial. Tap to fly. Container", GamePlay.levels_AdditionObjects_Container_Obj);
 
         GameObject wall = Obj("bottomWall (bonus)", cam);
         wall.transform.localPosition = new Vector3(0, -11, 15);
@@ -210,7 +213,22 @@ public class PartG_GamePlayTests : GameTest
             Icon("colour", p);
             Set(n + "_Panel_Obj", p); Set(n + "_Panel_Animator", p.GetComponent<AnimatorMy>());
         }
+        for (int part = 0; part < 2; part++)
+        {
+            GameObject hints = Panel("gui. Tutorial. Part " + part + " hints panel");
+            Icon("hint", hints);
+            hints.AddComponent<LoadUnloadHead>();
+            hints.SetActive(true);
+            Set("tutorial_Part_" + part + "_Hints", hints);
+        }
+        foreach (string n in new[] { "Rate", "Flame", "Jetpack", "SkipLevel" })
+            Set("recommendation_" + n + "_Panel_Obj", Obj("gui. Recommendation. " + n, null, false));
+        Set("starsRecording_GUIText_List", new ArrayList());
+        GamePlay.inputType = InputType.Tilt;
+        Set("inputTilt_Panel_Obj", Get("input_Panel_Obj"));
         GamePlay.initialized = true;
+        Call("Panel_Off", Get("tutorial_Part_0_Hints"), false);
+        Call("Panel_Off", Get("tutorial_Part_1_Hints"), false);
         GamePlay.update_GUI_GamePlay_Pause_If_Possible = false;
         gp.guiOn = false;
     }
@@ -218,7 +236,7 @@ public class PartG_GamePlayTests : GameTest
     // the pools and the field of the endless game, as the boot's last part makes them (smaller)
     void Pools()
     {
-        GamePlay.platfUsualType = Pool("platform. Usual", 40, "platform_std", "platform_std_nograss");
+        GamePlay.platfUsualType = Pool("platform. Usual", 60, "platform_std", "platform_std_nograss");
         GamePlay.platfUsualType.OneGameObj_Initialize_Specifics_Of_ObjType();
         GamePlay.platf_AsUsual_Type_List = new ArrayList();
         var grass = new ArrayList(); var under = new ArrayList();
@@ -229,10 +247,10 @@ public class PartG_GamePlayTests : GameTest
             (n.EndsWith("Grass") ? grass : under).Add(ot);
         }
         Set("platf_Classic_AsUsual_Grass_Type_List", grass); Set("platf_Classic_AsUsual_Under_Type_List", under);
-        GamePlay.platfBreakingType = Pool("platform. Breaking", 6);
-        GamePlay.platfOneTimeType = Pool("platform. OneTime", 6);
-        GamePlay.platfOneTimeFallingType = Pool("platform. OneTime falling", 6);
-        GamePlay.platfNarrowType = Pool("platform. Narrow", 12);
+        GamePlay.platfBreakingType = Pool("platform. Breaking", 20);
+        GamePlay.platfOneTimeType = Pool("platform. OneTime", 20);
+        GamePlay.platfOneTimeFallingType = Pool("platform. OneTime falling", 20);
+        GamePlay.platfNarrowType = Pool("platform. Narrow", 30);
         GamePlay.bonusSlow_Type = Pool("bonus. Slow", 2);
         GamePlay.bonusBlowAllPlatf_Type = Pool("bonus. BlowAllPtatf", 2);
         GamePlay.bonusbottomWall_Type = Pool("bonus. BottomWall", 1);
@@ -248,7 +266,7 @@ public class PartG_GamePlayTests : GameTest
         GamePlay.obstaclePropeller_Arr2Launch = new[] { GamePlay.obstaclePropeller_Ri_Type, GamePlay.obstaclePropeller_Le_Type };
         GamePlay.obstaclePropeller_LevelUp_Type = Pool("obstacle. Propeller. Level. Up", 1);
         GamePlay.obstaclePropeller_LevelDo_Type = Pool("obstacle. Propeller. Level. Do", 1);
-        GamePlay.obstaclePin_Type = Pool("obstacle. Pin", 8);
+        GamePlay.obstaclePin_Type = Pool("obstacle. Pin", 20);
         GamePlay.obstaclePin_LevelDo_Type = Pool("obstacle. Pin. Level. Do", 1);
         GamePlay.obstaclePin_LevelLe_Type = Pool("obstacle. Pin. Level. Le", 1);
         GamePlay.obstaclePin_LevelRi_Type = Pool("obstacle. Pin. Level. Ri", 1);
@@ -562,6 +580,251 @@ public class PartG_GamePlayTests : GameTest
         if (hits == 0) Assert.Equal(scale, monster.transf.localScale.x, 4);
         NoErrors();
     }
+
+    [Fact]
+    public void Job46_falling_out_in_the_basic_world_switches_to_the_parallel_world_with_a_teleport_at_the_best_depth()
+    {
+        Playing();
+        GamePlay.worldParallelInfo_DontShowAgain = true;
+        cam.transform.position = new Vector3(0, -2, -15);
+        Frames(1);
+        int best = GamePlay.scores_ThisGame_Highest;
+        gp.ballTr.position = new Vector3(0.5f, -30, 0);
+        Frames(1);
+        Assert.True(GamePlay.gameOver_InProgress_Now && GamePlay.worldSwitch_InProgress_Now);
+        Assert.True(Get<GameObject>("worldSwitchFx_Parallel_On_Obj").activeSelf);
+
+        Frames(40);
+        NoErrors();
+        Assert.Equal(World.Parallel, GamePlay.world);
+        Assert.False(GamePlay.gameOver_InProgress_Now || GamePlay.worldSwitch_InProgress_Now || GamePlay.ballMovement_Off);
+        Assert.True(GamePlay.playingNow);
+        Assert.True(gp.worldTeleport_Obj.activeSelf);
+        Assert.Equal(-best / 50f, gp.worldTeleport_Obj.transform.position.y, 3);
+        Assert.False(Get<GameObject>("worldSwitchFx_Parallel_Off_Obj").activeSelf);
+    }
+
+    [Theory]
+    [InlineData(World.Basic, false, true)]
+    [InlineData(World.Parallel, true, true)]
+    [InlineData(World.Parallel, false, false)]   // falling in the parallel world ends the game
+    public void Job46_a_game_over_switches_the_world_unless_the_parallel_run_fails(World world, bool teleport, bool switches)
+    {
+        Classic();
+        GamePlay.world = world;
+        GamePlay.gameOver_WasTouchWorldTeleport = teleport;
+        Assert.Equal(switches, (bool)Call("Ball_GameOver_OnlySwitchWorld"));
+    }
+
+    [Theory]
+    [InlineData(Mode.Easy, 800, 2, true)]
+    [InlineData(Mode.Advanced, 200, 0, false)]
+    public void Job46_the_game_over_keeps_the_best_scores_per_mode_and_saves_them(Mode mode, int scores, int hits, bool newBest)
+    {
+        Classic();
+        GamePlay.mode = mode;
+        GamePlay.scores_Highest_Easy = GamePlay.scores_Highest_Adva = 500;
+        GamePlay.scores = scores; GamePlay.scores_ThisGame_Highest = scores; GamePlay.statistic_MonstersHit = hits;
+        Call("Statistic_Count_OnGameOver_And_Save");
+        int best = Math.Max(500, scores);
+        Assert.Equal(best, mode == Mode.Easy ? GamePlay.scores_Highest_Easy : GamePlay.scores_Highest_Adva);
+        Assert.Equal(newBest, Get<bool>("statistic_Count__WasNewHighest_Local_Scores"));
+        Assert.Equal(scores + hits * 1000, Get<int>("statistic_Count__Statistic_Overall"));
+
+        GamePlay.scores_Highest_Easy = GamePlay.scores_Highest_Adva = 0;
+        GamePrefs.Initialize();
+        GamePrefs.OptionsAndStats_Load();
+        Assert.Equal(best, mode == Mode.Easy ? GamePlay.scores_Highest_Easy : GamePlay.scores_Highest_Adva);
+        NoErrors();
+    }
+
+    [Fact]
+    public void Job46_the_app_paused_during_play_opens_the_pause_panel_on_the_next_frame()
+    {
+        Playing();
+        GameObject pause = Panel("gui. Pause panel");
+        foreach (string b in new[] { "Back", "Menu", "Options", "Controls", "Shop" }) { GameObject button = Obj(b, pause); Obj("usu", button); Obj("act", button); }
+        gp.pause_Panel_Obj = pause;
+        Host.ApplicationPause(true);
+        Frames(1);
+        NoErrors();
+        Assert.Same(pause, gp.gui_Current_Panel);
+        Assert.True(pause.activeSelf);
+        Assert.False(ball.activeSelf);
+        Assert.Equal(GamePlay.Time_TimeScale_At_Pause, Time.timeScale);
+    }
+
+    [Theory]
+    [InlineData(false, true)]
+    [InlineData(true, false)]    // still starting up: the quit is not handled
+    public void Job46_quitting_the_app_stops_the_sound_and_saves_the_stats(bool initializing, bool handled)
+    {
+        Playing();
+        gp.initializeAtStart_Now = initializing;
+        AudioSource work = Get<AudioSource>("jetPack_Work_Audio");
+        work.Play();
+        Host.ApplicationQuit();
+        Assert.Equal(handled, AudioListener.pause);
+        Assert.Equal(!handled, work.isPlaying);
+        Assert.Equal(handled, PlayerPrefs.GetFloat("versionInternal", 0) > 0);
+    }
+
+    [Fact]
+    public void Job46_replay_total_off_clears_the_field_and_hides_the_game()
+    {
+        Playing();
+        GamePlay.tutorialNow = true;
+        gp.Replay_Total_Off();
+        NoErrors();
+        Assert.False(GamePlay.playingNow || GamePlay.tutorialNow);
+        Assert.False(ball.activeSelf || hero.activeSelf || Get<GameObject>("gamePlay_Panel_Obj").activeSelf);
+        Assert.Equal(0, GamePlay.typesAll.typesArr.Cast<ObjType>().Where(t => !t.notReleaseWith_TypesAllArray).Sum(t => t.usedArr.Count(u => u)));
+    }
+
+    [Fact]
+    public void Job46_stopping_a_game_that_is_not_playing_is_an_error()
+    {
+        Classic();
+        int game = GamePlay.gameNumber;
+        gp.Game_Stop_Playing();
+        Assert.Contains("Error: Game_Stop_Playing. But not playing now.", Host.log);
+        Assert.Equal(game, GamePlay.gameNumber);
+    }
+
+    [Fact]
+    public void Job02_each_frame_runs_the_event_queue_on_real_time_and_plays_only_when_no_GUI_is_switching()
+    {
+        Playing();
+        gp.guiSwitchingNow = true;
+        GameObject panel = Panel("gui. Some panel");
+        Icon("picture", panel);
+        gp.eq.Reinit_Time();
+        gp.eq.Add(0.2f, EventWhat.GUI_Panel_Current_Set, panel, GUI_Anim.No);
+        Vector3 camAt = cam.transform.position;
+        Frames(5);                                                  // 0.17 s: not yet
+        Assert.Equal(1, gp.eq.eventsInQueue);
+        Assert.Null(gp.gui_Current_Panel);
+        Frames(2);
+        Assert.Equal(0, gp.eq.eventsInQueue);
+        Assert.Same(panel, gp.gui_Current_Panel);
+        Assert.True(gp.guiOn);
+        Assert.Equal(GamePlay.Time_TimeScale_At_Pause, Time.timeScale);
+        Assert.Equal(camAt, cam.transform.position);               // the GUI was switching: no play
+        Assert.Equal(Host.frameTime, InputMy.deltaTime_Real, 4);
+        NoErrors();
+    }
+
+    [Theory]
+    [InlineData("initializeAtStart_Now")]
+    [InlineData("gameOver_InProgress_Now")]
+    [InlineData("worldSwitch_InProgress_Now")]
+    public void Job02_no_play_happens_while_starting_up_ending_a_game_or_switching_worlds(string state)
+    {
+        Playing();
+        Set(state, true);
+        gp.eq.Add(0, EventWhat.Empty_Update);
+        float fuel = GamePlay.jetPack_Fuel = 5;
+        Vector3 camAt = cam.transform.position;
+        Host.Button("DirectButton_Up", true);
+        Frames(3);
+        Assert.Equal(camAt, cam.transform.position);
+        Assert.Equal(fuel, GamePlay.jetPack_Fuel);
+        Assert.Equal(state == "initializeAtStart_Now" ? 1 : 0, gp.eq.eventsInQueue);   // the boot runs no queue
+        NoErrors();
+    }
+
+    ObjOne[] UsedPlatforms() { return GamePlay.platfUsualType.oneArr.Where(o => o.Used_Is(true)).ToArray(); }
+
+    [Fact]
+    public void Job47_the_tutorial_starts_on_the_field_of_its_first_part()
+    {
+        Classic();
+        gp.Tutorial_Start();
+        NoErrors();
+        Assert.True(GamePlay.tutorialNow && GamePlay.playingNow);
+        ObjOne[] floor = UsedPlatforms();                          // Tutorial.Part_0: the bottom row is floor
+        Assert.Equal(12, floor.Length);
+        Assert.All(floor, o => Assert.Equal(-8.5f, o.transf.position.y));
+        Assert.Equal(Enumerable.Range(0, 12).Select(x => x - 5.5f), floor.Select(o => o.transf.position.x).OrderBy(x => x));
+        Assert.Equal(new Vector3(-4.5f, -7.5f, 0), gp.ballTr.position);   // the 9 cell, row 18 column 1
+        GameObject exit = Get<GameObject>("tutorial_Exit_Obj");
+        Assert.True(exit.activeSelf);
+        Assert.Equal(new Vector2(4.5f, -7f), (Vector2)exit.transform.position);   // the 8 cell, standing on the floor
+        Assert.True(Get<GameObject>("tutorial_Part_0_Hints").activeSelf);
+        Assert.Equal(0f, gp.cameraSpeed_Appear.maxTime_Without);
+        Assert.True(Get<GameObject>("tutorial_BackGround_Obj").activeSelf);
+    }
+
+    [Theory]
+    [InlineData(0, false, EventWhat.Tutorial_Next_Part)]
+    [InlineData(1, false, EventWhat.Game_Start_New)]           // the last part, first time: the real game starts
+    [InlineData(1, true, EventWhat.GUI_Panel_On_DoNow_Menu)]
+    public void Job47_the_tutorial_exit_leads_to_the_next_part_the_game_or_the_menu(int part, bool completedBefore, EventWhat next)
+    {
+        Classic();
+        gp.Tutorial_Start();
+        Set("tutorial_Part_Current", part);
+        GamePlay.tutorialWasCompletedOnce = completedBefore;
+        Host.Trigger(ball.GetComponent<Collider>(), Get<GameObject>("tutorial_Exit_Obj").GetComponent<Collider>());
+        Assert.Contains(gp.eq.eventsArr.Take(gp.eq.eventCurrent + gp.eq.eventsInQueue), e => e.what == next);
+        Assert.Equal(part == 1 || completedBefore, GamePlay.tutorialWasCompletedOnce);
+        Assert.True(GamePlay.ballMovement_Off);
+        Assert.Equal(part == 1 && !completedBefore ? 1 : 0, PlayerPrefs.GetInt("tutorialWasCompletedOnce", 0));
+    }
+
+    [Fact]
+    public void Job47_after_the_first_exit_the_second_part_is_built_behind_the_black_panel()
+    {
+        Classic();
+        gp.Tutorial_Start();
+        Host.Trigger(ball.GetComponent<Collider>(), Get<GameObject>("tutorial_Exit_Obj").GetComponent<Collider>());
+        Assert.True(Get<GameObject>("black_Panel_Obj").activeSelf);
+        Frames(8);
+        NoErrors();
+        Assert.Equal(1, Get<int>("tutorial_Part_Current"));
+        Assert.True(Get<GameObject>("tutorial_Part_1_Hints").activeSelf);
+        Assert.False(Get<GameObject>("tutorial_Part_0_Hints").activeSelf);
+        Assert.Equal(new Vector3(-4.5f, -7.5f, 0), gp.ballTr.position);
+        Assert.False(GamePlay.ballMovement_Off || gp.guiSwitchingNow);
+        Assert.False(Get<GameObject>("black_Panel_Obj").activeSelf);
+    }
+
+    [Fact]
+    public void Job47_a_monster_in_the_tutorial_restarts_the_part_instead_of_ending_the_game()
+    {
+        Classic();
+        gp.Tutorial_Start();
+        Frames(1);
+        gp.ballTr.position = new Vector3(2, 2, 0);
+        Touch(Take(GamePlay.obstacleMonsters_Arr2Launch[2], new Vector3(2, 2, 0)));
+        Assert.Equal(1, GamePlay.statsCurrent_Deaths_By_Monsters);
+        Frames(8);
+        NoErrors();
+        Assert.False(GamePlay.gameOver_InProgress_Now);
+        Assert.True(GamePlay.tutorialNow);
+        Assert.Equal(new Vector3(-4.5f, -7.5f, 0), gp.ballTr.position);   // the part laid out again
+    }
+
+    [Fact]
+    public void Job47_tutorial_cells_make_platforms_monsters_and_bonuses_and_an_unknown_cell_or_part_is_reported()
+    {
+        Classic();
+        int[] grid = (int[])Tutorial.Part_0.Clone();
+        grid[0] = 2; grid[1] = 4; grid[2] = 5; grid[3] = 6; grid[4] = 3;   // row 0: no-grass platform, two monsters, slow bonus, nonsense
+        Tutorial.Part_0 = grid;
+        Set("tutorial_Part_Current", 7);
+        GamePlay.tutorialNow = true;
+        Call("Replay_NewGame", false, false);
+        Assert.Contains("Error: Tutorial_Create_Field. Invalide tutorial_Part_Current = 7. Set to 0.", Host.log);
+        Assert.Contains("Error: Tutorial_Create_Field_From_TutorialPart. Invalide partCell = 3. ax=4. ay=0", Host.log);
+        ObjOne top = UsedPlatforms().Single(o => o.transf.position.y == 10.5f);
+        Assert.Equal(new Vector3(-5.5f, 10.5f, 0), top.transf.position);
+        Assert.False(top.oneGame.platform_Std_Obj.activeSelf);
+        ObjOne[] monsters = GamePlay.obstacleMonsters_Arr2Launch[2].oneArr.Where(o => o.Used_Is(true)).OrderBy(o => o.transf.position.x).ToArray();
+        Assert.Equal(new[] { -4.5f, -3.5f }, monsters.Select(o => o.transf.position.x));
+        Assert.True(monsters.All(o => o.animator.localPositionAnim.pingPong));
+        Assert.Equal(new Vector3(-2.5f, 10.5f, 0), GamePlay.bonusSlow_Type.oneArr.Single(o => o.Used_Is(true)).transf.position);
+    }
 }
 
 // the game's statics as the program starts, taken before any test runs; each test of part G starts from them
@@ -572,7 +835,7 @@ static class PartG_Start
     [System.Runtime.CompilerServices.ModuleInitializer]
     internal static void Take()
     {
-        foreach (Type t in new[] { typeof(GamePlay), typeof(ResourcesLoadUnload), typeof(InputProcs), typeof(InputMy), typeof(BonusAppearTime), typeof(BonusTime), typeof(GamePlayAdditions) })
+        foreach (Type t in new[] { typeof(GamePlay), typeof(ResourcesLoadUnload), typeof(InputProcs), typeof(InputMy), typeof(BonusAppearTime), typeof(BonusTime), typeof(GamePlayAdditions), typeof(GamePrefs), typeof(Tutorial) })
             foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
                 if (!f.IsLiteral && !f.IsInitOnly) values[f] = Copy(f.GetValue(null));
     }
