@@ -1,8 +1,6 @@
-// Part G, jobs 2 and 44-47: the frame loop and the classic game of GamePlay.
-// The project has no scene: each test builds the objects the job's path looks up, as the boot
-// (GamePlay_Update.cs, _Game/GamePlay.cs InitializeAtStart) would have found or made them.
-// GamePlay sits on "camera. Main" (its Update scrolls and reads gameObject.transform as the camera).
-// Its Awake starts the boot, which stops at once here (no GamePlayAdditions); the rig then sets the fields.
+// Part G, jobs 2 and 44-47: the frame loop and the classic game of GamePlay. No scene: the rig builds what
+// InitializeAtStart (_Game/GamePlay.cs) would have found or made. GamePlay sits on "camera. Main" (its Update
+// reads gameObject.transform as the camera); its Awake starts the boot, which stops at once (no GamePlayAdditions).
 using System;
 using System.Collections;
 using System.Linq;
@@ -50,6 +48,7 @@ public class PartG_GamePlayTests : GameTest
         return p;
     }
     static GameObject Icon(string name, GameObject parent) { GameObject i = Obj(name, parent); i.AddComponent<GUITexture>(); return i; }
+    static void Buttons(GameObject panel, params string[] names) { foreach (string n in names) { GameObject b = Obj(n, panel); Obj("usu", b); Obj("act", b); } }
 
     // a pool as the boot makes it: a Resources prefab with OneGameObj and a collider, cloned count times
     static ObjType Pool(string name, int count, params string[] children) { return Pool(name, count, 0, children); }
@@ -66,8 +65,8 @@ public class PartG_GamePlayTests : GameTest
         return ot;
     }
 
-    // GamePlay on "camera. Main", its boot stopped, the event queue made
-    void Game()
+    // the classic game's scene, as InitializeAtStart leaves it: GamePlay on "camera. Main", its boot stopped
+    void Classic()
     {
         cam = Obj("camera. Main");
         cam.AddComponent<Camera>();
@@ -79,12 +78,6 @@ public class PartG_GamePlayTests : GameTest
         GamePlay.cameraTr = cam.transform;
         Set("camera_Position_Init", cam.transform.position);
         gp.eq = new EventsQueue(30);
-    }
-
-    // the classic game's scene, as InitializeAtStart leaves it
-    void Classic()
-    {
-        Game();
         Set("fakeLoading_Panel_Obj", Obj("gui. Fake loading panel", null, false));
         GameObject listener = Obj("audio. Listener");
         gp.audioListener_Tr = listener.transform;
@@ -148,7 +141,8 @@ public class PartG_GamePlayTests : GameTest
         Set("jetPack_Fuel_Icon_Obj", ProcsUnityMy.Object_Find_In_Children(panel, "Fuel icon"));
         Set("jetPack_Fuel_Off_Icon_Obj", ProcsUnityMy.Object_Find_In_Children(panel, "Fuel Off icon"));
         Set("jetPack_Unlimited_Icon_Obj", ProcsUnityMy.Object_Find_In_Children(panel, "Jetpack Unlimited icon"));
-        foreach (string n in new[] { "Levels. Star icon", "Levels. Star background", "Levels. Star count" }) Icon(n, panel);
+        Icon("Levels. Star icon", panel); Icon("Levels. Star background", panel);
+        Set("starsRecording_GamePlay_GUIText", Text("Levels. Star count", panel));
         GameObject debugBox = Obj("debug Contaner", panel, false);
         debugBox.AddComponent<GUIText>().text = "hide";
         Set("gamePlay_DebugContainer_Obj", debugBox);
@@ -171,6 +165,13 @@ public class PartG_GamePlayTests : GameTest
         Obj("tutorial. Tilt to move. Container", GamePlay.levels_AdditionObjects_Container_Obj);
         Obj("tutorial. Tap to fly. Container", GamePlay.levels_AdditionObjects_Container_Obj);
 
+        foreach (string n in new[] { "Left", "Right", "Levels_Up" })
+        {
+            GameObject b = Obj("baundary playfield. " + n + " (auto created)", cam);
+            b.AddComponent<BoxCollider>().isTrigger = true;
+            b.transform.localPosition = new Vector3(n == "Left" ? -6.5f : n == "Right" ? 6.5f : 0, n == "Levels_Up" ? 9.5f : 0, 15);
+            Set("boundaryPlayFiled_" + n + "_Obj", b);
+        }
         GameObject wall = Obj("bottomWall (bonus)", cam);
         wall.transform.localPosition = new Vector3(0, -11, 15);
         wall.AddComponent<BoxCollider>().isTrigger = true;
@@ -200,11 +201,11 @@ public class PartG_GamePlayTests : GameTest
         foreach (FieldInfo f in typeof(GamePlay).GetFields(Any).Where(f => f.FieldType == typeof(AudioClip)))
             f.SetValue(gp, new AudioClip(0.5f) { name = f.Name });
 
-        foreach (string n in new[] { "Tilt", "Slider", "Buttons", "Buttons Tablets" })
+        foreach (var (field, n) in new[] { ("input", "Tilt"), ("inputSlider", "Slider"), ("inputButtonsPhones", "Buttons"), ("inputButtonsTablet", "Buttons Tablets") })
         {
             GameObject p = Panel("gui. Input panel. " + n);
             Icon("Info. Background", p);
-            Set(new[] { "input_Panel_Obj", "inputSlider_Panel_Obj", "inputButtonsPhones_Panel_Obj", "inputButtonsTablet_Panel_Obj" }[Array.IndexOf(new[] { "Tilt", "Slider", "Buttons", "Buttons Tablets" }, n)], p);
+            Set(field + "_Panel_Obj", p);
         }
         Set("inputByPanels", false);
         foreach (string n in new[] { "black", "colorClassicCoolBean", "colorLevelsCoolBean" })
@@ -223,7 +224,7 @@ public class PartG_GamePlayTests : GameTest
         }
         foreach (string n in new[] { "Rate", "Flame", "Jetpack", "SkipLevel" })
             Set("recommendation_" + n + "_Panel_Obj", Obj("gui. Recommendation. " + n, null, false));
-        Set("starsRecording_GUIText_List", new ArrayList());
+        Set("starsRecording_GUIText_List", new ArrayList { Get("starsRecording_GamePlay_GUIText") });
         GamePlay.inputType = InputType.Tilt;
         Set("inputTilt_Panel_Obj", Get("input_Panel_Obj"));
         GamePlay.initialized = true;
@@ -247,29 +248,20 @@ public class PartG_GamePlayTests : GameTest
             (n.EndsWith("Grass") ? grass : under).Add(ot);
         }
         Set("platf_Classic_AsUsual_Grass_Type_List", grass); Set("platf_Classic_AsUsual_Under_Type_List", under);
-        GamePlay.platfBreakingType = Pool("platform. Breaking", 20);
-        GamePlay.platfOneTimeType = Pool("platform. OneTime", 20);
-        GamePlay.platfOneTimeFallingType = Pool("platform. OneTime falling", 20);
-        GamePlay.platfNarrowType = Pool("platform. Narrow", 30);
-        GamePlay.bonusSlow_Type = Pool("bonus. Slow", 2);
-        GamePlay.bonusBlowAllPlatf_Type = Pool("bonus. BlowAllPtatf", 2);
-        GamePlay.bonusbottomWall_Type = Pool("bonus. BottomWall", 1);
-        GamePlay.bonusStar_Type = Pool("bonus. Star", 2);
-        GamePlay.bonusCrystal_Type = Pool("bonus. Crystal", 2);
-        GamePlay.bonusCrystalHuge_Type = Pool("bonus. Crystal Huge", 1);
-        GamePlay.bonusFuel_Type = Pool("bonus. Fuel", 2);
-        GamePlay.bonusKey_Type = Pool("bonus. Key", 2);
-        GamePlay.obstacleHoleInTheUniverse_Type = Pool("obstacle. HoleInTheUniverse", 2);
-        GamePlay.obstaclePinball_Type = Pool("obstacle. Pinball", 2);
-        GamePlay.obstaclePropeller_Ri_Type = Pool("obstacle. Propeller Ri", 2);
-        GamePlay.obstaclePropeller_Le_Type = Pool("obstacle. Propeller Le", 2);
+        foreach (var (field, name, count) in new[] {
+            ("platfBreakingType", "platform. Breaking", 20), ("platfOneTimeType", "platform. OneTime", 20),
+            ("platfOneTimeFallingType", "platform. OneTime falling", 20), ("platfNarrowType", "platform. Narrow", 30),
+            ("bonusSlow_Type", "bonus. Slow", 2), ("bonusBlowAllPlatf_Type", "bonus. BlowAllPtatf", 2),
+            ("bonusbottomWall_Type", "bonus. BottomWall", 1), ("bonusStar_Type", "bonus. Star", 2), ("bonusCrystal_Type", "bonus. Crystal", 2),
+            ("bonusCrystalHuge_Type", "bonus. Crystal Huge", 1), ("bonusFuel_Type", "bonus. Fuel", 2), ("bonusKey_Type", "bonus. Key", 2),
+            ("obstacleHoleInTheUniverse_Type", "obstacle. HoleInTheUniverse", 2), ("obstaclePinball_Type", "obstacle. Pinball", 2),
+            ("obstaclePropeller_Ri_Type", "obstacle. Propeller Ri", 2), ("obstaclePropeller_Le_Type", "obstacle. Propeller Le", 2),
+            ("obstaclePropeller_LevelUp_Type", "obstacle. Propeller. Level. Up", 1),
+            ("obstaclePropeller_LevelDo_Type", "obstacle. Propeller. Level. Do", 1), ("obstaclePin_Type", "obstacle. Pin", 20),
+            ("obstaclePin_LevelDo_Type", "obstacle. Pin. Level. Do", 1), ("obstaclePin_LevelLe_Type", "obstacle. Pin. Level. Le", 1),
+            ("obstaclePin_LevelRi_Type", "obstacle. Pin. Level. Ri", 1), })
+            typeof(GamePlay).GetField(field).SetValue(null, Pool(name, count));
         GamePlay.obstaclePropeller_Arr2Launch = new[] { GamePlay.obstaclePropeller_Ri_Type, GamePlay.obstaclePropeller_Le_Type };
-        GamePlay.obstaclePropeller_LevelUp_Type = Pool("obstacle. Propeller. Level. Up", 1);
-        GamePlay.obstaclePropeller_LevelDo_Type = Pool("obstacle. Propeller. Level. Do", 1);
-        GamePlay.obstaclePin_Type = Pool("obstacle. Pin", 20);
-        GamePlay.obstaclePin_LevelDo_Type = Pool("obstacle. Pin. Level. Do", 1);
-        GamePlay.obstaclePin_LevelLe_Type = Pool("obstacle. Pin. Level. Le", 1);
-        GamePlay.obstaclePin_LevelRi_Type = Pool("obstacle. Pin. Level. Ri", 1);
         GamePlay.obstacleMonsters_Arr2Launch = new[] { 1, 2, 3 }.Select(i => Pool("obstacle. Monster_" + i, 3, GamePlay.Layer_Monster_Num)).ToArray();
         foreach (ObjType m in GamePlay.obstacleMonsters_Arr2Launch)
             foreach (ObjOne one in m.oneArr) one.animator = one.obj.AddComponent<AnimatorMy>();
@@ -284,7 +276,6 @@ public class PartG_GamePlayTests : GameTest
 
     static void NoErrors() { Assert.True(Host.Errors().Count == 0, string.Join("\n", Host.log)); }
 
-    // one frame of the engine: time, Start/Update of every live behaviour, coroutines
     static void Frames(int n) { Host.Step(n); }
 
     [Fact]
@@ -363,6 +354,11 @@ public class PartG_GamePlayTests : GameTest
         Host.Button("DirectButton_Up", false);
         Frames(3);
         Assert.Equal(13f, GamePlay.jetPack_Fuel);                // regenerated, capped at JetPack_Fuel_Maximum
+
+        GamePlay.jetPack_Fuel = 4f;
+        Set("jetPack_WorldParallel_Is", true);
+        Frames(3);
+        Assert.Equal(4f, GamePlay.jetPack_Fuel);                 // no regeneration in the parallel world
         NoErrors();
     }
 
@@ -643,7 +639,7 @@ public class PartG_GamePlayTests : GameTest
     {
         Playing();
         GameObject pause = Panel("gui. Pause panel");
-        foreach (string b in new[] { "Back", "Menu", "Options", "Controls", "Shop" }) { GameObject button = Obj(b, pause); Obj("usu", button); Obj("act", button); }
+        Buttons(pause, "Back", "Menu", "Options", "Controls", "Shop");
         gp.pause_Panel_Obj = pause;
         Host.ApplicationPause(true);
         Frames(1);
@@ -824,6 +820,42 @@ public class PartG_GamePlayTests : GameTest
         Assert.Equal(new[] { -4.5f, -3.5f }, monsters.Select(o => o.transf.position.x));
         Assert.True(monsters.All(o => o.animator.localPositionAnim.pingPong));
         Assert.Equal(new Vector3(-2.5f, 10.5f, 0), GamePlay.bonusSlow_Type.oneArr.Single(o => o.Used_Is(true)).transf.position);
+    }
+
+    [Theory]
+    [InlineData(false, "gui. GamePlay get ready. After tutorial panel")]   // the first game ever: the get-ready panel after the tutorial
+    [InlineData(true, "gui. GamePlay get ready panel")]
+    public void Job46_a_new_game_from_the_GUI_stops_the_tutorial_and_waits_on_the_get_ready_panel(bool readyShownBefore, string panelName)
+    {
+        Classic();
+        GamePlay.tutorialNow = true;
+        GamePlay.tutorialWasCompletedOnce_FinalReady_Was = readyShownBefore;
+        foreach (string n in new[] { "gui. GamePlay get ready panel", "gui. GamePlay get ready. After tutorial panel" })
+        {
+            GameObject p = Panel(n);
+            Buttons(p, "Play");
+            Set(n.Contains("After") ? "gamePlay_GetReadyTutorial_Panel_Obj" : "gamePlay_GetReady_Panel_Obj", p);
+        }
+        gp.Game_Start_New();
+        NoErrors();
+        Assert.False(GamePlay.tutorialNow || GamePlay.levelNow);
+        Assert.True(GamePlay.playingNow && GamePlay.tutorialWasCompletedOnce_FinalReady_Was);
+        Assert.Equal(panelName, gp.gui_Current_Panel.name);
+        Assert.Equal(GamePlay.Time_TimeScale_At_Pause, Time.timeScale);
+        Assert.Equal(0, GamePlay.scores);
+    }
+
+    [Theory]
+    [InlineData("Left", 30f, 1f)]
+    [InlineData("Right", 30f, -1f)]
+    [InlineData("Left", -1f, 0f)]    // -1: the push is off, yet the boundary is a trigger
+    public void Job45_the_playfield_boundaries_push_the_ball_back_in(string side, float acceleration, float sign)
+    {
+        Playing();
+        Set("boundaryPlayFiled_Acceleration_X", acceleration);
+        Host.Trigger(ball.GetComponent<Collider>(), Get<GameObject>("boundaryPlayFiled_" + side + "_Obj").GetComponent<Collider>(), true);
+        Assert.Equal(sign * 30f * Dt, gp.ballRig.velocity.x, 4);
+        Assert.Equal(sign == 0, Host.log.Contains("Error: boundaries playfield acceleration tirnd off. But still they are triggers."));
     }
 }
 
