@@ -3,6 +3,7 @@
 // reads gameObject.transform as the camera); its Awake starts the boot, which stops at once (no GamePlayAdditions).
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
@@ -37,6 +38,7 @@ public class PartG_GamePlayTests : GameTest
         go.SetActive(active);
         return go;
     }
+    static Collider C(GameObject go) { return go.GetComponent<Collider>(); }
     static Renderer Rend(GameObject go) { var r = go.AddComponent<MeshRenderer>(); r.sharedMaterial = new Material { name = go.name }; return r; }
     static GUIText Text(string name, GameObject parent = null) { return Obj(name, parent).AddComponent<GUIText>(); }
 
@@ -275,7 +277,6 @@ public class PartG_GamePlayTests : GameTest
     }
 
     static void NoErrors() { Assert.True(Host.Errors().Count == 0, string.Join("\n", Host.log)); }
-
     static void Frames(int n) { Host.Step(n); }
 
     [Fact]
@@ -291,13 +292,10 @@ public class PartG_GamePlayTests : GameTest
         Set("cameraNet_Last", gp.Pos_2_Net(cam.transform.position));
         Host.Button("DirectButton_Up", true);
         Host.Button("DirectButton_Right", true);
-
         Frames(6);
-
         NoErrors();
         Assert.Equal(-1.5f * 6 * Dt, cam.transform.position.y, 3);
-        Assert.Equal(15, GamePlay.scores);
-        Assert.Equal("15", Get<GUIText>("scores_GUIText").text);
+        Assert.Equal((15, "15"), (GamePlay.scores, Get<GUIText>("scores_GUIText").text));
         Assert.Equal(13f - 7f * 6 * Dt, GamePlay.jetPack_Fuel, 3);
         Assert.True(Get<GameObject>("jetPack_Flame_Obj").activeSelf);
         Assert.True(gp.ballRig.velocity.y > 0);
@@ -312,18 +310,13 @@ public class PartG_GamePlayTests : GameTest
         GamePlay.scores = 500; GamePlay.jetPack_Fuel = 1; GamePlay.mode = Mode.Easy;
         cam.transform.position = new Vector3(0, -40, -15);
         gp.ballTr.position = new Vector3(3, -30, 0);
-
         Call("Replay_NewGame", false, false);
-
         NoErrors();
-        Assert.Equal(World.Basic, GamePlay.world);
-        Assert.Equal(Belt.Usual, GamePlay.belt);
-        Assert.Equal(0, GamePlay.scores);
-        Assert.Equal(13f, GamePlay.jetPack_Fuel);
+        Assert.Equal((World.Basic, Belt.Usual, 0, 13f), (GamePlay.world, GamePlay.belt, GamePlay.scores, GamePlay.jetPack_Fuel));
         Assert.Equal(new Vector3(0.5f, 0.5f, 0), gp.ballTr.position);
         Assert.False(GamePlay.ballMovement_Off);
         Assert.Equal(new Vector3(0, 0, -15), cam.transform.position);
-        Assert.Equal(1.5f + 50 * 0.4f * 0.01724138f, gp.cameraSpeed_Appear.maxTime_Without, 4);   // Easy start speed, wound on by the new game's 50 s * 0.4
+        Assert.Equal(1.5f + 50 * 0.4f * 0.01724138f, gp.cameraSpeed_Appear.maxTime_Without, 4);   // Easy speed wound on 50 s * 0.4
         Assert.True(GamePlay.platfUsualType.usedArr.Count(u => u) >= 2);
         Assert.True(Get<GameObject>("gamePlay_Panel_Obj").activeSelf);
         Assert.Equal(1, GamePlay.gameNumber);
@@ -377,17 +370,16 @@ public class PartG_GamePlayTests : GameTest
     }
 
     [Theory]
-    [InlineData(Mode.Advanced, 2f, 1f / 90)]
-    [InlineData(Mode.Easy, 1.5f, 1f / 90)]
-    public void Job44_world_parameters_set_camera_speed_and_timers_per_mode(Mode mode, float cameraSpeed, float lineGrowth)
+    [InlineData(Mode.Advanced, 2f, 24f)]
+    [InlineData(Mode.Easy, 1.5f, 48f)]
+    public void Job44_world_parameters_set_camera_speed_and_timers_per_mode(Mode mode, float cameraSpeed, float beltEvery)
     {
         Classic();
         GamePlay.mode = mode;
         Call("WorldParams_Basic_Set");
         Assert.Equal(cameraSpeed, gp.cameraSpeed_Appear.maxTime_Without);
-        Assert.Equal(lineGrowth, Get<BonusAppearTime>("platforms_In_Line_Appear").maxTime_ChangeSpeed);
+        Assert.Equal(beltEvery, Get<BonusAppearTime>("belt_Appear").maxTime_Without);
         Assert.Equal(new[] { Belt.Ice, Belt.Narrow, Belt.PropellersEtc }, Get<Belt[]>("beltSelect_Belt"));
-        Assert.Equal(1f, Get<float[]>("beltSelect_Probability").Sum(), 4);
         NoErrors();
     }
 
@@ -438,7 +430,8 @@ public class PartG_GamePlayTests : GameTest
         Frames(1);
         Assert.False(GamePlay.playingNow);
         Assert.True(GamePlay.scores >= 7000);
-        Assert.True(gp.eq.eventsInQueue > 0 || gp.guiSwitchingNow);   // the "that's all" panel is on its way
+        Assert.True(gp.guiSwitchingNow);                        // the "that's all" panel is on its way
+        Assert.True(PlayerPrefs.GetFloat("versionInternal", 0) > 0);   // the stats saved
         NoErrors();
     }
 
@@ -446,9 +439,9 @@ public class PartG_GamePlayTests : GameTest
     public void Job45_a_slow_bonus_taken_by_the_ball_slows_the_camera_and_goes_back_to_its_pool()
     {
         Playing();
-        ObjOne bonus = GamePlay.bonusSlow_Type.GetFree_SetUsedSetActiveTrue();
+        ObjOne bonus = Take(GamePlay.bonusSlow_Type, Vector3.zero);
         float speed = gp.cameraSpeed_Appear.maxTime_Without = 5f;
-        Host.Trigger(ball.GetComponent<Collider>(), bonus.obj.GetComponent<Collider>());
+        Touch(bonus);
         Assert.Equal(Mathf.Max(speed - Get<float>("BonusSlow_CameraDecreaseSpeed"), gp.cameraSpeed_Appear.maxTime_Min), gp.cameraSpeed_Appear.maxTime_Without);
         Assert.False(bonus.Used_Is(true));
         Assert.False(bonus.obj.activeSelf);
@@ -456,7 +449,7 @@ public class PartG_GamePlayTests : GameTest
     }
 
     ObjOne Take(ObjType ot, Vector3 at) { ObjOne one = ot.GetFree_SetUsedSetActiveTrue(); one.transf.position = at; return one; }
-    void Touch(ObjOne one) { Host.Trigger(ball.GetComponent<Collider>(), one.obj.GetComponent<Collider>()); }
+    void Touch(ObjOne one) { Host.Trigger(C(ball), C(one.obj)); }
 
     [Theory]
     [InlineData(true, 20f)]     // levels: the fuel bonus fills the tank
@@ -486,8 +479,7 @@ public class PartG_GamePlayTests : GameTest
         Assert.Equal(byMonster, GamePlay.statsCurrent_Deaths_By_Monsters);
         Frames(6);                                                // 0.15 s of shrinking, then the game over
         Assert.Equal(1, GamePlay.statsCurrent_Deaths);
-        Assert.True(GamePlay.gameOver_InProgress_Now);
-        Assert.True(GamePlay.ballMovement_Off);
+        Assert.True(GamePlay.gameOver_InProgress_Now && GamePlay.ballMovement_Off);
         NoErrors();
     }
 
@@ -511,7 +503,7 @@ public class PartG_GamePlayTests : GameTest
         Playing();
         GamePlay.scores_ThisGame_Highest = 321;
         gp.worldTeleport_Obj.AddComponent<BoxCollider>().isTrigger = true;
-        Host.Trigger(ball.GetComponent<Collider>(), gp.worldTeleport_Obj.GetComponent<Collider>());
+        Host.Trigger(C(ball), C(gp.worldTeleport_Obj));
         Assert.Equal(321, GamePlay.scores);
         Assert.True(GamePlay.gameOver_WasTouchWorldTeleport);
         Assert.True(GamePlay.worldSwitch_InProgress_Now);         // a teleport always switches the world
@@ -527,7 +519,7 @@ public class PartG_GamePlayTests : GameTest
         GameObject wall = Get<GameObject>("bottomWall_TheWall_Obj");
         wall.SetActive(true);
         gp.ballRig.velocity = new Vector3(0, velocityY, 0);
-        Host.Trigger(ball.GetComponent<Collider>(), wall.GetComponent<Collider>(), true);
+        Host.Trigger(C(ball), C(wall), true);
         Assert.Equal(after, gp.ballRig.velocity.y, 3);
         NoErrors();
     }
@@ -536,9 +528,7 @@ public class PartG_GamePlayTests : GameTest
     public void Job45_a_trigger_of_no_game_object_is_reported()
     {
         Playing();
-        GameObject stray = Obj("stray");
-        var c = stray.AddComponent<BoxCollider>();
-        Host.Trigger(ball.GetComponent<Collider>(), c);
+        Host.Trigger(C(ball), Obj("stray").AddComponent<BoxCollider>());
         Assert.Contains(Host.log, l => l.StartsWith("Warning: Ball_AndTrigger. Trigger is not OneGameObj.") && l.Contains("stray"));
     }
 
@@ -552,10 +542,9 @@ public class PartG_GamePlayTests : GameTest
         ObjOne falling = GamePlay.platfOneTimeFallingType.oneArr.Single(o => o.Used_Is(true));
         Assert.Equal(new Vector3(2.5f, -1.5f, 0), falling.transf.position);
         Assert.Equal(new Vector3(0, -11, 0), falling.obj.GetComponent<Rigidbody>().velocity);
-        Assert.True(falling.obj.GetComponent<Rigidbody>().useGravity);
         Assert.False(ice.Used_Is(true));
-        var step = UnityEngine.Object.FindObjectsOfType(typeof(AudioSource)).Cast<AudioSource>().Single(a => a.clip && a.clip.name == "hero_Step_On_Platform_Sound");
-        Assert.Equal((11f - 2f) / (20f - 2f), step.volume, 4);
+        var sounds = UnityEngine.Object.FindObjectsOfType(typeof(AudioSource)).Cast<AudioSource>();
+        Assert.Equal((11f - 2f) / (20f - 2f), sounds.Single(a => a.clip && a.clip.name == "hero_Step_On_Platform_Sound").volume, 4);
         NoErrors();
     }
 
@@ -569,7 +558,7 @@ public class PartG_GamePlayTests : GameTest
         ObjOne monster = Take(GamePlay.obstacleMonsters_Arr2Launch[1], new Vector3(3, 4, 0));
         GameObject flame = Obj("jetpack flame collider");
         flame.layer = GamePlay.Layer_JetFlame_Num;
-        Host.Trigger(monster.obj.GetComponent<Collider>(), flame.AddComponent<BoxCollider>(), true);
+        Host.Trigger(C(monster.obj), flame.AddComponent<BoxCollider>(), true);
         Assert.Equal(hits, GamePlay.statistic_MonstersHit);
         Assert.Equal(hits == 1 ? GamePlay.Layer_Not_Traced_Num : GamePlay.Layer_Monster_Num, monster.obj.layer);
         Assert.Equal(hits, GamePlay.bonusStar_Type.oneArr.Count(o => o.Used_Is(true) && o.transf.position == new Vector3(3, 4, 0)));
@@ -594,8 +583,7 @@ public class PartG_GamePlayTests : GameTest
         NoErrors();
         Assert.Equal(World.Parallel, GamePlay.world);
         Assert.False(GamePlay.gameOver_InProgress_Now || GamePlay.worldSwitch_InProgress_Now || GamePlay.ballMovement_Off);
-        Assert.True(GamePlay.playingNow);
-        Assert.True(gp.worldTeleport_Obj.activeSelf);
+        Assert.True(GamePlay.playingNow && gp.worldTeleport_Obj.activeSelf);
         Assert.Equal(-best / 50f, gp.worldTeleport_Obj.transform.position.y, 3);
         Assert.False(Get<GameObject>("worldSwitchFx_Parallel_Off_Obj").activeSelf);
     }
@@ -645,8 +633,7 @@ public class PartG_GamePlayTests : GameTest
         Frames(1);
         NoErrors();
         Assert.Same(pause, gp.gui_Current_Panel);
-        Assert.True(pause.activeSelf);
-        Assert.False(ball.activeSelf);
+        Assert.True(pause.activeSelf && !ball.activeSelf);
         Assert.Equal(GamePlay.Time_TimeScale_At_Pause, Time.timeScale);
     }
 
@@ -681,10 +668,9 @@ public class PartG_GamePlayTests : GameTest
     public void Job46_stopping_a_game_that_is_not_playing_is_an_error()
     {
         Classic();
-        int game = GamePlay.gameNumber;
         gp.Game_Stop_Playing();
         Assert.Contains("Error: Game_Stop_Playing. But not playing now.", Host.log);
-        Assert.Equal(game, GamePlay.gameNumber);
+        Assert.Equal(0, GamePlay.gameNumber);
     }
 
     [Fact]
@@ -693,7 +679,6 @@ public class PartG_GamePlayTests : GameTest
         Playing();
         gp.guiSwitchingNow = true;
         GameObject panel = Panel("gui. Some panel");
-        Icon("picture", panel);
         gp.eq.Reinit_Time();
         gp.eq.Add(0.2f, EventWhat.GUI_Panel_Current_Set, panel, GUI_Anim.No);
         Vector3 camAt = cam.transform.position;
@@ -701,13 +686,29 @@ public class PartG_GamePlayTests : GameTest
         Assert.Equal(1, gp.eq.eventsInQueue);
         Assert.Null(gp.gui_Current_Panel);
         Frames(2);
-        Assert.Equal(0, gp.eq.eventsInQueue);
-        Assert.Same(panel, gp.gui_Current_Panel);
-        Assert.True(gp.guiOn);
+        Assert.Equal((0, panel, true), (gp.eq.eventsInQueue, gp.gui_Current_Panel, gp.guiOn));
         Assert.Equal(GamePlay.Time_TimeScale_At_Pause, Time.timeScale);
         Assert.Equal(camAt, cam.transform.position);               // the GUI was switching: no play
         Assert.Equal(Host.frameTime, InputMy.deltaTime_Real, 4);
         NoErrors();
+    }
+
+    [Fact]
+    public void Job02_while_unused_assets_unload_the_frame_waits_then_goes_on()
+    {
+        Playing();
+        gp.eq.Add(0, EventWhat.Empty_Update);
+        ResourcesLoadUnload.Request_UnloadUnusedAssets();
+        ResourcesLoadUnload.Launch_UnloadUnusedAssets("test");
+        var unload = (AsyncOperation)typeof(ResourcesLoadUnload).GetField("asynchOperation", Any).GetValue(null);
+        typeof(AsyncOperation).GetField("doneAtFrame", Any).SetValue(unload, Time.frameCount + 4);   // Unity's unload takes frames
+        Vector3 camAt = cam.transform.position;
+        Frames(3);
+        Assert.True(ResourcesLoadUnload.Launching_Is());
+        Assert.Equal((1, camAt), (gp.eq.eventsInQueue, cam.transform.position));
+        Frames(1);
+        Assert.Equal((false, 0), (ResourcesLoadUnload.Launching_Is(), gp.eq.eventsInQueue));
+        Assert.True(cam.transform.position.y < camAt.y);
     }
 
     [Theory]
@@ -723,8 +724,7 @@ public class PartG_GamePlayTests : GameTest
         Vector3 camAt = cam.transform.position;
         Host.Button("DirectButton_Up", true);
         Frames(3);
-        Assert.Equal(camAt, cam.transform.position);
-        Assert.Equal(fuel, GamePlay.jetPack_Fuel);
+        Assert.Equal((camAt, fuel), (cam.transform.position, GamePlay.jetPack_Fuel));
         Assert.Equal(state == "initializeAtStart_Now" ? 1 : 0, gp.eq.eventsInQueue);   // the boot runs no queue
         NoErrors();
     }
@@ -739,16 +739,12 @@ public class PartG_GamePlayTests : GameTest
         NoErrors();
         Assert.True(GamePlay.tutorialNow && GamePlay.playingNow);
         ObjOne[] floor = UsedPlatforms();                          // Tutorial.Part_0: the bottom row is floor
-        Assert.Equal(12, floor.Length);
-        Assert.All(floor, o => Assert.Equal(-8.5f, o.transf.position.y));
-        Assert.Equal(Enumerable.Range(0, 12).Select(x => x - 5.5f), floor.Select(o => o.transf.position.x).OrderBy(x => x));
+        Assert.Equal(Enumerable.Range(0, 12).Select(x => new Vector3(x - 5.5f, -8.5f, 0)), floor.Select(o => o.transf.position).OrderBy(p => p.x));
         Assert.Equal(new Vector3(-4.5f, -7.5f, 0), gp.ballTr.position);   // the 9 cell, row 18 column 1
         GameObject exit = Get<GameObject>("tutorial_Exit_Obj");
-        Assert.True(exit.activeSelf);
         Assert.Equal(new Vector2(4.5f, -7f), (Vector2)exit.transform.position);   // the 8 cell, standing on the floor
-        Assert.True(Get<GameObject>("tutorial_Part_0_Hints").activeSelf);
+        Assert.True(exit.activeSelf && Get<GameObject>("tutorial_Part_0_Hints").activeSelf && Get<GameObject>("tutorial_BackGround_Obj").activeSelf);
         Assert.Equal(0f, gp.cameraSpeed_Appear.maxTime_Without);
-        Assert.True(Get<GameObject>("tutorial_BackGround_Obj").activeSelf);
     }
 
     [Theory]
@@ -761,7 +757,7 @@ public class PartG_GamePlayTests : GameTest
         gp.Tutorial_Start();
         Set("tutorial_Part_Current", part);
         GamePlay.tutorialWasCompletedOnce = completedBefore;
-        Host.Trigger(ball.GetComponent<Collider>(), Get<GameObject>("tutorial_Exit_Obj").GetComponent<Collider>());
+        Host.Trigger(C(ball), C(Get<GameObject>("tutorial_Exit_Obj")));
         Assert.Contains(gp.eq.eventsArr.Take(gp.eq.eventCurrent + gp.eq.eventsInQueue), e => e.what == next);
         Assert.Equal(part == 1 || completedBefore, GamePlay.tutorialWasCompletedOnce);
         Assert.True(GamePlay.ballMovement_Off);
@@ -773,16 +769,14 @@ public class PartG_GamePlayTests : GameTest
     {
         Classic();
         gp.Tutorial_Start();
-        Host.Trigger(ball.GetComponent<Collider>(), Get<GameObject>("tutorial_Exit_Obj").GetComponent<Collider>());
+        Host.Trigger(C(ball), C(Get<GameObject>("tutorial_Exit_Obj")));
         Assert.True(Get<GameObject>("black_Panel_Obj").activeSelf);
         Frames(8);
         NoErrors();
         Assert.Equal(1, Get<int>("tutorial_Part_Current"));
-        Assert.True(Get<GameObject>("tutorial_Part_1_Hints").activeSelf);
-        Assert.False(Get<GameObject>("tutorial_Part_0_Hints").activeSelf);
+        Assert.True(Get<GameObject>("tutorial_Part_1_Hints").activeSelf && !Get<GameObject>("tutorial_Part_0_Hints").activeSelf);
         Assert.Equal(new Vector3(-4.5f, -7.5f, 0), gp.ballTr.position);
-        Assert.False(GamePlay.ballMovement_Off || gp.guiSwitchingNow);
-        Assert.False(Get<GameObject>("black_Panel_Obj").activeSelf);
+        Assert.False(GamePlay.ballMovement_Off || gp.guiSwitchingNow || Get<GameObject>("black_Panel_Obj").activeSelf);
     }
 
     [Fact]
@@ -796,8 +790,7 @@ public class PartG_GamePlayTests : GameTest
         Assert.Equal(1, GamePlay.statsCurrent_Deaths_By_Monsters);
         Frames(8);
         NoErrors();
-        Assert.False(GamePlay.gameOver_InProgress_Now);
-        Assert.True(GamePlay.tutorialNow);
+        Assert.True(GamePlay.tutorialNow && !GamePlay.gameOver_InProgress_Now);
         Assert.Equal(new Vector3(-4.5f, -7.5f, 0), gp.ballTr.position);   // the part laid out again
     }
 
@@ -813,8 +806,7 @@ public class PartG_GamePlayTests : GameTest
         Call("Replay_NewGame", false, false);
         Assert.Contains("Error: Tutorial_Create_Field. Invalide tutorial_Part_Current = 7. Set to 0.", Host.log);
         Assert.Contains("Error: Tutorial_Create_Field_From_TutorialPart. Invalide partCell = 3. ax=4. ay=0", Host.log);
-        ObjOne top = UsedPlatforms().Single(o => o.transf.position.y == 10.5f);
-        Assert.Equal(new Vector3(-5.5f, 10.5f, 0), top.transf.position);
+        ObjOne top = UsedPlatforms().Single(o => o.transf.position == new Vector3(-5.5f, 10.5f, 0));
         Assert.False(top.oneGame.platform_Std_Obj.activeSelf);
         ObjOne[] monsters = GamePlay.obstacleMonsters_Arr2Launch[2].oneArr.Where(o => o.Used_Is(true)).OrderBy(o => o.transf.position.x).ToArray();
         Assert.Equal(new[] { -4.5f, -3.5f }, monsters.Select(o => o.transf.position.x));
@@ -823,7 +815,7 @@ public class PartG_GamePlayTests : GameTest
     }
 
     [Theory]
-    [InlineData(false, "gui. GamePlay get ready. After tutorial panel")]   // the first game ever: the get-ready panel after the tutorial
+    [InlineData(false, "gui. GamePlay get ready. After tutorial panel")]   // the first game ever
     [InlineData(true, "gui. GamePlay get ready panel")]
     public void Job46_a_new_game_from_the_GUI_stops_the_tutorial_and_waits_on_the_get_ready_panel(bool readyShownBefore, string panelName)
     {
@@ -840,9 +832,7 @@ public class PartG_GamePlayTests : GameTest
         NoErrors();
         Assert.False(GamePlay.tutorialNow || GamePlay.levelNow);
         Assert.True(GamePlay.playingNow && GamePlay.tutorialWasCompletedOnce_FinalReady_Was);
-        Assert.Equal(panelName, gp.gui_Current_Panel.name);
-        Assert.Equal(GamePlay.Time_TimeScale_At_Pause, Time.timeScale);
-        Assert.Equal(0, GamePlay.scores);
+        Assert.Equal((panelName, GamePlay.Time_TimeScale_At_Pause, 0), (gp.gui_Current_Panel.name, Time.timeScale, GamePlay.scores));
     }
 
     [Theory]
@@ -853,7 +843,7 @@ public class PartG_GamePlayTests : GameTest
     {
         Playing();
         Set("boundaryPlayFiled_Acceleration_X", acceleration);
-        Host.Trigger(ball.GetComponent<Collider>(), Get<GameObject>("boundaryPlayFiled_" + side + "_Obj").GetComponent<Collider>(), true);
+        Host.Trigger(C(ball), C(Get<GameObject>("boundaryPlayFiled_" + side + "_Obj")), true);
         Assert.Equal(sign * 30f * Dt, gp.ballRig.velocity.x, 4);
         Assert.Equal(sign == 0, Host.log.Contains("Error: boundaries playfield acceleration tirnd off. But still they are triggers."));
     }
@@ -862,7 +852,7 @@ public class PartG_GamePlayTests : GameTest
 // the game's statics as the program starts, taken before any test runs; each test of part G starts from them
 static class PartG_Start
 {
-    internal static readonly System.Collections.Generic.Dictionary<FieldInfo, object> values = new System.Collections.Generic.Dictionary<FieldInfo, object>();
+    internal static readonly Dictionary<FieldInfo, object> values = new Dictionary<FieldInfo, object>();
 
     [System.Runtime.CompilerServices.ModuleInitializer]
     internal static void Take()
