@@ -742,7 +742,7 @@ public class PartG_GamePlayTests : GameTest
         Assert.Equal(Enumerable.Range(0, 12).Select(x => new Vector3(x - 5.5f, -8.5f, 0)), floor.Select(o => o.transf.position).OrderBy(p => p.x));
         Assert.Equal(new Vector3(-4.5f, -7.5f, 0), gp.ballTr.position);   // the 9 cell, row 18 column 1
         GameObject exit = Get<GameObject>("tutorial_Exit_Obj");
-        Assert.Equal(new Vector2(4.5f, -7f), (Vector2)exit.transform.position);   // the 8 cell, standing on the floor
+        Assert.Equal(new Vector2(4.5f, -7f), (Vector2)exit.transform.position);   // the 8 cell: bottom + its height
         Assert.True(exit.activeSelf && Get<GameObject>("tutorial_Part_0_Hints").activeSelf && Get<GameObject>("tutorial_BackGround_Obj").activeSelf);
         Assert.Equal(0f, gp.cameraSpeed_Appear.maxTime_Without);
     }
