@@ -1,6 +1,7 @@
 // The start: the host's part that Unity's player does, and no more. It builds what the game's
-// first scene holds of its code (the class Unity calls first, GamePlay, and GamePlayAdditions on
-// "camera. Main"), runs the frames given on the command line and prints the game's log.
+// first scene holds of its code ("camera. Main" with its Camera, GamePlayAdditions and GamePlay, the
+// class Unity calls first: GamePlay moves its own object as the camera), runs the frames given on the
+// command line and prints the game's log.
 using UnityEngine;
 
 public static class Program
@@ -12,7 +13,7 @@ public static class Program
         GameObject cameraMain = new GameObject("camera. Main");
         cameraMain.AddComponent<Camera>();
         cameraMain.AddComponent<GamePlayAdditions>();
-        new GameObject("game play").AddComponent<GamePlay>();
+        cameraMain.AddComponent<GamePlay>();
 
         Host.Step(frames);
         System.Console.WriteLine("Ran " + frames + " frames; the game logged " + Host.log.Count + " lines, " + Host.Errors().Count + " of them errors.");

@@ -9,7 +9,7 @@ public class Job01_BootTests : GameTest
         GameObject cameraMain = new GameObject("camera. Main");
         cameraMain.AddComponent<Camera>();
         cameraMain.AddComponent<GamePlayAdditions>();
-        GamePlay game = new GameObject("game play").AddComponent<GamePlay>();
+        GamePlay game = cameraMain.AddComponent<GamePlay>();
 
         Host.Step(5);
 
