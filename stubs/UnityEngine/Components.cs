@@ -92,7 +92,7 @@ namespace UnityEngine
         internal virtual Rect ScreenRect() { return new Rect(); }
         public bool HitTest(Vector3 screenPosition)
         {
-            return enabled && gameObject.activeInHierarchy && ScreenRect().Contains(screenPosition);
+            return enabled && ScreenRect().Contains(screenPosition);
         }
         // the transform's position is in viewport units (0..1 of the screen)
         internal Vector2 Anchor() { return new Vector2(transform.position.x * Screen.width, transform.position.y * Screen.height); }
