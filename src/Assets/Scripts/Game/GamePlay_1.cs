@@ -44,8 +44,8 @@ public partial class GamePlay : GamePlayMono {
 			int worldIndex = Mathf.FloorToInt(level_Current / LevelMap_WorldOne_LevelsCount);
 			if((bonus_Level_Current < 0) && LevelMap_Bonus_World_AllCrystals_Collected_Is(worldIndex) && (!LevelMap_BonusInfo_Completed_Is(worldIndex)))
 				levelFinished_WorldIndex = worldIndex;
-			ProcsUnityMy.ObjectAndChildren_Active(ProcsUnityMy.Object_Find_In_Children(levelFinished_Panel_Obj, "Bonus button Open"), levelFinished_WorldIndex >= 0);
 		}
+		ProcsUnityMy.ObjectAndChildren_Active(ProcsUnityMy.Object_Find_In_Children(levelFinished_Panel_Obj, "Bonus button Open"), levelFinished_WorldIndex >= 0);
 
 		if(levelFinished_Background_Crystals_ActiveNow_One)
 			levelFinished_Background_Crystals_ActiveNow_One. gameObject. SetActive(true);
