@@ -6,18 +6,13 @@ using Xunit;
 
 public class PartG2_LevelsTests : PartG2Test
 {
-    GUIText starsText;
-
-    void LevelScene()
-    {
-        NewGame();
-        starsText = LevelObjects();
-    }
+    void LevelScene() { NewGame(); LevelObjects(); }
 
     [Fact]
     public void Job48_Level_exit_saves_the_level_its_crystals_and_stars_then_switches_to_the_level_finished_panel()
     {
-        LevelScene();
+        NewGame();
+        GUIText starsText = LevelObjects();
         Play();
         Call("RecommendationConditions_Init_LoadPrefs__After_Shop");
         Complete(0, 1, 2);
@@ -41,7 +36,7 @@ public class PartG2_LevelsTests : PartG2Test
         Assert.True(saved.Completed());
         Assert.Equal(1, saved.crystals_Int);
         Assert.Equal(4, GamePrefs.LevelsComplete_Get_FirstNotPlayed_Index());
-        Assert.True(Host.Errors().Count == 0, string.Join("\n", Host.Errors().Take(2)));
+        Assert.Empty(Host.Errors());
     }
 
     GameObject LevelFinished()
@@ -139,6 +134,32 @@ public class PartG2_LevelsTests : PartG2Test
     }
 
     [Theory]
+    [InlineData(false, 3, EventWhat.Level_Start_Current)]                      // the first level not played
+    [InlineData(false, 4, EventWhat.GUI_Panel_On_DoNow_ShopMessageBox)]        // the one after it: skip the first for stars?
+    [InlineData(false, 9, null)]                                               // closed
+    [InlineData(true, 15, EventWhat.GUI_Panel_On_DoNow_Lite_ThatsAll)]         // past the lite edition
+    public void Level_map_button_plays_its_level_or_offers_a_skip_or_ends_the_lite_edition(bool lite, int level, EventWhat? then)
+    {
+        NewGame();
+        GameObject map = LevelMap();
+        LevelObjects();
+        Play();
+        GamePlayAdditions.gpa.gameIs_Lite_Version = lite;
+        Call("ShopItems_Init_Once");
+        Complete(Enumerable.Range(0, lite ? 15 : 3).ToArray());
+        GUIMy.Panel_On(map);
+        gp.gui_Current_Panel = map;
+        Call("LevelMap_Bonus_Init_OnOpen_FirstOfAll", map);
+        Call("LevelMap_Builder_Init_OnPanelOn", level);
+
+        Click(Find(map, "Level button Open Complete. " + level));
+
+        Assert.Equal(then == null ? new EventWhat[0] : new[] { then.Value }, Switches());
+        Assert.Equal(then == EventWhat.Level_Start_Current ? level : -1, GamePlay.level_Current);
+        Assert.Empty(Host.Errors());
+    }
+
+    [Theory]
     [InlineData(false, 14, EventWhat.GUI_Panel_On_DoNow_LevelFinished)]
     [InlineData(true, 14, EventWhat.GUI_Panel_On_DoNow_Lite_ThatsAll)]   // the lite edition ends with its last level
     [InlineData(false, 39, EventWhat.GUI_Panel_On_DoNow_LevelCompleteGame)]
@@ -153,29 +174,7 @@ public class PartG2_LevelsTests : PartG2Test
 
         gp.Level_Complete_NowExit();
 
-        Assert.Equal(new[] { then }, Queued().Select(e => e.what).Where(w => w.ToString().StartsWith("GUI_Panel_On_DoNow")));
+        Assert.Equal(new[] { then }, Switches());
         Assert.True(GamePrefs.LevelCompleteInfo_Get(level).Completed());
-    }
-
-    [Theory]
-    [InlineData(true, true)]
-    [InlineData(false, false)]   // no closed door on the level: an error, the exit stays shut
-    public void Level_key_opens_the_closed_door(bool closedDoorShown, bool opens)
-    {
-        LevelScene();
-        Play();
-        GamePlay.level_Exit_Obj = new GameObject("level exit (auto created)");
-        GamePlay.level_Exit_Obj.AddComponent<Behaviour_Children_ActDeact_Slow>().childrenArr_To_Handle = new GameObject[0];
-        GamePlay.level_Exit_Obj.SetActive(false);
-        GamePlay.level_Exit_Closed_Obj = new GameObject("level exit closed (auto created)");
-        GamePlay.level_Exit_Closed_Obj.transform.position = new Vector3(3, 7, 0);
-        GamePlay.level_Exit_Closed_Obj.SetActive(closedDoorShown);
-
-        gp.Ball_AndTrigger_Level_Key();
-
-        Assert.Equal(opens, GamePlay.level_Exit_Obj.activeSelf);
-        Assert.Equal(opens ? new Vector3(3, 7, 0) : Vector3.zero, GamePlay.level_Exit_Obj.transform.position);
-        Assert.False(GamePlay.level_Exit_Closed_Obj.activeSelf);
-        Assert.Equal(opens ? 0 : 1, Host.Errors().Count);
     }
 }

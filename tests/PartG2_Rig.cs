@@ -31,7 +31,9 @@ public abstract class PartG2Test : GameTest
         Field("leaderBoards_Show_MessageBox_Once_Is").SetValue(null, false); Field("leaderBoards_Show_MessageBox_Once_Was").SetValue(null, false);
         foreach (string f in new[] { "initialized", "leaderBoard_Reconnect_Now", "leaderBoard_Reconnect_Failed_Once" })
             typeof(LeaderBoardsEtc).GetField(f, All).SetValue(null, false);
-        InputProcs.HitInput_Reset();
+        InputProcs.HitInput_Reset(); GUI_Element.Sound_Click_Play__Global_On();
+        foreach (string f in new[] { "levelMap_Active_WorldCont", "levelMap_WorldContObj_Standard", "levelMap_BonusButton_Closed", "levelMap_BonusButton_Open",
+            "levelMap_BonusButton_Open_Icon", "levelMap_BonusButton_OpenCompleted", "levelMap_BonusButton_OpenCompleted_Icon" }) Field(f).SetValue(null, null);
         GamePlayAdditions.gpa = null;
         InternetMy.IR_Debug_Allways_Connected = false;
         typeof(InternetMy).GetField("ir_LastCheck_Result", All).SetValue(null, -1);
@@ -57,8 +59,7 @@ public abstract class PartG2Test : GameTest
     {
         var c = new GameObject(name);
         c.transform.parent = parent.transform;
-        c.transform.localPosition = Vector3.zero;
-        c.transform.localScale = Vector3.one;
+        c.transform.localPosition = Vector3.zero; c.transform.localScale = Vector3.one;
         if (text) c.AddComponent<GUIText>(); else c.AddComponent<GUITexture>();
         return c;
     }
@@ -70,8 +71,7 @@ public abstract class PartG2Test : GameTest
         b.transform.localPosition = new Vector3(0.05f + 0.1f * (slot % 10), 0.05f + 0.1f * (slot / 10 % 10), 0);
         b.transform.localScale = new Vector3(0.08f, 0.08f, 1);
         slot++;
-        Child(b, "usu");
-        Child(b, "act");
+        Child(b, "usu"); Child(b, "act");
         return b;
     }
     protected static GameObject Find(GameObject root, string name) { return ProcsUnityMy.Object_Find_In_Children(root, name, true); }
@@ -83,9 +83,7 @@ public abstract class PartG2Test : GameTest
         Child(p, "background");
         foreach (string b in buttons) Button(p, b);
         foreach (string c in parts) Child(p, c, true);
-        p.AddComponent<GUI_Panel>();
-        p.AddComponent<GUI_Element>();
-        p.AddComponent<AnimatorMy>();
+        p.AddComponent<GUI_Panel>(); p.AddComponent<GUI_Element>(); p.AddComponent<AnimatorMy>();
         p.SetActive(false);
         if (field != null) Set(field, p);
         return p;
@@ -121,10 +119,27 @@ public abstract class PartG2Test : GameTest
         Set("menu_HighScores_SubPanel_Obj", Child(menu, "Highscores. Sub panel"));
         return menu;
     }
-    protected void ShowMenu(GameObject menu)
+    protected void ShowMenu(GameObject menu) { GUIMy.Panel_On(menu); gp.gui_Current_Panel = menu; }
+
+    // the level map: its world page (title, arrows, the five skins of a level button, the icons), the bonus buttons
+    protected GameObject LevelMap()
     {
-        GUIMy.Panel_On(menu);
-        gp.gui_Current_Panel = menu;
+        GameObject map = Panel("levelMap_Panel_Obj", "gui. Level Map panel", new[] { "Menu", "Stars Button and Background", "Bonus button Closed",
+            "Bonus button Open", "Bonus button Open Complete", "Web over. Button" }, "Bonus button Open. Icon", "Bonus button Open Complete. Icon");
+        GameObject world = Child(map, "World Container");
+        world.transform.localPosition = new Vector3(0.5f, 0.5f, 0);
+        Child(world, "Title World", true);
+        Button(world, "World previous").transform.localPosition = new Vector3(-0.45f, 0.45f, 0);
+        Button(world, "World next").transform.localPosition = new Vector3(0.45f, 0.45f, 0);
+        foreach (string skin in new[] { "Open Complete", "Skipped", "Open Last", "Closed First Can Skip", "Closed At All" })
+        {
+            GameObject b = Button(world, "Level button " + skin);
+            foreach (Transform state in b.transform) Child(state.gameObject, "text", true);
+            b.AddComponent<GUI_Element>();
+        }
+        foreach (string icon in new[] { "Tutorial", "Crystal Yes", "Crystal No" }) Child(world, "Level. Icon. " + icon);
+        Call("LevelMap_Init_Once");
+        return map;
     }
 
     // what a level in play writes to: the stars count on the HUD, the pickup sounds
@@ -140,7 +155,6 @@ public abstract class PartG2Test : GameTest
 
     protected static readonly string[] ShopItems = { "shopItem_JetpackUnlimited", "shopItem_Flame", "shopItem_StarsSmall", "shopItem_StarsBig",
         "shopItem_StarsForFacebook", "shopItem_StarsForTwitter", "shopItem_SkipLevel" };
-    protected static ShopItem Item(string field) { return Get<ShopItem>(field); }
     static void ItemContent(GameObject parent, string name)
     {
         GameObject c = Child(parent, name);
@@ -153,7 +167,7 @@ public abstract class PartG2Test : GameTest
     protected GameObject ShopScene()
     {
         Call("ShopItems_Init_Once");
-        ShopItem[] items = ShopItems.Select(Item).ToArray();
+        ShopItem[] items = ShopItems.Select(Get<ShopItem>).ToArray();
         GameObject shop = Panel("shop_Panel_Obj", "gui. Shop panel",
             items.Where(i => i.shop_Present).Select(i => i.panel_Button_Name).Append("Menu").ToArray(), "Stars Amount Text");
         foreach (ShopItem i in items.Where(i => i.shop_Present)) ItemContent(shop, i.panel_Content_Name);
@@ -188,10 +202,8 @@ public abstract class PartG2Test : GameTest
     {
         Vector3 p = button.transform.position;
         var at = new Vector3(p.x * Screen.width, p.y * Screen.height, 0);
-        Host.Mouse(at, true);
-        Host.Step();
-        Host.Mouse(at, false);
-        Host.Step();
+        Host.Mouse(at, true); Host.Step();
+        Host.Mouse(at, false); Host.Step();
     }
     protected void Click(GameObject panel, string button) { Click(Find(panel, button)); }
     protected void StepUntil(Func<bool> done, int frames = 30) { for (int i = 0; i < frames && !done(); i++) Host.Step(); }
@@ -201,6 +213,12 @@ public abstract class PartG2Test : GameTest
         var list = new List<EventOne>();
         for (int i = 0; i < gp.eq.eventsInQueue; i++) list.Add(gp.eq.eventsArr[(gp.eq.eventCurrent + i) % gp.eq.eventsArr.Length]);
         return list;
+    }
+    // what the queued switches do in their middle (the panel they open, the game they start)
+    protected EventWhat[] Switches()
+    {
+        return Queued().Select(e => e.what).Where(w => w != EventWhat.Empty_Update && !w.ToString().StartsWith("GUI_On") && !w.ToString().StartsWith("GUI_Off")
+            && !w.ToString().StartsWith("GUI_Animate")).ToArray();
     }
     protected EventOne QueuedEvent(EventWhat what) { return Queued().Single(e => e.what == what); }
 
@@ -232,13 +250,8 @@ public abstract class PartG2Test : GameTest
     // the scene is built: the panels the GUI code compares or closes are added, GamePlay wakes and runs its frames
     protected void Play()
     {
-        foreach (string f in new[] { "gamePlay_GetReady_Panel_Obj", "gamePlay_GetReadyTutorial_Panel_Obj", "menu_Panel_Obj", "fakeLoading_Panel_Obj",
-            "gameOver_Panel_Obj", "gameMode_Panel_Obj", "pause_Panel_Obj", "black_Panel_Obj", "colorClassicCoolBean_Panel_Obj", "colorLevelsCoolBean_Panel_Obj",
-            "options_Panel_Obj", "optionsInputSelection_Panel_Obj", "optionsInputKeyboardInfo_Panel_Obj", "shop_Panel_Obj", "lite_ThatsAllWantBuy_Panel_Obj",
-            "optionsDebug_Panel_Obj", "optionsDebug_Levels_Panel_Obj", "worldParallelInfo_Panel_Obj", "levelMap_Panel_Obj", "levelFinished_Panel_Obj",
-            "levelCompleteGame_Panel_Obj", "messageBox_Panel_Obj", "shopMessageBox_Panel_Obj", "recommendation_Rate_Panel_Obj", "recommendation_Flame_Panel_Obj",
-            "recommendation_Jetpack_Panel_Obj", "recommendation_SkipLevel_Panel_Obj", "credits_Panel_Obj", "language_Panel_Obj", "debugDeviceLog_Panel_Obj" })
-            if (!(Field(f).GetValue(gp) as GameObject)) Panel(f, "gui. " + f, new string[0]);
+        foreach (FieldInfo f in typeof(GamePlay).GetFields(All).Where(f => f.Name.EndsWith("_Panel_Obj") && f.FieldType == typeof(GameObject)))
+            if (!(f.GetValue(gp) as GameObject)) Panel(f.Name, "gui. " + f.Name, new string[0]);
         foreach (string f in new[] { "black", "colorClassicCoolBean", "colorLevelsCoolBean" })
             Set(f + "_Panel_Animator", Get<GameObject>(f + "_Panel_Obj").GetComponent<AnimatorMy>());
         GamePlay.typesContainer_Obj = new GameObject("typesContainer");

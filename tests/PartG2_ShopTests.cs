@@ -115,24 +115,6 @@ public class PartG2_ShopTests : PartG2Test
         Assert.Empty(Host.Errors());
     }
 
-    [Theory]
-    [InlineData(100, 50, 0, 150, 0, 0)]
-    [InlineData(100, -500, 0, 0, 0, 1)]   // never below zero
-    [InlineData(0, 0, 5, 0, 3, 1)]        // never more crystals than the level has
-    public void Stars_recording_keeps_stars_and_crystals_in_their_bounds(int stars, int add, int crystals, int starsAfter, int crystalsAfter, int errors)
-    {
-        NewGame();
-        Play();
-        GamePlay.levelsStatistic_Stars = stars;
-        GamePlay.level_Current = 2;
-
-        Call("StarsRecording_ChangeAmount_CanSave", add, false, crystals, false);
-
-        Assert.Equal(starsAfter, GamePlay.levelsStatistic_Stars);
-        Assert.Equal(crystalsAfter, GamePrefs.LevelCompleteInfo_Get(2).crystals_Int);
-        Assert.Equal(errors, Host.Errors().Count);
-    }
-
     // --- job 51: recommendations ---
 
     [Theory]

@@ -183,8 +183,11 @@ public class PartG2_SoundLinksPlatformerTests : PartG2Test
     [Fact]
     public void Job53_Platformer_camera_follows_the_ball_and_arrows_set_its_velocity()
     {
-        GamePlay.gameSubIs = GameSubIs.Platformer;
         GameObject camera = PlatformerScene();
+        Host.Button("DirectButton_Left", true);
+        Host.Button("DirectButton_Up", true);
+        Assert.Equal(new Vector3(1, -5, 0), gp.RealTime_Input_Update__Reload_FinalVelocity(new Vector3(1, -5, 0)));   // not in the other games
+        GamePlay.gameSubIs = GameSubIs.Platformer;
         gp.ballTr.position = new Vector3(1, 1, 0);
         camera.transform.position = new Vector3(5, 5, 5);
 
@@ -195,21 +198,10 @@ public class PartG2_SoundLinksPlatformerTests : PartG2Test
         Host.Step();
         Assert.Equal(new Vector3(3, -2, -10), camera.transform.position);
 
-        Host.Button("DirectButton_Left", true);
-        Host.Button("DirectButton_Up", true);
         Assert.Equal(new Vector3(-8, 8, 0), gp.RealTime_Input_Update__Reload_FinalVelocity(new Vector3(1, -5, 0)));
         Assert.Equal(Vector3.zero, Physics.gravity);
         Assert.True((bool)Field("jetPack_Off").GetValue(null));
         Assert.False(Behaviour_HeroOutPointer.Get(gp.hero_Obj).activeMono);
         Assert.False(Find(gp.hero_Obj, "hero Parent for anim").activeSelf);
-    }
-
-    [Fact]
-    public void Platformer_arrows_do_not_steer_the_ball_of_the_other_games()
-    {
-        PlatformerScene();
-        Host.Button("DirectButton_Left", true);
-
-        Assert.Equal(new Vector3(1, -5, 0), gp.RealTime_Input_Update__Reload_FinalVelocity(new Vector3(1, -5, 0)));
     }
 }
