@@ -34,6 +34,21 @@ public class PartG2_MenusTests : PartG2Test
     }
 
     [Theory]
+    [InlineData("pause_Panel_Obj")]
+    [InlineData("levelCompleteGame_Panel_Obj")]
+    public void Pause_and_game_complete_panels_go_to_the_main_menu(string field)
+    {
+        NewGame();
+        GameObject panel = Panel(field, "gui. " + field, new[] { "Back", "Menu", "Options", "Controls", "Shop" });
+        Play();
+        Show(panel);
+
+        Click(panel, "Menu");
+
+        Assert.Equal(new[] { EventWhat.GUI_Panel_On_DoNow_Menu }, Switches());
+    }
+
+    [Theory]
     [InlineData("Button. Yes", 0)]
     [InlineData("Button. No", 1)]
     public void Options_reset_asks_in_the_message_box_and_only_Yes_closes_the_levels(string answer, int levelsCompleteAfter)
@@ -114,7 +129,7 @@ public class PartG2_MenusTests : PartG2Test
         GamePrefs.LevelsComplete_ChangeOne_Recaculate_Save(0, true, false, 0, 0);
         GamePrefs.LevelsComplete_ChangeOne_Recaculate_Save(1, true, false, 0, 0);
         GamePlay.level_Last_InLevelMap = lastInLevelMap;
-        ShowMenu(menu);
+        Show(menu);
 
         Click(menu, "Levels");
 

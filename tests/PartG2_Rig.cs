@@ -119,7 +119,7 @@ public abstract class PartG2Test : GameTest
         Set("menu_HighScores_SubPanel_Obj", Child(menu, "Highscores. Sub panel"));
         return menu;
     }
-    protected void ShowMenu(GameObject menu) { GUIMy.Panel_On(menu); gp.gui_Current_Panel = menu; }
+    protected void Show(GameObject panel) { GUIMy.Panel_On(panel); gp.gui_Current_Panel = panel; }
 
     // the level map: its world page (title, arrows, the five skins of a level button, the icons), the bonus buttons
     protected GameObject LevelMap()

@@ -69,7 +69,7 @@ public class PartG2_SoundLinksPlatformerTests : PartG2Test
         GameObject menu = MainMenu();
         GameObject box = MessageBox("Sure. Company FaceBook");
         Play();
-        ShowMenu(menu);
+        Show(menu);
 
         Click(menu, "Facebook");
         Host.Step(5);
@@ -95,7 +95,7 @@ public class PartG2_SoundLinksPlatformerTests : PartG2Test
         GameObject menu = MainMenu(button);
         GameObject box = MessageBox("Stopper. GooglePlay. Not auth", "Stopper. GameCenter. Not auth", "Stopper. LeaderBoards off. And why here");
         Play();
-        ShowMenu(menu);
+        Show(menu);
 
         Click(menu, button);
         Host.Step(5);
@@ -114,7 +114,7 @@ public class PartG2_SoundLinksPlatformerTests : PartG2Test
         GameObject menu = MainMenu("GooglePlay");
         GameObject box = MessageBox("Stopper. GooglePlay. Not auth");
         Play();
-        ShowMenu(menu);
+        Show(menu);
 
         LeaderBoardsEtc.Initialize_Once();
         Host.Step(5);
@@ -137,7 +137,7 @@ public class PartG2_SoundLinksPlatformerTests : PartG2Test
         NewGame();
         GameObject menu = MainMenu();
         Play();
-        ShowMenu(menu);
+        Show(menu);
         GamePlay.ads_Classic_Skip_First_Shows_Skipped_Pref = skipped;
 
         Click(menu, "Play");
