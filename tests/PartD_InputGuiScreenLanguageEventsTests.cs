@@ -609,6 +609,9 @@ public class PartD_InputGuiScreenLanguageEventsTests : GameTest
         GameObject title = Tex("Title", panel.transform, 0.5f, 0.9f, 32);
         GameObject left = Tex("Left", panel.transform, 0.1f, 0.5f, 32);
         left.AddComponent<ScreenTweak>().screen_Align_Left = true;
+        GameObject centred = Tex("Centred", panel.transform, 0.1f, 0.8f, 32);
+        ScreenTweak centre = centred.AddComponent<ScreenTweak>();
+        centre.screen_Align_X_Center = centre.screen_Align_Y_Center = true;
         GameObject resume = Button("Resume", panel.transform, 0.3f, 0.3f);
         GameObject caption = Obj("Caption", panel.transform, 0.5f, 0.7f);
         GUIText text = caption.AddComponent<GUIText>();
@@ -621,6 +624,7 @@ public class PartD_InputGuiScreenLanguageEventsTests : GameTest
         Assert.Equal(new Rect(-25.6f, -25.6f, 51.2f, 51.2f).ToString(), title.GetComponent<GUITexture>().pixelInset.ToString());
         Assert.Equal(new Vector3(0.5f, 0.9f, 0), title.transform.position);
         Assert.Equal(41.6f / 1024, left.transform.position.x, 5);   // 16 pixels from the left edge, as on 320x480
+        Assert.Equal(new Vector3(384f / 1024, 528f / 768, 0), centred.transform.position);   // 128 left of, 144 above the centre
         Assert.Equal(0.4f, resume.transform.position.x, 5);
         Assert.Equal(0.4f, Child(resume, "usu").transform.position.x, 5);   // moves with its button only
         Assert.Equal(32, text.fontSize);

@@ -1210,7 +1210,7 @@ if(!scrTwi_AlignDo)
 		}
 		if(scrTwi.screen_Align_Y_Center)
 		{
-			now_PixCenter.y = Screen.height/2f + dpiZoom * pixAbs_Y_Center_Init;
+			now_PixCenter.y = Screen.height/2f - dpiZoom * pixAbs_Y_Center_Init;
 			wasAnyAlign = true;
 		}
 
