@@ -129,6 +129,17 @@ public class PartD_InputGuiScreenLanguageEventsTests : GameTest
     }
 
     [Fact]
+    public void HitTest_A_second_finger_that_begins_on_a_button_presses_it()
+    {
+        Phone();
+        GameObject jump = Tex("Jump", null, 0.5f, 0.5f);
+        Host.Touches(new Touch { fingerId = 0, phase = TouchPhase.Stationary, position = Away }, new Touch { fingerId = 1, phase = TouchPhase.Began, position = Center });
+        Host.Mouse(Away, false);   // the simulated mouse stays with the first finger
+
+        Assert.True(InputProcs.HitTest_AllInput(jump, true, false, true));
+    }
+
+    [Fact]
     public void HitTest_An_object_without_GUIText_or_GUITexture_is_an_error()
     {
         GameObject empty = Obj("Empty", Obj("Panel").transform);

@@ -65,7 +65,7 @@ public class InputProcs {
                 //First: check "touch down" at first time gameObject was touched
                 foreach (Touch touchTmp in Input.touches) {
                     if (touchTmp.phase == TouchPhase.Began) {
-                    if (HitTest_Coord(obj, Input.mousePosition) ) {
+                    if (HitTest_Coord(obj, touchTmp.position) ) {
                         if (hitTest_WasKeyDown_Obj != obj) { hitTest_WasKeyDown_Obj_Second = hitTest_WasKeyDown_Obj; } //#227#
                         hitTest_WasKeyDown_Obj      = obj;
                         hitTest_WasKeyDown_Obj_FingerId = touchTmp.fingerId;
