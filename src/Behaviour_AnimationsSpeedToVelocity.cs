@@ -28,11 +28,11 @@ public class Behaviour_AnimationsSpeedToVelocity : Behaviour_Animations
 		
 		float velocityMagnitude = -1;
 		
-		if(GetComponent<Rigidbody>())
-		if(!GetComponent<Rigidbody>().isKinematic)
+		if(rigidBody)
+		if(!rigidBody.isKinematic)
 		{
 			if(log) Debug.Log("    * from rigidbody.");
-			velocityMagnitude = GetComponent<Rigidbody>().velocity.magnitude;
+			velocityMagnitude = rigidBody.velocity.magnitude;
 		}
 		if(velocityMagnitude < 0)
 		if(animatorMy)

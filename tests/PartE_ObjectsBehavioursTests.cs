@@ -404,13 +404,16 @@ public class PartE_ObjectsBehavioursTests : GameTest
     }
 
     [Theory]
-    [InlineData(0.5f, 1f)]
-    [InlineData(2.9f, 1.2f)]
-    public void Animation_speed_follows_the_velocity(float velocity, float speed)
+    [InlineData(0.5f, 1f, false)]
+    [InlineData(2.9f, 1.2f, false)]
+    [InlineData(2.9f, 1.2f, true)]   // the body that moves is a child
+    public void Animation_speed_follows_the_velocity(float velocity, float speed, bool bodyOnChild)
     {
         GameObject go = Hub("fish", g =>
         {
-            g.AddComponent<Rigidbody>().velocity = new Vector3(0, velocity, 0);
+            GameObject body = g;
+            if (bodyOnChild) { body = new GameObject("body"); body.transform.parent = g.transform; }
+            body.AddComponent<Rigidbody>().velocity = new Vector3(0, velocity, 0);
             Anim(g, "swim", 1f, WrapMode.Loop).Play();
             g.AddComponent<Behaviour_AnimationsSpeedToVelocity>();
         });
