@@ -24,8 +24,6 @@ public class PartF_LoadingLevelsSavingTests : GameTest, System.IDisposable
         GamePrefs.basicPrefs_Loaded = GamePrefs.erase_Encrypted_Prefs = GamePrefs.basicPrefs_Saved_Once = false;
         InternetMy.IR_Debug_Allways_Connected = false;
         Static(typeof(InternetMy), "ir_LastCheck_Result", -1);
-        Static(typeof(ResourcesLoadUnload), "requestCount", 0);
-        Static(typeof(ResourcesLoadUnload), "asynchOperation_In_Action", false);
     }
 
     // the edition context and the start-up flags go back to what the other tests expect
