@@ -46,7 +46,6 @@ public class PartC_SceneTreeTests : GameTest, IDisposable
     {
         T c = go.AddComponent<T>();
         if (c is Renderer r) r.material = new Material();
-        if (c is GUIText t) t.material = new Material();
         return c;
     }
 
@@ -540,7 +539,7 @@ public class PartC_SceneTreeTests : GameTest, IDisposable
         lockCustom.customPosition = new Vector3(0, 5, 0);
         lockCustom.customRotation = new Vector3(0, 0, 90);
         GameObject label = Sleeping("label");
-        GUIText text = Material<GUIText>(label);
+        GUIText text = label.AddComponent<GUIText>();   // a plain GUIText: its font's material is there
         label.AddComponent<GUIText_Color>().color = Color.red;
         GameObject hint = Go("hint");
         GameObject hintArrow = Go("arrow", hint);

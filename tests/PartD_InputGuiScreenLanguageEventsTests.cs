@@ -213,6 +213,7 @@ public class PartD_InputGuiScreenLanguageEventsTests : GameTest
         hint.AddComponent<GUIText>();
         sound.AddComponent<GUI_Element>();
         Tex("[invisible]", panel.transform, 0.5f, 0.5f);
+        Obj("@sale note", panel.transform).AddComponent<GUIText>();
         panel.AddComponent<GUI_Element>();
         return panel;
     }
@@ -226,6 +227,8 @@ public class PartD_InputGuiScreenLanguageEventsTests : GameTest
 
         GUIMy.Panel_On(panel);
         Assert.False(Child(panel, "[invisible]").activeSelf);
+        Assert.False(Child(panel, "@sale note").activeSelf);   // '@' children stay hidden: not switched on again after the panel's own pass
+        Assert.False(Child(sound, "act").activeSelf);
         Assert.False(GUIMy.Button_HitTest_And_Update(panel, "Sound"));   // the GUI update of the same frame
         Assert.True(Child(sound, "usu").activeSelf);
         Assert.False(Child(sound, "act").activeSelf);

@@ -104,6 +104,10 @@ public class PartF_LoadingLevelsSavingTests : GameTest, System.IDisposable
         new GameObject("platform_std_nograss").transform.parent = prefab.transform;
         GamePlay.platfUsualType = new ObjType("platform. Usual", 12);
         GamePlay.platfUsualType.OneGameObj_Initialize_Specifics_Of_ObjType();
+        GameObject crystal = Host.Prefab("bonus. Crystal");
+        crystal.AddComponent<OneGameObj>();
+        crystal.AddComponent<BoxCollider>();
+        GamePlay.bonusCrystal_Type = new ObjType("bonus. Crystal", 3);
         GamePlay.level_Exit_Obj = Exit_Obj("level exit", out door);
         GamePlay.level_Exit_Closed_Obj = Exit_Obj("level exit closed", out closedDoor);
     }
@@ -326,6 +330,7 @@ public class PartF_LoadingLevelsSavingTests : GameTest, System.IDisposable
         Assert.Equal(Enumerable.Range(0, 12).Select(x => new Vector3(x - 5.5f, -8.5f, 0)),
                      GamePlay.platfUsualType.oneArr.Select(one => one.transf.position));
         Assert.True(GamePlay.platfUsualType.oneArr[0].oneGame.platform_Std_Obj.activeSelf);    // floorGrass: grass on
+        Assert.Equal(new[] { -2.5f, -0.5f, 1.5f }, GamePlay.bonusCrystal_Type.oneArr.Select(one => one.transf.position.x));   // LevelMy's 3 crystals on the start row
     }
 
     [Fact]
@@ -352,6 +357,7 @@ public class PartF_LoadingLevelsSavingTests : GameTest, System.IDisposable
         Assert.False(closedDoor.activeSelf);
         Assert.Contains(Host.Errors(), l => l.Contains("Invalide createThis = lava. In array: ax=3. ay=16"));
         Assert.Contains(Host.Errors(), l => l.Contains("Required = 1. created_Crystals = 0"));
+        Levels.LevelsAll_Create();
         Assert.Equal(-1, Levels.LevelsAll_GetByName("no such level"));
         Assert.Contains(Host.Errors(), l => l.Contains("nameToGet not found = 'no such level'"));
     }

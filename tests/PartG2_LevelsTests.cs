@@ -39,6 +39,29 @@ public class PartG2_LevelsTests : PartG2Test
         Assert.Empty(Host.Errors());
     }
 
+    [Fact]
+    public void Job48_a_worlds_bonus_level_stays_closed_until_its_levels_are_complete_with_all_their_crystals()
+    {
+        NewGame();
+        Levels.LevelsAll_Create();   // the game's own levels, each with LevelMy's crystals
+        GamePrefs.LevelsComplete_ResetCompleteInfo();
+        GameObject map = LevelMap();
+        Play();
+        Show(map);
+        Call("LevelMap_Bonus_Init_OnOpen_FirstOfAll", map);
+        Complete(Enumerable.Range(0, 20).ToArray());   // world 0 complete, no crystal picked up
+        for (int l = 0; l < 19; l++) GamePrefs.LevelsComplete_ChangeOne_Recaculate_Save(l, true, false, LevelMy.Crystal_Count_Default, 0);
+
+        Call("LevelMap_Builder_Init_OnPanelOn", 0);
+        Assert.True(Find(map, "Bonus button Closed").activeSelf);
+
+        GamePrefs.LevelsComplete_ChangeOne_Recaculate_Save(19, true, false, LevelMy.Crystal_Count_Default, 0);
+        Call("LevelMap_Builder_Init_OnPanelOn", 0);
+        Assert.False(Find(map, "Bonus button Closed").activeSelf);
+        Assert.True(Find(map, "Bonus button Open").activeSelf);
+        Assert.Empty(Host.Errors());
+    }
+
     GameObject LevelFinished()
     {
         GameObject panel = Panel("levelFinished_Panel_Obj", "gui. Level Finished panel",

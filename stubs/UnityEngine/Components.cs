@@ -105,7 +105,7 @@ namespace UnityEngine
         public Color color { get; set; } = Color.white;
         public Font font { get; set; }
         public int fontSize { get; set; }
-        public Material material { get; set; }
+        public Material material { get; set; } = new Material();   // the font's material: a GUIText always has one
         public Vector2 pixelOffset { get; set; }
         // upper-left anchored text; a character is about half the font size wide
         internal override Rect ScreenRect()

@@ -286,7 +286,11 @@ public class GUIMy : MonoBehaviour {
             {
                 tw.SetActive_WithTweaks_True();
             }
+        }
 
+        //---------------------- then per element: '@' children, buttons' usu/act, [invisible]
+        foreach (Transform td in ts)
+        {
             GUI_Element gEle = GUI_Element.Get(td.gameObject, true);
             if (gEle)
             {
