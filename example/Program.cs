@@ -12,7 +12,7 @@ public static class Program
 
         GameObject cameraMain = new GameObject("camera. Main");
         cameraMain.AddComponent<Camera>();
-        cameraMain.AddComponent<GamePlayAdditions>().gameIs_Lite_Version = true;   // the lite edition's scene: the full version is bought in the game
+        cameraMain.AddComponent<GamePlayAdditions>().gameIs_Lite_Version = true;   // the lite edition's scene: its lite limits are in force
         cameraMain.AddComponent<GamePlay>();
 
         Host.Step(frames);
