@@ -44,7 +44,7 @@ public class Behaviour_AnimationsSpeedToVelocity : Behaviour_Animations
 				if(log) Debug.Log("    * from animator PuingPong.");
 				if(animatorMy.localPositionAnim.pingPong)
 				{
-					velocityMagnitude = animatorMy.localPositionAnim.pp_speed.magnitude;
+					velocityMagnitude = animatorMy.localPositionAnim.pp_speed.x;
 				}
 				else
 				{

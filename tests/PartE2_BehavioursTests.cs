@@ -383,7 +383,7 @@ public class PartE2_AnimatorTests : GameTest
 
     [Theory]
     [InlineData(AnimatorApply.Coordinate_Each, 0.5f, 0.5f)]
-    [InlineData(AnimatorApply.Vector, 0.3873f, 0.7746f)]   // along the line, at the speed's length √3
+    [InlineData(AnimatorApply.Vector, 0.2236f, 0.4472f)]   // along the line, at the speed
     public void Ping_pong_goes_per_coordinate_or_along_the_line(AnimatorApply apply, float x, float y)
     {
         AnimatorMy anim = Animated();

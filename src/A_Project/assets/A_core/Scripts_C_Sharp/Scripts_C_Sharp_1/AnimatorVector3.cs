@@ -275,7 +275,7 @@ public class AnimatorVector3
                         // if distance is zero, no matter test.. 
                         float distance = v3.magnitude;
                         Vector3 dir = v3.normalized;
-                        float spead1 = pp_speed.magnitude;
+                        float spead1 = pp_speed.x;
                         float moveDist = 0f;
                         if (distance > 0)
                         {
