@@ -29,6 +29,8 @@ namespace Math_NS {
 		}
 
 		public Box (BoxCollider boxColl) {
+			min = new Vector3();
+			max = new Vector3();
 			if (!boxColl)
 			{
 				Debug.LogError("Box. !boxColl. ["+"Box. "+MethodBase.GetCurrentMethod().Name+"]");
