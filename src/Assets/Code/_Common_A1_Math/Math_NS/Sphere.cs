@@ -15,6 +15,8 @@ namespace Math_NS {
 			if (!sphereColl)
 			{
 				Debug.LogError("Sphere. !sphereColl. ["+"Sphere. "+MethodBase.GetCurrentMethod().Name+"]");
+				center = Vector3.zero;
+				radius = 0f;
 				return;
 			}
 
