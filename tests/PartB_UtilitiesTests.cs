@@ -446,6 +446,10 @@ public class PartB_BoxesTests : PartB_Test
         Assert.Equal(4f, MathUnityMy.Collider_Height_NoRotationNoScale(boxObj));
         Assert.Equal(new Vector3(3, 3, 3), MathUnityMy.Collider_SizeAbs_NoRotationNoScale(sphereObj));
         Assert.Equal(3f, MathUnityMy.Collider_Height_NoRotationNoScale(sphereObj));
+        var hero = new GameObject("hero");
+        hero.AddComponent<CharacterController>();   // radius 0.5, height 2 with its caps
+        Assert.Equal(new Vector3(1, 2, 1), MathUnityMy.Collider_SizeAbs_NoRotationNoScale(hero));
+        Assert.Equal(2f, MathUnityMy.Collider_Height_NoRotationNoScale(hero));
         Assert.Empty(Host.Errors());
     }
 

@@ -31,7 +31,7 @@ public class MathUnityMy {
 
 		CharacterController charCont = obj.GetComponent(typeof(CharacterController)) as CharacterController;
 		if (charCont)
-			return new Vector3 (Mathf.Abs(charCont.radius * 2), Mathf.Abs(charCont.height+charCont.radius*2), Mathf.Abs(charCont.radius * 2) );
+			return new Vector3 (Mathf.Abs(charCont.radius * 2), Mathf.Abs(charCont.height), Mathf.Abs(charCont.radius * 2) );
 
 		BoxCollider box = obj.GetComponent(typeof(BoxCollider)) as BoxCollider;
 		if (box)
@@ -94,7 +94,7 @@ public class MathUnityMy {
 		
 		CharacterController charCont = obj.GetComponent(typeof(CharacterController)) as CharacterController;
 		if (charCont)
-			return charCont.height+charCont.radius*2f;
+			return charCont.height;
 		
 		BoxCollider box = obj.GetComponent(typeof(BoxCollider)) as BoxCollider;
 		if (box)
