@@ -537,10 +537,10 @@ public class PartB_RandomTests : PartB_Test
     }
 
     [Theory]
-    [InlineData(RandomMy.RandomAlign.Center, 5f, false)]
+    [InlineData(RandomMy.RandomAlign.Center, -1f, false)]
     [InlineData(RandomMy.RandomAlign.Min, 0f, false)]
     [InlineData(RandomMy.RandomAlign.Max, -2f, false)]
-    [InlineData(RandomMy.RandomAlign.Error, 5f, true)]
+    [InlineData(RandomMy.RandomAlign.Error, -1f, true)]
     public void An_item_too_big_for_the_range_is_aligned(RandomMy.RandomAlign align, float expected, bool error)
     {
         Assert.Equal(expected, RandomMy.Range_Ext(0f, 10f, 12f, align));

@@ -31,7 +31,7 @@ public class RandomMy
 			switch (size_Cant_Align) {
 				
 			case RandomAlign.Center:
-				return min + ((max - min) / 2f);
+				return min + (((max - min) - size_Inside) / 2f);
 			case RandomAlign.Min:
 				return min;
 			case RandomAlign.Max:
@@ -40,7 +40,7 @@ public class RandomMy
 			default:
 				Debug.LogError ("RandomMy. Random_Range_Ext. Unknown align. Use Center. Align = " + size_Cant_Align +
 					". size_Inside = " + size_Inside + ". min = " + min + ". max = " + max);
-				return min + ((max - min) / 2f);
+				return min + (((max - min) - size_Inside) / 2f);
 			}
 		}
 		
