@@ -54,8 +54,12 @@ public class LoadUnloadTweak : BaseMono
 	{
 		if(log)
 			Debug.Log ("      * LoadUnloadTweak. load = " + load + ". Name : " +  gameObject.Hier());
-		if(WARNING_onlyCollect_Nevel_Load_Unload && log)
-			Debug.Log("            Canceled by WARNING_onlyCollect_Nevel_Load_Unload. LUTweak: " + this.Hier());
+		if(WARNING_onlyCollect_Nevel_Load_Unload)
+		{
+			if(log)
+				Debug.Log("            Canceled by WARNING_onlyCollect_Nevel_Load_Unload. LUTweak: " + this.Hier());
+			return;
+		}
 
 		string newforScreenForGAme_texture_Prefix = ScreenForGame.screenForGame_Texture_Zoom_Prefix_0x_String;
 		if(load)
