@@ -142,7 +142,7 @@ public partial class GamePlay : GamePlayMono
 	public static int Layer_Not_Traced_Mask = 1 << Layer_Not_Traced_Num;
 	
 	public static int Layer_BoundaryCollider_Num = 11;
-	public static int Layer_BoundaryCollider_Mask = 1 << Layer_Not_Traced_Num; //pinball, bottomwall, monster, jetpackFlame each collides with BoundaryCollider
+	public static int Layer_BoundaryCollider_Mask = 1 << Layer_BoundaryCollider_Num; //pinball, bottomwall, monster, jetpackFlame each collides with BoundaryCollider
 	
 	public static int Layer_Monster_Num = 12;
 	public static int Layer_Monster_Mask = 1 << Layer_Monster_Num; //for monsters themselves
