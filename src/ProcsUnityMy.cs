@@ -1022,7 +1022,8 @@ public class ProcsUnityMy
                 return null;
             }
 
-            GameObject curObj = Object_Find_In_Children(curTr.gameObject, curName, noErrorIfNotfound);
+            Transform curChildTr = curTr.Find(curName);
+            GameObject curObj = curChildTr ? curChildTr.gameObject : null;
             if (!curObj)
             {
                 if (!noErrorIfNotfound)

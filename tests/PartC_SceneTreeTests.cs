@@ -175,6 +175,8 @@ public class PartC_SceneTreeTests : GameTest, IDisposable
 
         Assert.Equal("level/row/cell", ProcsUnityMy.GameObjectPath_Full(cell));
         Assert.Same(cell, ProcsUnityMy.GameObjectPath_Obj_Get("level/row/cell", ProcsUnityMy.TopVisibleAll_GameObjects_ArrayListOfTrasformAs()));
+        GameObject rowCell = Go("cell", Go("row", row));   // a path step is a direct child, not one deeper or the step itself
+        Assert.Same(rowCell, ProcsUnityMy.GameObjectPath_Obj_Get("level/row/row/cell", ProcsUnityMy.TopVisibleAll_GameObjects_ArrayListOfTrasformAs()));
 
         Assert.Same(cam, ProcsUnityMy.Component_Get_InParents_CBR(cell, typeof(Camera), false));
         Assert.Same(rowBox, ProcsUnityMy.Component_Get_AlsoChildren(true, level, typeof(BoxCollider)));
