@@ -2,6 +2,7 @@ using UnityEngine;
 using System;
 using System.Collections;
 using System.Reflection;
+using System.Globalization;
 
 public class StrMy 
 {
@@ -687,6 +688,9 @@ public class StrMy
 				}
 			}
 			
+			if (i >= curStrFromArr.Length)
+				continue;
+			
 			bool equ = StrMy.Char_Equal(curStrFromArr[i], sStart[i], caseSensitive);
 			
 			if (equ)
@@ -750,7 +754,11 @@ public class StrMy
 		if (nums == string.Empty)
 			return default_Value;
 		
-		return int.Parse(nums);
+		int parsed;
+		if (! int.TryParse(nums, out parsed))
+			return default_Value;
+		
+		return parsed;
 	}
 	
 	public static string Double_ToString(double d, string divider = ",")
@@ -906,7 +914,7 @@ public class StrMy
 	public static float Float_FromString_Safe(string s)
 	{	// FloatToStringSave
 		Debug.LogWarning("Float_FromString_Safe. Not safe. Just.");
-		return float.Parse(s);
+		return float.Parse(s, CultureInfo.InvariantCulture);
 	}
 	
 	public static string Float_ToString(float f, bool miniFloat = false)
@@ -1046,7 +1054,18 @@ public class StrMy
 			}
 		}
 		
-		return int.Parse(s);
+		int parsed;
+		if (! int.TryParse(s, out parsed))
+		{
+			Debug.LogError("Int_FromString_Safe. s can't be parsed = " + s);
+			
+			if (errorString != null)
+				Debug.LogError("    " + errorString);
+			
+			return valueOnError;
+		}
+		
+		return parsed;
 	}
 	
 	// --------------------------------------------------------------- Vector3
@@ -1071,10 +1090,10 @@ public class StrMy
 		
 		string vx = Parameter_Get_NullOrEmpty_Default(s, delimiter, 0, "0");
 		
-		res.x = float.Parse(vx);
+		res.x = float.Parse(vx, CultureInfo.InvariantCulture);
 
-		res.y = float.Parse(Parameter_Get_NullOrEmpty_Default(s, delimiter, 1, "0"));
-		res.z = float.Parse(Parameter_Get_NullOrEmpty_Default(s, delimiter, 2, "0"));
+		res.y = float.Parse(Parameter_Get_NullOrEmpty_Default(s, delimiter, 1, "0"), CultureInfo.InvariantCulture);
+		res.z = float.Parse(Parameter_Get_NullOrEmpty_Default(s, delimiter, 2, "0"), CultureInfo.InvariantCulture);
 		
 		return res;
 	}

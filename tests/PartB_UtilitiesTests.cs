@@ -1,6 +1,7 @@
 // Part B: helper libraries (jobs 3-8): strings, maths, boxes and collider sizes, randoms, arrays/enums/types, save-data encryption.
 using System;
 using System.Collections;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -150,6 +151,10 @@ public class PartB_StringsTests : PartB_Test
 
         Assert.Equal("1.5; -2.25; 0.0", s);
         Assert.Equal(v, StrMy.Vector3_FromString(s));
+        CultureInfo culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("de-DE");   // a comma locale reads the points too
+        try { Assert.Equal(v, StrMy.Vector3_FromString(s)); }
+        finally { CultureInfo.CurrentCulture = culture; }
         Assert.Equal("3.14", StrMy.Float_ToString(3.14159f, true));
         Assert.Equal("NaN", StrMy.Float_ToString(float.NaN));
         Assert.Equal("(1.5, -2.25)", StrMy.DebugStr_V2(new Vector2(1.5f, -2.25f)));
@@ -160,6 +165,7 @@ public class PartB_StringsTests : PartB_Test
     [InlineData(" -7 ", -7)]
     [InlineData("1x", -1)]
     [InlineData("", -1)]
+    [InlineData("-", -1)]
     public void Int_FromString_Safe_gives_the_value_on_error(string s, int expected)
     {
         Assert.Equal(expected, StrMy.Int_FromString_Safe(s));
