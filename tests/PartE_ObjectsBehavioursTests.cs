@@ -526,6 +526,9 @@ public class PartE_ObjectsBehavioursTests : GameTest
 
         Assert.Equal(0, one.obj.layer);
         Assert.Equal(8, one.transf.GetChild(0).gameObject.layer);
+
+        Prefab("decor").AddComponent<Behaviour_Colliders>();   // no colliders at all
+        Assert.NotNull(Pool("decor", 1).GetFree_SetUsedSetActiveTrue());
     }
 
     [Theory]

@@ -54,6 +54,8 @@ public class Behaviour_Colliders : OneGameBehaviour
         // Colliders List
         
         // Search
+        collidersArr = new Collider[0];
+        colliders_Layer_Initial_Arr = new int[0];
         Component[] cols1Arr = ProcsUnityMy.Component_Get_Arr_Simple_Slower(this.gameObject, typeof(Collider), -1, -1);
         
         // Err
