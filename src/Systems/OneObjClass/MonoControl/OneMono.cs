@@ -33,7 +33,7 @@ public class OneMono : BaseMono
             a1.volume = t * finalVolume;
 
 
-            yield return new WaitForSeconds(deltaTime);
+            yield return null;
         }
     }
 
@@ -58,7 +58,7 @@ public class OneMono : BaseMono
                 a1.volume = (1 - t) * v0;
 
 
-                yield return new WaitForSeconds(deltaTime);
+                yield return null;
             }
 
 
@@ -90,7 +90,7 @@ public class OneMono : BaseMono
             a2.volume = t * v0;
 
 
-            yield return new WaitForSeconds(deltaTime);
+            yield return null;
         }
 
         // Fading
